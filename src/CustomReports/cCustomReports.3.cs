@@ -70,7 +70,7 @@ namespace Reports.CustomReports
                 String _sWhere = "";
 
 
-                iRetVal = Search(ref sSelect, ref sSelect1, out sSelect2, ref _sWhere, out sMsg, oDsCriteria, iTemplate_ID, out sSearchCriteria, sReportNames);
+                iRetVal = Search(ref sSelect, ref sSelect1, ref sSelect2, ref _sWhere, ref sMsg, oDsCriteria, iTemplate_ID, ref sSearchCriteria, sReportNames);
                 if (iRetVal != 1) return;
 
                 sSelect = sSelect.Trim();
@@ -195,7 +195,7 @@ namespace Reports.CustomReports
                                 }
                             }
                 }
-                iRetVal = oTools.GetData(oTools.Native, ssqlQueries, out oDsReport, out sMsg);
+                iRetVal = oTools.GetData(oTools.Native, ssqlQueries, ref oDsReport, ref sMsg);
                 if (iRetVal != 1) //Error...
                 {
                     if (sMsg.Length > 0)
@@ -234,7 +234,7 @@ namespace Reports.CustomReports
                 + " ORDER BY TARGET_LOCATION ";
 
                 iRetVal = 0;
-                iRetVal = oTools.GetData(oTools.Native, ssqlQueries, out oDsTemp_Mapping, out sMsg);
+                iRetVal = oTools.GetData(oTools.Native, ssqlQueries, ref oDsTemp_Mapping, ref sMsg);
 
                 if (iRetVal < 0)
                     throw new Exception(sMsg);
@@ -300,7 +300,7 @@ namespace Reports.CustomReports
                                     ssqlRevDataQueries[iCnt] = "*,EXEC UPDATE_SUMMARY_TASK_STATUS   N'" + oTools.CompileSQL(oTemp["WBS_ID"].ToString()) + "',0";
                                     iCnt++;
                                 }
-                                iRetVal = oTools.GetData(oTools.Native, ssqlRevDataQueries, out oDsTemp, out sMsg);
+                                iRetVal = oTools.GetData(oTools.Native, ssqlRevDataQueries, ref oDsTemp, ref sMsg);
                                 if (iRetVal != 1)
                                 {
                                     if (sMsg.Length > 0)
@@ -367,7 +367,7 @@ namespace Reports.CustomReports
                                         oDsParent.Tables[0].AcceptChanges();
                                     }
                                 }
-                                iRetVal = oTools.BulkCopy(oDsParent, sqlDeleteQuery, sqlOutQuery, "REPORT_TEMP_IDS", out sMsg);
+                                iRetVal = oTools.BulkCopy(oDsParent, sqlDeleteQuery, sqlOutQuery, "REPORT_TEMP_IDS", ref sMsg);
                                 if (iRetVal != 1)
                                 {
                                     if (sMsg.Length > 0)
@@ -397,7 +397,7 @@ namespace Reports.CustomReports
                                 int iExecResult = -1;
                                 DataSet oDsCustpropertyValue = new DataSet();
                                 iType = 0;
-                                iExecResult = CollectCustomProperty(iType, out oDsCustpropertyValue, sDocIds, out sHeaderDocHirearchy, out sHeaderDocHirearchy_ForReportMessages);
+                                iExecResult = CollectCustomProperty(iType, ref oDsCustpropertyValue, sDocIds, ref sHeaderDocHirearchy, ref sHeaderDocHirearchy_ForReportMessages);
 
                                 if (oDsCustpropertyValue != null)
                                     if (oDsCustpropertyValue.Tables.Count > 0)
@@ -457,7 +457,7 @@ namespace Reports.CustomReports
                                         oDsParent.Tables[0].AcceptChanges();
                                     }
                                 }
-                                iRetVal = oTools.BulkCopy(oDsParent, new string[1] { "DELETE FROM REPORT_TEMP_IDS WHERE LOGIN_ID = " + oTools.SloginID }, sqlOutQuery, "REPORT_TEMP_IDS", out sMsg);
+                                iRetVal = oTools.BulkCopy(oDsParent, new string[1] { "DELETE FROM REPORT_TEMP_IDS WHERE LOGIN_ID = " + oTools.SloginID }, sqlOutQuery, "REPORT_TEMP_IDS", ref sMsg);
                                 if (iRetVal != 1)
                                 {
                                     if (sMsg.Length > 0)
@@ -468,10 +468,10 @@ namespace Reports.CustomReports
                                 oDtParent.Columns["ID"].ColumnName = "TASK_ID";
 
 
-                                iExecResultTask = CollectCustomProperty(iType, out oDsCustpropertyValue, sTaskIds, out sHeaderTaskHirearchy, out sHeaderTaskHirearchy_ForReportMessages);
+                                iExecResultTask = CollectCustomProperty(iType, ref oDsCustpropertyValue, sTaskIds, ref sHeaderTaskHirearchy, ref sHeaderTaskHirearchy_ForReportMessages);
 
                                 string[] sqlDeleteQuery1 = new string[1] { "DELETE FROM REPORT_TEMP_IDS WHERE LOGIN_ID = " + oTools.SloginID };
-                                iRetVal = oTools.ExecuteSQL(oTools.Native, sqlDeleteQuery1, out sqlOutQuery, out sMsg);
+                                iRetVal = oTools.ExecuteSQL(oTools.Native, sqlDeleteQuery1, ref sqlOutQuery, ref sMsg);
                                 if (iRetVal != 1)
                                 {
                                     if (sMsg.Length > 0)
@@ -1364,7 +1364,7 @@ namespace Reports.CustomReports
                             DataSet oDsPrevTrans = new DataSet();
                             sPrevTransQueries[0] = "*,SELECT TD.IDOC_ID ,TD.INT_REV_NO,TD.TRANS_ID,TM.TRANS_REF_NO, TM.TRANS_CATEGORY,TM.TRANS_STATUS,TM.RELEASED_ON,/*TD.USER_REV_NO_VALUE*/  CASE WHEN ISNULL(TD.USER_REV_NO_VALUE,'') ='' THEN TD.REV_NO_VALUE ELSE TD.USER_REV_NO_VALUE END USER_REV_NO_VALUE  FROM TRANS_DOC_DET TD /*LEFT OUTER*/ INNER JOIN TRANSMITTAL_MST TM ON TM.TRANS_ID=TD.TRANS_ID WHERE TD.IDOC_ID IN(" + sDocIdList + ") ORDER BY TD.IDOC_ID,TD.INT_REV_NO";
                             sPrevTransQueries[1] = "*, SELECT RECIVE_BACK_ON,IDOC_ID,INT_REV_NO FROM DOC_INFO_REV WHERE IDOC_ID IN (" + sDocIdList + ")";
-                            if (oTools.GetData(oTools.Native, sPrevTransQueries, out oDsPrevTrans, out sMsg) > 0)
+                            if (oTools.GetData(oTools.Native, sPrevTransQueries, ref oDsPrevTrans, ref sMsg) > 0)
                             {
                                 DataRow[] oDrPrevTrans = null;
                                 DataRow[] oDrPrevRecvBack = null;
@@ -1652,13 +1652,13 @@ namespace Reports.CustomReports
                 if (iRecalFieldMapping_ID == 1 && oDsReport != null && oDsReport.Tables.Count > 0 && oDsReport.Tables[0].Rows.Count > 0)
                 {
                     string sMsg_Query = string.Empty;
-                    if (oTools.GetDate(out sMsg_Query, out sMsg) == -1)
+                    if (oTools.GetDate(ref sMsg_Query, ref sMsg) == -1)
                         throw new Exception(sMsg);
 
                     oDsReport.Tables[0].Columns.Add(new DataColumn("REPORT_AS_ON", typeof(DateTime)));
                     oDsReport.Tables[0].Columns.Add(new DataColumn("REPORT_AS_ON_DF", typeof(string)));
                     oDsReport.Tables[0].Rows[0]["REPORT_AS_ON_DF"] = Convert.ToDateTime(sMsg_Query.ToString()).ToString(oTools.sLocalDateTimeFormat, provider);
-                    TaskGenealogyLevelUpdation(ref oDsReport, out sMsg);
+                    TaskGenealogyLevelUpdation(ref oDsReport, ref sMsg);
                     oDsReport.AcceptChanges();
                 }
 
@@ -1681,7 +1681,7 @@ namespace Reports.CustomReports
                             {
 
                                 oSQLQueries[0] = "*,SELECT TOP 1 TM.TRANS_REF_NO,TM.RELEASED_ON,TDD.APP_STAT_CODE  from TRANS_DOC_DET TDD INNER JOIN TRANSMITTAL_MST TM ON TDD.TRANS_ID = TM.TRANS_ID where IDOC_ID =" + dr["IDOC_ID"] + " AND INT_REV_NO = " + dr["INT_REV_NO"].ToString() + " ORDER BY TM.RELEASED_ON DESC";
-                                iRevRetVal = oTools.GetData(oTools.Native, oSQLQueries, out odsRevDetails, out sRevMsg);
+                                iRevRetVal = oTools.GetData(oTools.Native, oSQLQueries, ref odsRevDetails, ref sRevMsg);
                                 if (iRevRetVal != -1)
                                 {
                                     if (odsRevDetails != null && odsRevDetails.Tables.Count > 0 && odsRevDetails.Tables[0].Rows.Count > 0)
@@ -1749,7 +1749,7 @@ namespace Reports.CustomReports
                             if (oDsReport.Tables != null && oDsReport != null && oDsReport.Tables[0].Rows.Count > 0)
                             {
                                 string sReportDate = string.Empty;
-                                if (oTools.GetDate(out sReportDate, out sMsg) == -1)
+                                if (oTools.GetDate(ref sReportDate, ref sMsg) == -1)
                                     throw new Exception(sMsg);
                                 if (!oDsReport.Tables[0].Columns.Contains("REPORT_AS_ON"))
                                     oDsReport.Tables[0].Columns.Add(new DataColumn("REPORT_AS_ON", typeof(DateTime)));
