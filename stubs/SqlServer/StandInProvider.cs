@@ -70,7 +70,7 @@ namespace SqlServerStandIn
                 string sSchema = Setting("Schema", Path.Combine(sDbFolder, "schema.sql"));
                 using (StandInTransaction oTran = (StandInTransaction)BeginTransaction())
                 {
-                    new TSqlScript(this).Run(File.ReadAllText(sSchema), null);
+                    new TSqlScript(this).Run(File.ReadAllText(sSchema));
                     oTran.Commit();
                 }
             }
@@ -131,7 +131,7 @@ namespace SqlServerStandIn
             TSqlScript oScript = new TSqlScript(oCon);
             foreach (SqliteParameter oParam in oParameterHolder.Parameters)
                 oScript.Variables[oParam.ParameterName.StartsWith("@") ? oParam.ParameterName : "@" + oParam.ParameterName] = oParam.Value;
-            iAffected = oScript.Run(CommandText, null);
+            iAffected = oScript.Run(CommandText);
             return oScript;
         }
 

@@ -25,7 +25,7 @@ namespace SqlServerStandIn
         public TSqlScript(StandInConnection oCon) { oConnection = oCon; }
 
         /// <summary>Runs the batch; returns the rows that its statements changed.</summary>
-        public int Run(string sBatch, Dictionary<string, object> oArguments)
+        public int Run(string sBatch)
         {
             tokens = TSqlTranslator.Tokenize(sBatch).Where(t => t.Kind != TokenKind.Space).ToList();
             pos = 0;
@@ -176,8 +176,9 @@ namespace SqlServerStandIn
                 return 0;
             }
             if (sKind == "SET" || sKind == "PRINT") return 0; // session options (NOCOUNT, ...) and messages change no data
-            if (sKind == "EXEC" || sKind == "EXECUTE" || (sKind == "CREATE" && oStatement.Count > 1 && (oStatement[1].Is("PROCEDURE") || oStatement[1].Is("PROC"))))
-                throw new StandInException("The stand-in does not run " + sKind + " here: " + TSqlTranslator.Join(oStatement.Take(3).ToList()));
+            if (sKind == "EXEC" || sKind == "EXECUTE") return Exec(oStatement.Skip(1).ToList());
+            if (oStatement[0].Kind == TokenKind.Word && !StatementStarts.Contains(sKind) && File.Exists(ProcedureFile(sKind)))
+                return Exec(oStatement);
             using (SqliteCommand oCmd = NewCommand(oStatement))
             {
                 if (sKind == "SELECT" || sKind == "WITH" || sKind == "(")
@@ -195,6 +196,60 @@ namespace SqlServerStandIn
                     throw new StandInException("Violation of PRIMARY KEY constraint. Cannot insert duplicate key. (" + ex.Message.Trim() + ")", ex);
                 }
             }
+        }
+
+        private string ProcedureFile(string sName) { return Path.Combine(oConnection.ProceduresFolder, sName + ".sql"); }
+
+        /// <summary>
+        /// EXEC name arg, ... runs the body of db/procedures/name.sql ("CREATE PROCEDURE name @p TYPE [= default], ... AS body")
+        /// with its parameters bound to the arguments (by position or as @p = value); its result sets are this batch's.
+        /// </summary>
+        private int Exec(List<Token> oCall)
+        {
+            string sFile = ProcedureFile(oCall[0].Text);
+            if (!File.Exists(sFile)) throw new StandInException("Could not find stored procedure '" + oCall[0].Text + "'.");
+            List<Token> oDefinition = TSqlTranslator.Tokenize(File.ReadAllText(sFile)).Where(t => t.Kind != TokenKind.Space).ToList();
+            int iAs = oDefinition.FindIndex(t => t.Is("AS"));
+            TSqlScript oBody = new TSqlScript(oConnection);
+            List<string> oNames = new List<string>();
+            List<Token> oParameters = oDefinition.GetRange(3, iAs - 3);
+            if (oParameters.Count > 1 && oParameters[0].Is("(") && oParameters[oParameters.Count - 1].Is(")"))
+                oParameters = oParameters.GetRange(1, oParameters.Count - 2);
+            foreach (List<Token> oParameter in SplitTopLevel(oParameters))
+            {
+                if (oParameter.Count == 0 || oParameter[0].Kind != TokenKind.Variable) continue;
+                oNames.Add(oParameter[0].Text);
+                int iEq = oParameter.FindIndex(t => t.Is("="));
+                oBody.Variables[oParameter[0].Text] = iEq < 0 ? null : ScalarOf(oParameter.Skip(iEq + 1).Where(t => !t.Is("OUTPUT") && !t.Is("OUT")).ToList());
+            }
+            List<List<Token>> oArguments = SplitTopLevel(oCall.Skip(1).ToList());
+            for (int i = 0; i < oArguments.Count; i++)
+            {
+                List<Token> oArgument = oArguments[i];
+                if (oArgument.Count == 0) continue;
+                if (oArgument.Count > 2 && oArgument[0].Kind == TokenKind.Variable && oArgument[1].Is("="))
+                    oBody.Variables[oArgument[0].Text] = ScalarOf(oArgument.Skip(2).ToList());
+                else if (i < oNames.Count)
+                    oBody.Variables[oNames[i]] = ScalarOf(oArgument);
+                else throw new StandInException("Procedure or function " + oCall[0].Text + " has too many arguments specified.");
+            }
+            int iAffected = oBody.Run(TSqlTranslator.Join(oDefinition.Skip(iAs + 1).ToList()));
+            Results.AddRange(oBody.Results);
+            return iAffected;
+        }
+
+        private static List<List<Token>> SplitTopLevel(List<Token> oTokens)
+        {
+            List<List<Token>> oParts = new List<List<Token>> { new List<Token>() };
+            int iDepth = 0;
+            foreach (Token t in oTokens)
+            {
+                if (t.Is("(")) iDepth++;
+                if (t.Is(")")) iDepth--;
+                if (iDepth == 0 && t.Is(",")) { oParts.Add(new List<Token>()); continue; }
+                oParts[oParts.Count - 1].Add(t);
+            }
+            return oParts;
         }
 
         private object ScalarOf(List<Token> oExpression)

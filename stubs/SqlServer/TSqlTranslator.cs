@@ -106,6 +106,18 @@ namespace SqlServerStandIn
             foreach (string sWord in Unsupported)
                 if (t.Any(x => x.Is(sWord))) throw new StandInException("The SQL Server stand-in cannot turn " + sWord + " into SQLite.");
             if (t.Count > 2 && t[0].Is("CREATE") && t[1].Is("TABLE")) return CreateTable(t);
+            int iInto = t[0].Is("SELECT") ? t.FindIndex(x => x.Is("INTO")) : -1;
+            if (iInto > 0 && Depth(t, iInto) == 0)
+            {
+                // SELECT ... INTO name FROM ... creates the table from the query
+                Token oName = t[iInto + 1];
+                t.RemoveRange(iInto, 2);
+                List<Token> oCreate = TokenizeWords(oName.Text.StartsWith("#") ? "CREATE TEMP TABLE" : "CREATE TABLE");
+                oCreate.Add(oName);
+                oCreate.Add(new Token(TokenKind.Word, "AS"));
+                t.InsertRange(0, oCreate);
+            }
+            ForXmlPath(t);
             List<Token> o = new List<Token>();
             for (int i = 0; i < t.Count; i++)
             {
@@ -117,16 +129,126 @@ namespace SqlServerStandIn
                 {
                     if (x.Is("ISNULL")) { o.Add(new Token(TokenKind.Word, "IFNULL")); continue; }
                     if (x.Is("LEN")) { o.Add(new Token(TokenKind.Word, "LENGTH")); continue; }
+                    if (x.Is("CONVERT") || x.Is("DATEDIFF") || x.Is("DATENAME"))
+                    {
+                        // the first argument (a type or a date part) is passed as text
+                        int iComma = i + 2, iDepth = 0;
+                        for (; iComma < t.Count && !(iDepth == 0 && t[iComma].Is(",")); iComma++)
+                        {
+                            if (t[iComma].Is("(")) iDepth++;
+                            if (t[iComma].Is(")")) iDepth--;
+                        }
+                        o.Add(new Token(TokenKind.Word, "TSQL_" + x.Text.ToUpperInvariant()));
+                        o.Add(next);
+                        o.Add(new Token(TokenKind.String, "'" + Join(t.GetRange(i + 2, iComma - i - 2)).Replace(" ", "") + "'"));
+                        i = iComma - 1;
+                        continue;
+                    }
                 }
                 if (x.Is("+") && o.Count > 0 && next != null && (o[o.Count - 1].Kind == TokenKind.String || next.Kind == TokenKind.String))
                 {
                     o.Add(new Token(TokenKind.Symbol, "||"));
                     continue;
                 }
+                if (x.Is("-") && next != null && next.Kind == TokenKind.Number && o.Count > 0 && IsColumn(o[o.Count - 1]))
+                {
+                    // column - n: a datetime column gives the date n days earlier
+                    int iStart = o.Count - 1;
+                    while (iStart >= 2 && o[iStart - 1].Is(".") && IsColumn(o[iStart - 2])) iStart -= 2;
+                    List<Token> oColumn = o.GetRange(iStart, o.Count - iStart);
+                    o.RemoveRange(iStart, o.Count - iStart);
+                    o.Add(new Token(TokenKind.Word, "TSQL_MINUS"));
+                    o.Add(new Token(TokenKind.Symbol, "("));
+                    o.AddRange(oColumn);
+                    o.Add(new Token(TokenKind.Symbol, ","));
+                    o.Add(next);
+                    o.Add(new Token(TokenKind.Symbol, ")"));
+                    i++;
+                    continue;
+                }
                 o.Add(x);
             }
+            SelectAliases(o);
             ApplyTop(o);
             return Join(o);
+        }
+
+        private static readonly HashSet<string> Keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        { "SELECT", "FROM", "WHERE", "AND", "OR", "NOT", "ON", "WHEN", "THEN", "ELSE", "END", "CASE", "AS", "IN", "IS", "NULL",
+          "BY", "SET", "VALUES", "BETWEEN", "LIKE", "UNION", "ALL", "JOIN", "DISTINCT", "TOP", "INTO", "RETURN", "EXISTS" };
+
+        private static bool IsColumn(Token x)
+        {
+            return x.Kind == TokenKind.Quoted || (x.Kind == TokenKind.Word && !Keywords.Contains(x.Text));
+        }
+
+        private static int Depth(List<Token> t, int iAt)
+        {
+            int iDepth = 0;
+            for (int i = 0; i < iAt; i++) { if (t[i].Is("(")) iDepth++; else if (t[i].Is(")")) iDepth--; }
+            return iDepth;
+        }
+
+        /// <summary>(SELECT expr FROM ... FOR XML PATH('')) becomes (SELECT GROUP_CONCAT(v, '') FROM (SELECT expr AS v FROM ...)).</summary>
+        private static void ForXmlPath(List<Token> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (!(t[i].Is("FOR") && i + 1 < t.Count && t[i + 1].Is("XML"))) continue;
+                if (!(i + 5 < t.Count && t[i + 2].Is("PATH") && t[i + 4].Text == "''" && t[i + 5].Is(")")))
+                    throw new StandInException("The SQL Server stand-in cannot turn FOR XML other than PATH('') into SQLite.");
+                int iSelect = i;
+                for (int iDepth = 0; iSelect >= 0; iSelect--)
+                {
+                    if (t[iSelect].Is(")")) iDepth++;
+                    else if (t[iSelect].Is("(")) { if (iDepth == 0) break; iDepth--; }
+                }
+                int iFrom = t.FindIndex(iSelect, x => x.Is("FROM"));
+                t.RemoveRange(i, 6);
+                t.Insert(i, new Token(TokenKind.Symbol, ")"));
+                t.Insert(iFrom, new Token(TokenKind.Word, "AS"));
+                t.Insert(iFrom + 1, new Token(TokenKind.Word, "TSQL_V"));
+                t.InsertRange(iSelect + 1, TokenizeWords("SELECT GROUP_CONCAT ( TSQL_V , '' ) FROM ("));
+            }
+        }
+
+        private static List<Token> TokenizeWords(string s) { return Tokenize(s).Where(x => x.Kind != TokenKind.Space).ToList(); }
+
+        /// <summary>SELECT name = expr, ... becomes SELECT expr AS name, ...</summary>
+        private static void SelectAliases(List<Token> o)
+        {
+            for (int i = 0; i + 2 < o.Count; i++)
+            {
+                if (!(o[i].Is("SELECT") || o[i].Is(",")) || !IsColumn(o[i + 1]) || !o[i + 2].Is("=")) continue;
+                if (o[i].Is(",") && !InSelectList(o, i)) continue;
+                int iEnd = i + 3, iDepth = 0, iCase = 0;
+                for (; iEnd < o.Count; iEnd++)
+                {
+                    Token x = o[iEnd];
+                    if (x.Is("(")) iDepth++;
+                    else if (x.Is(")")) { if (iDepth == 0) break; iDepth--; }
+                    else if (x.Is("CASE")) iCase++;
+                    else if (x.Is("END") && iCase > 0) iCase--;
+                    else if (iDepth == 0 && iCase == 0 && (x.Is(",") || x.Is("FROM") || x.Is("INTO") || x.Is("WHERE") || x.Is("UNION") || x.Is("ORDER"))) break;
+                }
+                Token oName = o[i + 1];
+                o.RemoveRange(i + 1, 2);
+                o.Insert(iEnd - 2, new Token(TokenKind.Word, "AS"));
+                o.Insert(iEnd - 1, oName);
+            }
+        }
+
+        /// <summary>Whether the comma at i separates items of a SELECT list (at the same depth, after SELECT, before FROM).</summary>
+        private static bool InSelectList(List<Token> o, int i)
+        {
+            for (int k = i - 1, iDepth = 0; k >= 0; k--)
+            {
+                if (o[k].Is(")")) iDepth++;
+                else if (o[k].Is("(")) { if (iDepth == 0) return false; iDepth--; }
+                else if (iDepth == 0 && (o[k].Is("FROM") || o[k].Is("WHERE") || o[k].Is("SET") || o[k].Is("VALUES") || o[k].Is("BY"))) return false;
+                else if (iDepth == 0 && o[k].Is("SELECT")) return true;
+            }
+            return false;
         }
 
         /// <summary>SELECT [DISTINCT] TOP n ... becomes SELECT [DISTINCT] ... LIMIT n at the end of that SELECT's scope.</summary>
@@ -163,6 +285,7 @@ namespace SqlServerStandIn
         /// <summary>CREATE TABLE with SQL Server types: text columns compare without case, IDENTITY keys number themselves.</summary>
         private static string CreateTable(List<Token> t)
         {
+            if (t[2].Text.StartsWith("#")) t.Insert(1, new Token(TokenKind.Word, "TEMP"));
             StringBuilder sb = new StringBuilder();
             int iDepth = 0;
             for (int i = 0; i < t.Count; i++)
