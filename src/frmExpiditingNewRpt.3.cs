@@ -6,6 +6,7 @@ using DevExpress.XtraTreeList.Nodes;
 using Shared;
 using System.Linq;
 using Microsoft.Reporting.WinForms;
+using Enumerators = Shared.Enumerators;
 
 namespace Reports
 {

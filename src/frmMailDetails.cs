@@ -14,6 +14,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.ViewInfo;
 using Utilities;
+using NucleusEnumerators = Shared.NucleusEnumerators;
 
 namespace Reports
 {

@@ -767,7 +767,7 @@ namespace Reports.CustomReports
                 }
                 else if (iTemplate_ID > 0)
                 {
-                    CustomReportWorkspace.CustomReport CustPrint = new CustomReportWorkspace.CustomReport(ref this.oTools);
+                    global::Reports.CustomReport CustPrint = new global::Reports.CustomReport(ref this.oTools);
                     if (iComingFromOpenWith == 1)
                     {
                         CustPrint.bIsOpenWith = true;

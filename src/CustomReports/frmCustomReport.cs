@@ -17,6 +17,7 @@ using System.Web.Services.Description;
 using WMsg;
 using Shared.Enumerators;
 using Shared;
+using Enumerators = Shared.Enumerators;
 
 
 

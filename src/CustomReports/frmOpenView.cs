@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Shared;
+using NucleusEnumerators = Shared.NucleusEnumerators;
 
 namespace Reports.CustomReports
 {

@@ -17,6 +17,7 @@ using Search;
 using SpreadsheetGear;
 using System.Drawing.Imaging;
 using DevExpress.XtraGrid.Views.Layout;
+using Enumerators = Shared.Enumerators;
 
 
 namespace Reports.CustomReports

@@ -43,7 +43,7 @@ namespace Reports.CustomReports
     {
         #region
         //Class Level Variable
-        private Tools oTools;
+        private Shared.Tools oTools;
         /// <summary>
         /// Helper object held for document operations; it is not touched in this class's shown
         /// methods.
@@ -98,7 +98,7 @@ namespace Reports.CustomReports
         int iObjectType = -1;
         #endregion
 
-        public frmOperationLogReport(ref Tools roTools)
+        public frmOperationLogReport(ref Shared.Tools roTools)
         {
             // The shared Tools reference is stored before InitializeComponent, because the error
             // handlers and Load depend on it.

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using DevExpress.XtraNavBar;
 using Shared;
 using WSecurity;
+using NucleusEnumerators = Shared.NucleusEnumerators;
 
 namespace Reports.CustomReports
 {

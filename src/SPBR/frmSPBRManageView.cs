@@ -32,7 +32,7 @@ namespace Reports.SPBR
         private Button btnOpen;
         private TextBox txtView_Name;
         private Label lblViewName;
-        public Tools oTools = null;
+        public Shared.Tools oTools = null;
         
         int iReportType = -1;
         DataSet oDs = null;
@@ -44,7 +44,7 @@ namespace Reports.SPBR
             InitializeComponent();
         }        
         
-        public frmSPBRManageView(ref Tools roTools)
+        public frmSPBRManageView(ref Shared.Tools roTools)
         {
             oTools = roTools;            
             InitializeComponent();

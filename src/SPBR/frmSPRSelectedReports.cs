@@ -18,6 +18,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using WSecurity;
 using Shared;
+using NucleusEnumerators = Shared.NucleusEnumerators;
 
 #endregion
 

@@ -118,6 +118,7 @@ namespace SqlServerStandIn
                 t.InsertRange(0, oCreate);
             }
             ForXmlPath(t);
+            ParenthesizedUnionMembers(t);
             List<Token> o = new List<Token>();
             for (int i = 0; i < t.Count; i++)
             {
@@ -209,6 +210,29 @@ namespace SqlServerStandIn
                 t.Insert(iFrom, new Token(TokenKind.Word, "AS"));
                 t.Insert(iFrom + 1, new Token(TokenKind.Word, "TSQL_V"));
                 t.InsertRange(iSelect + 1, TokenizeWords("SELECT GROUP_CONCAT ( TSQL_V , '' ) FROM ("));
+            }
+        }
+
+        private static bool IsSetOperator(Token x) { return x != null && (x.Is("UNION") || x.Is("ALL") || x.Is("EXCEPT") || x.Is("INTERSECT")); }
+
+        /// <summary>(SELECT ...) UNION (SELECT ...): SQLite takes no parenthesized member, so each becomes SELECT * FROM (SELECT ...).</summary>
+        private static void ParenthesizedUnionMembers(List<Token> t)
+        {
+            for (int i = 0; i + 1 < t.Count; i++)
+            {
+                if (!t[i].Is("(") || !t[i + 1].Is("SELECT")) continue;
+                Token oBefore = i > 0 ? t[i - 1] : null;
+                if (!(oBefore == null || oBefore.Is("(") || IsSetOperator(oBefore))) continue;
+                int iClose = i, iDepth = 0;
+                for (; iClose < t.Count; iClose++)
+                {
+                    if (t[iClose].Is("(")) iDepth++;
+                    else if (t[iClose].Is(")") && --iDepth == 0) break;
+                }
+                Token oAfter = iClose + 1 < t.Count ? t[iClose + 1] : null;
+                if (!(IsSetOperator(oBefore) || (oAfter != null && (oAfter.Is("UNION") || oAfter.Is("EXCEPT") || oAfter.Is("INTERSECT"))))) continue;
+                t.InsertRange(i, TokenizeWords("SELECT * FROM"));
+                i += 3;
             }
         }
 
