@@ -39,7 +39,7 @@ namespace Reports.Tests
         }
 
         [Fact]
-        public void Ranking_recursive_CTE_and_outer_joins()
+        public void Ranking_recursive_CTE_outer_joins_and_parenthesized_unions()
         {
             db.Execute("INSERT INTO WBS_DETAILS (TASK_ID, PARENT_ID) VALUES (1, 0)", "INSERT INTO WBS_DETAILS (TASK_ID, PARENT_ID) VALUES (2, 1)",
                        "INSERT INTO WBS_DETAILS (TASK_ID, PARENT_ID) VALUES (3, 2)", "INSERT INTO WBS_DETAILS (TASK_ID, PARENT_ID) VALUES (4, 0)",
@@ -52,6 +52,7 @@ namespace Reports.Tests
             Assert.Equal(new object[] { 1, 3, 4, 1 }, Column(ranks, 2));
             Assert.Equal(3, db.Query("SELECT W.TASK_ID, H.REPORT_ID FROM WBS_DETAILS W FULL OUTER JOIN REPORT_HIDDEN H ON H.REPORT_ID = W.TASK_ID WHERE W.TASK_ID IS NULL OR W.TASK_ID > 3 OR H.REPORT_ID IS NULL AND W.TASK_ID = 3").Rows.Count);
             Assert.Equal(new object[] { 4, DBNull.Value }, Column(db.Query("SELECT W.TASK_ID FROM WBS_DETAILS W RIGHT JOIN REPORT_HIDDEN H ON H.REPORT_ID = W.TASK_ID ORDER BY H.REPORT_ID"), 0));
+            Assert.Equal(new object[] { 1, 4, 9 }, Column(db.Query("SELECT * FROM ((SELECT TASK_ID FROM WBS_DETAILS WHERE TASK_ID = 1) UNION (SELECT REPORT_ID FROM REPORT_HIDDEN)) AA ORDER BY 1"), 0));
         }
 
         [Fact]
