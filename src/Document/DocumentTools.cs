@@ -15,7 +15,7 @@ namespace Document
             this.oTools = oTools;
         }
 
-        private const string DOCUMENT_SQL = "*,SELECT IDOC_ID, DOC_NO, REV_NO_VALUE, DOC_DESCRIPTION, ORDER_ID FROM DOC_INFO ORDER BY DOC_NO";
+        private const string DOCUMENT_SQL = "SELECT IDOC_ID, DOC_NO, REV_NO_VALUE, DOC_DESCRIPTION, ORDER_ID FROM DOC_INFO ORDER BY DOC_NO";
 
         /// <summary>
         /// Lets the user pick documents (one with IsSingle or multiple == 0). oDs.Tables[0] gets IDOC_ID,
@@ -30,7 +30,7 @@ namespace Document
             {
                 bool bOk = false, bAll = false;
                 DataSet oDsBefore = oDs;
-                if (Search.SelectionList.Pick(oTools, "Select Documents", DOCUMENT_SQL, "IDOC_ID", new[] { "DOC_NO", "REV_NO_VALUE", "DOC_DESCRIPTION" },
+                if (Search.SelectionList.Pick(oTools, "Select Documents", DOCUMENT_SQL, null, "IDOC_ID", new[] { "DOC_NO", "REV_NO_VALUE", "DOC_DESCRIPTION" },
                     new[] { "Document No", "Revision", "Description" }, IsSingle || multiple == 0, false, Search.SelectionList.ParseList(sIdocIds),
                     ref oDs, ref bOk, ref bAll, ref sErr) != 1)
                     return -1;
@@ -57,8 +57,8 @@ namespace Document
             try
             {
                 bool bOk = false, bAll = false;
-                string sSql = iProjectId > 0 ? DOCUMENT_SQL.Replace(" ORDER BY", " WHERE ORDER_ID = " + iProjectId + " ORDER BY") : DOCUMENT_SQL;
-                return Search.SelectionList.Pick(oTools, "Select Documents", sSql, "IDOC_ID", new[] { "DOC_NO", "REV_NO_VALUE", "DOC_DESCRIPTION" },
+                string sSql = iProjectId > 0 ? DOCUMENT_SQL.Replace(" ORDER BY", " WHERE ORDER_ID = @project ORDER BY") : DOCUMENT_SQL;
+                return Search.SelectionList.Pick(oTools, "Select Documents", sSql, new Dictionary<string, object> { { "@project", iProjectId } }, "IDOC_ID", new[] { "DOC_NO", "REV_NO_VALUE", "DOC_DESCRIPTION" },
                     new[] { "Document No", "Revision", "Description" }, !bMultiSelect, false, null, ref oDsObject, ref bOk, ref bAll, ref sErr);
             }
             catch (Exception ex)
@@ -75,9 +75,8 @@ namespace Document
         {
             string sErr = string.Empty;
             DataSet oDs = new DataSet();
-            string[] sSQL = { iIntRevNo < 0 ? "*,SELECT FILE_ID FROM DOC_INFO WHERE IDOC_ID = " + iDocId
-                : "*,SELECT FILE_ID FROM DOC_INFO_REV WHERE IDOC_ID = " + iDocId + " AND INT_REV_NO = " + iIntRevNo };
-            if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr) != 1 || oDs.Tables[0].Rows.Count == 0 || oDs.Tables[0].Rows[0]["FILE_ID"] == DBNull.Value)
+            string sSql = iIntRevNo < 0 ? "SELECT FILE_ID FROM DOC_INFO WHERE IDOC_ID = @doc" : "SELECT FILE_ID FROM DOC_INFO_REV WHERE IDOC_ID = @doc AND INT_REV_NO = @rev";
+            if (oTools.QueryWithParameters(sSql, new Dictionary<string, object> { { "@doc", iDocId }, { "@rev", iIntRevNo } }, ref oDs, ref sErr) != 1 || oDs.Tables[0].Rows.Count == 0 || oDs.Tables[0].Rows[0]["FILE_ID"] == DBNull.Value)
             {
                 sFilepath = sErr.Length > 0 ? sErr : "The document has no file.";
                 return -1;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using Shared;
@@ -24,10 +25,12 @@ namespace FileManager
             ref Shared.Enumerators.ControlSettings.ViewerSettings eViewer, ref string sErrMsg)
         {
             DataSet oDs = new DataSet();
-            string[] sSQL = { "*,SELECT VIEWER, LOGIN_NAME FROM VIEWER_SETTINGS WHERE FILE_EXTENSION = N'" + oTools.CompileSQL((sExtension ?? "").ToLowerInvariant())
-                + "' AND VIEW_MODE = " + (int)eMode + " AND (LOGIN_NAME = N'" + oTools.CompileSQL(oTools.LoginName) + "' OR ISNULL(LOGIN_NAME, N'') = N'')"
-                + " ORDER BY LOGIN_NAME DESC" };
-            if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErrMsg) != 1)
+            Dictionary<string, object> oParameters = new Dictionary<string, object>
+            {
+                { "@extension", (sExtension ?? string.Empty).ToLowerInvariant() }, { "@mode", (int)eMode }, { "@login", oTools.LoginName },
+            };
+            if (oTools.QueryWithParameters("SELECT VIEWER, LOGIN_NAME FROM VIEWER_SETTINGS WHERE LOWER(FILE_EXTENSION) = @extension AND VIEW_MODE = @mode"
+                + " AND (LOGIN_NAME = @login OR ISNULL(LOGIN_NAME, N'') = N'') ORDER BY LOGIN_NAME DESC", oParameters, ref oDs, ref sErrMsg) != 1)
                 return -1;
             if (oDs.Tables[0].Rows.Count > 0)
                 eViewer = (Shared.Enumerators.ControlSettings.ViewerSettings)Convert.ToInt32(oDs.Tables[0].Rows[0]["VIEWER"]);

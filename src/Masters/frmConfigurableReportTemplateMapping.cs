@@ -52,22 +52,26 @@ namespace Masters
                 return "Choose the procedure of the report.";
             DataSet oDs = new DataSet();
             string sErr = string.Empty;
-            if (oTools.GetData(oTools.Native, new[] { "*,SELECT COUNT(*) AS N FROM SPR_RPT_TEMPLATE_HDR WHERE REPORT_TEMPLATE_NAME = N'" + oTools.CompileSQL(sName) + "'" },
-                ref oDs, ref sErr) != 1)
+            if (oTools.QueryWithParameters("SELECT COUNT(*) AS N FROM SPR_RPT_TEMPLATE_HDR WHERE REPORT_TEMPLATE_NAME = @name",
+                new Dictionary<string, object> { { "@name", sName } }, ref oDs, ref sErr) != 1)
                 return sErr;
             return Convert.ToInt32(oDs.Tables[0].Rows[0]["N"]) > 0 ? "A template named '" + sName + "' already exists." : string.Empty;
         }
 
-        protected override string[] SaveTemplate(string sName, int iFileId, List<DataRow> oRows)
+        protected override string KeyColumn { get { return "REPORT_TEMPLATE_ID"; } }
+
+        protected override string MappingTable { get { return "SPR_RPT_TEMPLATE_DTLS"; } }
+
+        protected override DataTable HeaderRow(int iTemplateId, string sName, int iFileId)
         {
-            List<string> oSql = new List<string>();
-            oSql.Add("INSERT INTO SPR_RPT_TEMPLATE_HDR (REPORT_TEMPLATE_ID, REPORT_TEMPLATE_NAME, SP_ID, TEMPLATE_FILE_ID, INSERT_NEW_ROW) SELECT ISNULL(MAX(REPORT_TEMPLATE_ID), 0) + 1, N'"
-                + oTools.CompileSQL(sName) + "', " + Convert.ToInt32(cboProcedure.SelectedValue) + ", " + iFileId + ", " + (chkInsertNewRow.Checked ? 1 : 0) + " FROM SPR_RPT_TEMPLATE_HDR");
-            foreach (DataRow oDr in oRows)
-                oSql.Add("INSERT INTO SPR_RPT_TEMPLATE_DTLS (REPORT_TEMPLATE_ID, FIELD_NAME, FIELD_TITLE, SHEET_NAME, TARGET_LOCATION, DETAILS_SECTION) SELECT REPORT_TEMPLATE_ID, "
-                    + SqlText(oDr, "FIELD_NAME") + ", " + SqlText(oDr, "FIELD_TITLE") + ", " + SqlText(oDr, "SHEET_NAME") + ", " + SqlText(oDr, "TARGET_LOCATION") + ", "
-                    + SqlText(oDr, "DETAILS_SECTION") + " FROM SPR_RPT_TEMPLATE_HDR WHERE TEMPLATE_FILE_ID = " + iFileId);
-            return oSql.ToArray();
+            DataTable oDt = new DataTable("SPR_RPT_TEMPLATE_HDR");
+            oDt.Columns.Add("REPORT_TEMPLATE_ID", typeof(int));
+            oDt.Columns.Add("REPORT_TEMPLATE_NAME", typeof(string));
+            oDt.Columns.Add("SP_ID", typeof(int));
+            oDt.Columns.Add("TEMPLATE_FILE_ID", typeof(int));
+            oDt.Columns.Add("INSERT_NEW_ROW", typeof(int));
+            oDt.Rows.Add(iTemplateId, sName, Convert.ToInt32(cboProcedure.SelectedValue), iFileId, chkInsertNewRow.Checked ? 1 : 0);
+            return oDt;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using Shared;
 
@@ -35,16 +34,22 @@ namespace Masters
             return string.Empty;
         }
 
-        protected override string[] SaveTemplate(string sName, int iFileId, List<DataRow> oRows)
+        protected override string KeyColumn { get { return "TEMPLATE_ID"; } }
+
+        protected override string MappingTable { get { return "REPORT_TEMPLATE_MAPPING"; } }
+
+        protected override DataTable HeaderRow(int iTemplateId, string sName, int iFileId)
         {
-            List<string> oSql = new List<string>();
-            oSql.Add("INSERT INTO REPORT_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_NAME, TEMPLATE_FILE_ID, LAST_EDITED_BY, LAST_EDITED_ON) SELECT ISNULL(MAX(TEMPLATE_ID), 0) + 1, N'"
-                + oTools.CompileSQL(sName) + "', " + iFileId + ", N'" + oTools.CompileSQL(oTools.LoginName) + "', GETDATE() FROM REPORT_TEMPLATE_MASTER");
-            foreach (DataRow oDr in oRows)
-                oSql.Add("INSERT INTO REPORT_TEMPLATE_MAPPING (TEMPLATE_ID, FIELD_NAME, FIELD_DESC, SHEET_NAME_XL, TARGET_LOCATION, DETAIL_SECTION) SELECT TEMPLATE_ID, "
-                    + SqlText(oDr, "FIELD_NAME") + ", " + SqlText(oDr, "FIELD_DESC") + ", " + SqlText(oDr, "SHEET_NAME_XL") + ", " + SqlText(oDr, "TARGET_LOCATION") + ", "
-                    + SqlText(oDr, "DETAIL_SECTION") + " FROM REPORT_TEMPLATE_MASTER WHERE TEMPLATE_FILE_ID = " + iFileId);
-            return oSql.ToArray();
+            DataTable oDt = new DataTable("REPORT_TEMPLATE_MASTER");
+            oDt.Columns.Add("TEMPLATE_ID", typeof(int));
+            oDt.Columns.Add("TEMPLATE_NAME", typeof(string));
+            oDt.Columns.Add("TEMPLATE_FILE_ID", typeof(int));
+            oDt.Columns.Add("LAST_EDITED_BY", typeof(string));
+            oDt.Columns.Add("LAST_EDITED_ON", typeof(DateTime));
+            string sNow = string.Empty, sErr = string.Empty;
+            oTools.GetDate(ref sNow, ref sErr);
+            oDt.Rows.Add(iTemplateId, sName, iFileId, oTools.LoginName, sNow.Length > 0 ? Convert.ToDateTime(sNow) : DateTime.Now);
+            return oDt;
         }
     }
 }

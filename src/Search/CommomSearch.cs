@@ -46,10 +46,11 @@ namespace Search
         /// <summary>The users that are resources of the projects in sProjectID (a list of ORDER_IDs).</summary>
         public int Get_SelectUsers(ref DataSet oDs, int iReportType, int iTypeOfReport, string sProjectID, ref string sErr)
         {
-            string sSql = "*,SELECT DISTINCT UM.LOGIN_NAME, UM.USER_NAME FROM USER_MSTR UM INNER JOIN ORDER_RESOURCES ORS ON ORS.LOGIN_NAME = UM.LOGIN_NAME"
-                + " WHERE ORS.ORDER_ID IN (" + SelectionList.IdList(sProjectID) + ") AND ISNULL(UM.USERDISABLED, 0) = 0 ORDER BY UM.USER_NAME";
+            Dictionary<string, object> oParameters = new Dictionary<string, object>();
+            string sSql = "SELECT DISTINCT UM.LOGIN_NAME, UM.USER_NAME FROM USER_MSTR UM INNER JOIN ORDER_RESOURCES ORS ON ORS.LOGIN_NAME = UM.LOGIN_NAME"
+                + " WHERE ORS.ORDER_ID IN (" + SelectionList.InList(sProjectID, "project", oParameters) + ") AND ISNULL(UM.USERDISABLED, 0) = 0 ORDER BY UM.USER_NAME";
             return Run("Select Users", sSql, "LOGIN_NAME", new[] { "LOGIN_NAME", "USER_NAME" }, new[] { "Login Name", "User Name" },
-                false, false, null, ref oDs, ref sErr);
+                false, false, null, ref oDs, ref sErr, oParameters);
         }
 
         private int SelectUsers(ref DataSet oDs, ref string sErr, bool bMandatory, bool bSingleUser, DataSet oDsUsers)
@@ -59,7 +60,7 @@ namespace Search
                 string[] sColumns = { "LOGIN_NAME", "USER_NAME" };
                 string[] sCaptions = { "Login Name", "User Name" };
                 if (oDsUsers == null)
-                    return Run("Select Users", "*,SELECT LOGIN_NAME, USER_NAME FROM USER_MSTR WHERE ISNULL(USERDISABLED, 0) = 0 ORDER BY USER_NAME",
+                    return Run("Select Users", "SELECT LOGIN_NAME, USER_NAME FROM USER_MSTR WHERE ISNULL(USERDISABLED, 0) = 0 ORDER BY USER_NAME",
                         "LOGIN_NAME", sColumns, sCaptions, bSingleUser, bMandatory, null, ref oDs, ref sErr);
                 DataTable oDtList = oDsUsers.Tables[0].DefaultView.ToTable(true, sColumns);
                 bool bOk = false, bAll = false;
@@ -74,7 +75,7 @@ namespace Search
         /// <summary>User groups (GROUP_CODE, GROUP_DESC).</summary>
         public int Get_SelectGroups(ref DataSet oDs, ref string sErr)
         {
-            return Run("Select User Groups", "*,SELECT GROUP_CODE, GROUP_DESC FROM USER_GROUP_MSTR ORDER BY GROUP_DESC", "GROUP_CODE",
+            return Run("Select User Groups", "SELECT GROUP_CODE, GROUP_DESC FROM USER_GROUP_MSTR ORDER BY GROUP_DESC", "GROUP_CODE",
                 new[] { "GROUP_CODE", "GROUP_DESC" }, new[] { "Group Code", "Group Description" }, false, false, null, ref oDs, ref sErr);
         }
 
@@ -85,7 +86,7 @@ namespace Search
         /// <summary>Disciplines (DISPLN_CODE, DISPLN_NAME); sDisCode is the earlier choice as a quoted code list.</summary>
         public int Get_Discipline(ref DataSet oDs, int iDisciplineType, bool bMultiSelect, string sDisCode, ref string sErr)
         {
-            return Run("Select Discipline", "*,SELECT DISPLN_CODE, DISPLN_NAME FROM DISCIPLINE_MSTR ORDER BY DISPLN_NAME", "DISPLN_CODE",
+            return Run("Select Discipline", "SELECT DISPLN_CODE, DISPLN_NAME FROM DISCIPLINE_MSTR ORDER BY DISPLN_NAME", "DISPLN_CODE",
                 new[] { "DISPLN_CODE", "DISPLN_NAME" }, new[] { "Code", "Discipline" }, !bMultiSelect, false,
                 SelectionList.ParseList(sDisCode), ref oDs, ref sErr);
         }
@@ -98,21 +99,21 @@ namespace Search
         /// <summary>One customer (CUSTOMER_CODE, NAME).</summary>
         public int Get_Customer(ref DataSet oDs, ref string sErr)
         {
-            return Run("Select Customer", "*,SELECT CUSTOMER_CODE, NAME FROM CUSTOMER_MSTR ORDER BY NAME", "CUSTOMER_CODE",
+            return Run("Select Customer", "SELECT CUSTOMER_CODE, NAME FROM CUSTOMER_MSTR ORDER BY NAME", "CUSTOMER_CODE",
                 new[] { "CUSTOMER_CODE", "NAME" }, new[] { "Customer Code", "Customer Name" }, true, false, null, ref oDs, ref sErr);
         }
 
         /// <summary>Project types (ORDER_TYPE_ID, ORDER_TYPE_DESC); sProjectTypeID is the earlier choice.</summary>
         public int Get_OrderType(ref DataSet oDs, ref string sProjectTypeID, ref string sErr, bool bMultiSelect)
         {
-            return Run("Select Project Type", "*,SELECT ORDER_TYPE_ID, ORDER_TYPE_DESC FROM ORDER_TYPE_MSTR ORDER BY ORDER_TYPE_DESC", "ORDER_TYPE_ID",
+            return Run("Select Project Type", "SELECT ORDER_TYPE_ID, ORDER_TYPE_DESC FROM ORDER_TYPE_MSTR ORDER BY ORDER_TYPE_DESC", "ORDER_TYPE_ID",
                 new[] { "ORDER_TYPE_DESC" }, new[] { "Project Type" }, !bMultiSelect, false, SelectionList.ParseList(sProjectTypeID), ref oDs, ref sErr);
         }
 
         /// <summary>Transmittal types (TRANS_CODE, TRANS_DESC); sTransTypeID is the earlier choice.</summary>
         public int Get_TransType(ref DataSet oDs, ref string sTransTypeID, ref string sErr, bool bIsSingleSelection, string sProjectId)
         {
-            return Run("Select Transmittal Type", "*,SELECT TRANS_CODE, TRANS_DESC FROM TRANS_TYPE_MSTR ORDER BY TRANS_DESC", "TRANS_CODE",
+            return Run("Select Transmittal Type", "SELECT TRANS_CODE, TRANS_DESC FROM TRANS_TYPE_MSTR ORDER BY TRANS_DESC", "TRANS_CODE",
                 new[] { "TRANS_CODE", "TRANS_DESC" }, new[] { "Code", "Transmittal Type" }, bIsSingleSelection, false,
                 SelectionList.ParseList(sTransTypeID), ref oDs, ref sErr);
         }
@@ -121,11 +122,15 @@ namespace Search
 
         #region Projects
 
-        private string ProjectSql(bool bEnquiry, string sExtraColumns)
+        /// <summary>The projects (or enquiries) the login may see: with project security on, those it is a resource of.</summary>
+        private string ProjectSql(bool bEnquiry, string sExtraColumns, IDictionary<string, object> oParameters)
         {
-            string sSql = "*,SELECT DISTINCT OM.ORDER_ID, OM.ORDER_NO, OM.ORDER_DESCRIPTION" + sExtraColumns + " FROM ORDER_MASTER OM";
+            string sSql = "SELECT DISTINCT OM.ORDER_ID, OM.ORDER_NO, OM.ORDER_DESCRIPTION" + sExtraColumns + " FROM ORDER_MASTER OM";
             if (oTools.ProjectSecurity == 1)
-                sSql += " INNER JOIN ORDER_RESOURCES ORS ON ORS.ORDER_ID = OM.ORDER_ID AND ORS.LOGIN_NAME = N'" + oTools.CompileSQL(oTools.LoginName) + "'";
+            {
+                sSql += " INNER JOIN ORDER_RESOURCES ORS ON ORS.ORDER_ID = OM.ORDER_ID AND ORS.LOGIN_NAME = @login";
+                oParameters["@login"] = oTools.LoginName;
+            }
             return sSql + " WHERE ISNULL(OM.PROJECT_ENQUIRY, 0) " + (bEnquiry ? "= 1" : "<> 1") + " ORDER BY OM.ORDER_NO";
         }
 
@@ -136,8 +141,9 @@ namespace Search
             {
                 string[] sColumns = bDates ? new[] { "ORDER_NO", "ORDER_DESCRIPTION", "START_DATE", "END_DATE" } : new[] { "ORDER_NO", "ORDER_DESCRIPTION" };
                 string[] sCaptions = bDates ? new[] { "Project No", "Description", "Start Date", "End Date" } : new[] { "Project No", "Description" };
-                int iRet = SelectionList.Pick(oTools, bEnquiry ? "Select Enquiry" : "Select Project", ProjectSql(bEnquiry, bDates ? ", OM.START_DATE, OM.END_DATE" : ""),
-                    "ORDER_ID", sColumns, sCaptions, bSingle, false, SelectionList.ParseList(sProjectID), ref oDs, ref bOk, ref bAll, ref sErr);
+                Dictionary<string, object> oParameters = new Dictionary<string, object>();
+                string sSql = ProjectSql(bEnquiry, bDates ? ", OM.START_DATE, OM.END_DATE" : "", oParameters);
+                int iRet = SelectionList.Pick(oTools, bEnquiry ? "Select Enquiry" : "Select Project", sSql, oParameters, "ORDER_ID", sColumns, sCaptions, bSingle, false, SelectionList.ParseList(sProjectID), ref oDs, ref bOk, ref bAll, ref sErr);
                 bIsProjectSelected = bOk;
                 return iRet;
             }
@@ -175,7 +181,7 @@ namespace Search
         /// <summary>Work breakdown structures of the projects (WBS_ID, ORDER_ID, WBS_REF_NO, WBS_NAME); sWbsIds in and out as "1,2".</summary>
         public int Get_WBS(ref DataSet oDs, bool bMultiSelect, ref string sWbsIds, ref string sErr)
         {
-            string sSql = "*,SELECT WH.WBS_ID, OM.ORDER_ID, OM.ORDER_NO AS WBS_REF_NO, OM.ORDER_DESCRIPTION AS WBS_NAME FROM WBS_HEADER WH"
+            string sSql = "SELECT WH.WBS_ID, OM.ORDER_ID, OM.ORDER_NO AS WBS_REF_NO, OM.ORDER_DESCRIPTION AS WBS_NAME FROM WBS_HEADER WH"
                 + " INNER JOIN ORDER_MASTER OM ON OM.ORDER_ID = WH.ORDER_ID ORDER BY OM.ORDER_NO";
             DataSet oDsBefore = oDs;
             int iRet = Run("Select WBS", sSql, "WBS_ID", new[] { "WBS_REF_NO", "WBS_NAME" }, new[] { "WBS", "Description" }, !bMultiSelect, false,
@@ -197,30 +203,32 @@ namespace Search
         /// <summary>Document change notes (DCN_ID, DCN_REF_NO).</summary>
         public int Get_DCN(ref DataSet oDs, bool bMultiSelect, ref string sErr)
         {
-            return Run("Select DCN", "*,SELECT DCN_ID, DCN_REF_NO FROM DCN_MST ORDER BY DCN_REF_NO", "DCN_ID",
+            return Run("Select DCN", "SELECT DCN_ID, DCN_REF_NO FROM DCN_MST ORDER BY DCN_REF_NO", "DCN_ID",
                 new[] { "DCN_REF_NO" }, new[] { "DCN No" }, !bMultiSelect, false, null, ref oDs, ref sErr);
         }
 
         /// <summary>Change requests (CR_ID, CR_REF_NO); iSelection 0 allows several, 1 one.</summary>
         public int Get_DCR(ref DataSet oDs, int iSelection, ref string sErr)
         {
-            return Run("Select DCR", "*,SELECT CR_ID, CR_REF_NO FROM CR_MST ORDER BY CR_REF_NO", "CR_ID",
+            return Run("Select DCR", "SELECT CR_ID, CR_REF_NO FROM CR_MST ORDER BY CR_REF_NO", "CR_ID",
                 new[] { "CR_REF_NO" }, new[] { "DCR No" }, iSelection == 1, false, null, ref oDs, ref sErr);
         }
 
         /// <summary>Minutes of meeting (MOM_ID, MOM_REF_NO).</summary>
         public int Get_MOM(ref DataSet oDs, bool bMultiSelect, ref string sErr)
         {
-            return Run("Select MOM", "*,SELECT MOM_ID, MOM_REF_NO FROM MOM_MASTER ORDER BY MOM_REF_NO", "MOM_ID",
+            return Run("Select MOM", "SELECT MOM_ID, MOM_REF_NO FROM MOM_MASTER ORDER BY MOM_REF_NO", "MOM_ID",
                 new[] { "MOM_REF_NO" }, new[] { "MOM No" }, !bMultiSelect, false, null, ref oDs, ref sErr);
         }
 
         /// <summary>Transmittals (TRANS_ID, TRANS_REF_NO, TRANS_DESC); oProjectIds, when a list, keeps those of the projects.</summary>
         public int Get_Transmittal(ref DataSet oDs, object oProjectIds, ref string sErr)
         {
-            string sWhere = oProjectIds == null || oProjectIds.ToString().Trim().Length == 0 ? "" : " WHERE PROJECT_ID IN (" + SelectionList.IdList(oProjectIds.ToString()) + ")";
-            return Run("Select Transmittal", "*,SELECT TRANS_ID, TRANS_REF_NO, TRANS_DESC FROM TRANSMITTAL_MST" + sWhere + " ORDER BY TRANS_REF_NO", "TRANS_ID",
-                new[] { "TRANS_REF_NO", "TRANS_DESC" }, new[] { "Transmittal No", "Description" }, false, false, null, ref oDs, ref sErr);
+            Dictionary<string, object> oParameters = new Dictionary<string, object>();
+            string sWhere = oProjectIds == null || oProjectIds.ToString().Trim().Length == 0 ? ""
+                : " WHERE PROJECT_ID IN (" + SelectionList.InList(oProjectIds.ToString(), "project", oParameters) + ")";
+            return Run("Select Transmittal", "SELECT TRANS_ID, TRANS_REF_NO, TRANS_DESC FROM TRANSMITTAL_MST" + sWhere + " ORDER BY TRANS_REF_NO", "TRANS_ID",
+                new[] { "TRANS_REF_NO", "TRANS_DESC" }, new[] { "Transmittal No", "Description" }, false, false, null, ref oDs, ref sErr, oParameters);
         }
 
         #endregion
@@ -256,12 +264,12 @@ namespace Search
         #endregion
 
         private int Run(string sTitle, string sSql, string sKey, string[] sColumns, string[] sCaptions, bool bSingle, bool bMandatory,
-            ICollection<string> oPreSelected, ref DataSet oDs, ref string sErr)
+            ICollection<string> oPreSelected, ref DataSet oDs, ref string sErr, IDictionary<string, object> oParameters = null)
         {
             try
             {
                 bool bOk = false, bAll = false;
-                return SelectionList.Pick(oTools, sTitle, sSql, sKey, sColumns, sCaptions, bSingle, bMandatory, oPreSelected, ref oDs, ref bOk, ref bAll, ref sErr);
+                return SelectionList.Pick(oTools, sTitle, sSql, oParameters, sKey, sColumns, sCaptions, bSingle, bMandatory, oPreSelected, ref oDs, ref bOk, ref bAll, ref sErr);
             }
             catch (Exception ex)
             {

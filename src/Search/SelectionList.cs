@@ -16,16 +16,17 @@ namespace Search
         internal const string ROW_STATUS = "ROW_STATUS";
 
         /// <summary>
-        /// Loads sSql, lets the user pick (rows whose sKey is in oPreSelected or in the caller's table start
-        /// checked) and on OK replaces oDs with the merged choice. On Cancel oDs is left as it was.
-        /// Returns 1 (also on Cancel, with bOk false), or -1 with the database's message.
+        /// Loads sSql (values as @parameters from oParameters, which may be null), lets the user pick (rows whose
+        /// sKey is in oPreSelected or in the caller's table start checked) and on OK replaces oDs with the merged
+        /// choice. On Cancel oDs is left as it was. Returns 1 (also on Cancel, with bOk false), or -1 with the
+        /// database's message.
         /// </summary>
-        internal static int Pick(Shared.Tools oTools, string sTitle, string sSql, string sKey, string[] sColumns, string[] sCaptions,
-            bool bSingle, bool bMandatory, ICollection<string> oPreSelected, ref DataSet oDs, ref bool bOk, ref bool bAll, ref string sErr)
+        internal static int Pick(Shared.Tools oTools, string sTitle, string sSql, IDictionary<string, object> oParameters, string sKey, string[] sColumns,
+            string[] sCaptions, bool bSingle, bool bMandatory, ICollection<string> oPreSelected, ref DataSet oDs, ref bool bOk, ref bool bAll, ref string sErr)
         {
             DataSet oDsList = new DataSet();
             bOk = false;
-            if (oTools.GetData(oTools.Native, new string[] { sSql }, ref oDsList, ref sErr) != 1)
+            if (oTools.QueryWithParameters(sSql, oParameters, ref oDsList, ref sErr) != 1)
                 return -1;
             DataTable oDtList = oDsList.Tables.Count > 0 ? oDsList.Tables[0] : new DataTable();
             return Pick(sTitle, oDtList, sKey, sColumns, sCaptions, bSingle, bMandatory, oPreSelected, ref oDs, ref bOk, ref bAll);
@@ -120,16 +121,22 @@ namespace Search
             return oValues;
         }
 
-        /// <summary>The integers of a list such as "1,2,", for use inside IN (...); "-1" when there are none.</summary>
-        internal static string IdList(string sList)
+        /// <summary>
+        /// "@p0,@p1,..." for the integers of a list such as "1,2," (each added to oParameters under sPrefix), for use
+        /// inside IN (...); a list without integers gives "NULL", which matches nothing.
+        /// </summary>
+        internal static string InList(string sList, string sPrefix, IDictionary<string, object> oParameters)
         {
-            List<string> oIds = new List<string>();
+            List<string> oNames = new List<string>();
             foreach (string sValue in ParseList(sList))
             {
                 int iId;
-                if (int.TryParse(sValue, out iId)) oIds.Add(iId.ToString());
+                if (!int.TryParse(sValue, out iId)) continue;
+                string sName = "@" + sPrefix + oNames.Count;
+                oParameters[sName] = iId;
+                oNames.Add(sName);
             }
-            return oIds.Count == 0 ? "-1" : string.Join(",", oIds.ToArray());
+            return oNames.Count == 0 ? "NULL" : string.Join(",", oNames.ToArray());
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -39,14 +40,25 @@ namespace Utilities
             {
                 byte[] bContent = File.ReadAllBytes(sFilePath);
                 DataSet oDs = new DataSet();
-                string[] sSQL = { "*,SELECT ISNULL(MAX(FILE_ID), 0) + 1 AS NEXT_ID FROM FILE_INDEX" };
-                if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sMsg) != 1)
+                if (oTools.QueryWithParameters("SELECT ISNULL(MAX(FILE_ID), 0) + 1 AS NEXT_ID FROM FILE_INDEX", null, ref oDs, ref sMsg) != 1)
                     return -1;
                 int iNewID = Convert.ToInt32(oDs.Tables[0].Rows[0]["NEXT_ID"]);
-                string[] sBefore = { "INSERT INTO FILE_INDEX (FILE_ID, FILE_TYPE, ORIGINAL_F_NAME) VALUES (" + iNewID + ", " + (int)eType
-                    + ", N'" + oTools.CompileSQL(Path.GetFileName(sFilePath)) + "')" };
-                if (oTools.BulkCopy(ContentSet(iNewID, bContent), sBefore, new string[1], "FILE_CONTENT", ref sMsg) != 1)
+                DataTable oDtIndex = new DataTable("FILE_INDEX");
+                oDtIndex.Columns.Add("FILE_ID", typeof(int));
+                oDtIndex.Columns.Add("FILE_TYPE", typeof(int));
+                oDtIndex.Columns.Add("ORIGINAL_F_NAME", typeof(string));
+                oDtIndex.Rows.Add(iNewID, (int)eType, Path.GetFileName(sFilePath));
+                DataSet oDsIndex = new DataSet();
+                oDsIndex.Tables.Add(oDtIndex);
+                if (oTools.BulkCopy(oDsIndex, null, null, "FILE_INDEX", ref sMsg) != 1)
                     return -1;
+                // The content goes in after the index row; when it fails the index row is taken out again.
+                if (oTools.BulkCopy(ContentSet(iNewID, bContent), null, null, "FILE_CONTENT", ref sMsg) != 1)
+                {
+                    string sIgnore = string.Empty;
+                    Remove_File(iNewID, ref sIgnore);
+                    return -1;
+                }
                 iFileID = iNewID;
                 return 1;
             }
@@ -62,10 +74,12 @@ namespace Utilities
             try
             {
                 byte[] bContent = File.ReadAllBytes(sFilePath);
-                string[] sBefore = {
-                    "UPDATE FILE_INDEX SET ORIGINAL_F_NAME = N'" + oTools.CompileSQL(Path.GetFileName(sFilePath)) + "' WHERE FILE_ID = " + iFileID,
-                    "DELETE FROM FILE_CONTENT WHERE FILE_ID = " + iFileID };
-                return oTools.BulkCopy(ContentSet(iFileID, bContent), sBefore, new string[1], "FILE_CONTENT", ref sMessage) == 1 ? 1 : -1;
+                DataSet oDs = new DataSet();
+                if (oTools.QueryWithParameters("UPDATE FILE_INDEX SET ORIGINAL_F_NAME = @name WHERE FILE_ID = @id",
+                    new Dictionary<string, object> { { "@name", Path.GetFileName(sFilePath) }, { "@id", iFileID } }, ref oDs, ref sMessage) != 1)
+                    return -1;
+                string[] sBefore = { "DELETE FROM FILE_CONTENT WHERE FILE_ID = " + iFileID };
+                return oTools.BulkCopy(ContentSet(iFileID, bContent), sBefore, null, "FILE_CONTENT", ref sMessage) == 1 ? 1 : -1;
             }
             catch (Exception ex)
             {
@@ -90,8 +104,8 @@ namespace Utilities
             try
             {
                 DataSet oDs = new DataSet();
-                string[] sSQL = { "*,SELECT FI.ORIGINAL_F_NAME, FC.CONTENT FROM FILE_INDEX FI INNER JOIN FILE_CONTENT FC ON FC.FILE_ID = FI.FILE_ID WHERE FI.FILE_ID = " + iFileID };
-                if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErrMsg) != 1)
+                if (oTools.QueryWithParameters("SELECT FI.ORIGINAL_F_NAME, FC.CONTENT FROM FILE_INDEX FI INNER JOIN FILE_CONTENT FC ON FC.FILE_ID = FI.FILE_ID WHERE FI.FILE_ID = @id",
+                    new Dictionary<string, object> { { "@id", iFileID } }, ref oDs, ref sErrMsg) != 1)
                     return -1;
                 if (oDs.Tables.Count == 0 || oDs.Tables[0].Rows.Count == 0)
                     throw new Exception("The file " + iFileID + " is not in the file store.");
@@ -152,8 +166,8 @@ namespace Utilities
         {
             string sErr = string.Empty;
             DataSet oDs = new DataSet();
-            string[] sSQL = { "*,SELECT FILE_ID FROM DOC_INFO_ASSO WHERE DOC_ID_ASSO = " + iDocIdAsso };
-            if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr) != 1 || oDs.Tables[0].Rows.Count == 0)
+            if (oTools.QueryWithParameters("SELECT FILE_ID FROM DOC_INFO_ASSO WHERE DOC_ID_ASSO = @id", new Dictionary<string, object> { { "@id", iDocIdAsso } },
+                ref oDs, ref sErr) != 1 || oDs.Tables[0].Rows.Count == 0)
             {
                 sFilepath = sErr.Length > 0 ? sErr : "The associated document has no file.";
                 return -1;
@@ -192,15 +206,15 @@ namespace Utilities
             switch (eType)
             {
                 case Shared.Enumerators.Document.DocumentType.Associated_Document:
-                    sSql = "*,SELECT COUNT(*) AS N FROM DOC_INFO_ASSO WHERE DOC_ID_ASSO = " + iId; break;
+                    sSql = "SELECT COUNT(*) AS N FROM DOC_INFO_ASSO WHERE DOC_ID_ASSO = @id"; break;
                 case Shared.Enumerators.Document.DocumentType.File:
-                    sSql = "*,SELECT COUNT(*) AS N FROM FILE_INDEX WHERE FILE_ID = " + iId; break;
+                    sSql = "SELECT COUNT(*) AS N FROM FILE_INDEX WHERE FILE_ID = @id"; break;
                 default:
-                    sSql = "*,SELECT COUNT(*) AS N FROM DOC_INFO WHERE IDOC_ID = " + iId; break;
+                    sSql = "SELECT COUNT(*) AS N FROM DOC_INFO WHERE IDOC_ID = @id"; break;
             }
             DataSet oDs = new DataSet();
             string sErr = string.Empty;
-            if (oTools.GetData(oTools.Native, new[] { sSql }, ref oDs, ref sErr) == 1 && Convert.ToInt32(oDs.Tables[0].Rows[0]["N"]) > 0)
+            if (oTools.QueryWithParameters(sSql, new Dictionary<string, object> { { "@id", iId } }, ref oDs, ref sErr) == 1 && Convert.ToInt32(oDs.Tables[0].Rows[0]["N"]) > 0)
                 return eType;
             return (Shared.Enumerators.Document.DocumentType)(-1);
         }
@@ -209,8 +223,8 @@ namespace Utilities
         public int CheckPDFConversionInstance(Shared.Enumerators.PDFGenerationInstances eInstance, ref string sErrMsg)
         {
             DataSet oDs = new DataSet();
-            string[] sSQL = { "*,SELECT COUNT(*) AS N FROM PDF_GENERATION_INSTANCES WHERE INSTANCE_TYPE = " + (int)eInstance + " AND IS_ACTIVE = 1" };
-            if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErrMsg) != 1)
+            if (oTools.QueryWithParameters("SELECT COUNT(*) AS N FROM PDF_GENERATION_INSTANCES WHERE INSTANCE_TYPE = @type AND IS_ACTIVE = 1",
+                new Dictionary<string, object> { { "@type", (int)eInstance } }, ref oDs, ref sErrMsg) != 1)
                 return -1;
             if (Convert.ToInt32(oDs.Tables[0].Rows[0]["N"]) > 0)
                 return 1;

@@ -37,12 +37,16 @@ namespace Utilities
         /// <summary>The USER_MSTR rows (LOGIN_NAME, USER_NAME, USERDISABLED) of the given logins.</summary>
         private DataTable Users(List<string> oLogins, ref string sErr)
         {
-            List<string> oQuoted = new List<string>();
-            foreach (string sLogin in oLogins) oQuoted.Add("N'" + oTools.CompileSQL(sLogin) + "'");
-            if (oQuoted.Count == 0) oQuoted.Add("N''");
+            Dictionary<string, object> oParameters = new Dictionary<string, object>();
+            List<string> oNames = new List<string>();
+            foreach (string sLogin in oLogins)
+            {
+                oNames.Add("@login" + oNames.Count);
+                oParameters[oNames[oNames.Count - 1]] = sLogin;
+            }
             DataSet oDs = new DataSet();
-            string[] sSQL = { "*,SELECT LOGIN_NAME, USER_NAME, USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME IN (" + string.Join(",", oQuoted.ToArray()) + ")" };
-            if (oTools.GetData(oTools.Native, sSQL, ref oDs, ref sErr) != 1)
+            string sSql = "SELECT LOGIN_NAME, USER_NAME, USERDISABLED FROM USER_MSTR WHERE LOGIN_NAME IN (" + (oNames.Count == 0 ? "NULL" : string.Join(",", oNames.ToArray())) + ")";
+            if (oTools.QueryWithParameters(sSql, oParameters, ref oDs, ref sErr) != 1)
                 return null;
             return oDs.Tables[0];
         }
@@ -177,19 +181,22 @@ namespace Utilities
             try
             {
                 DataSet oDs = new DataSet();
-                if (oTools.GetData(oTools.Native, new[] { "*,SELECT ISNULL(MAX(MAIL_ID), 0) + 1 AS NEXT_ID FROM MAIL_BOX" }, ref oDs, ref sErr) != 1)
+                if (oTools.QueryWithParameters("SELECT ISNULL(MAX(MAIL_ID), 0) + 1 AS NEXT_ID FROM MAIL_BOX", null, ref oDs, ref sErr) != 1)
                     return -1;
                 int iMailId = Convert.ToInt32(oDs.Tables[0].Rows[0]["NEXT_ID"]);
                 Shared.NucleusEnumerators.Nucleus_Objects eObjType;
                 int iObjType = Enum.TryParse(sObjType, out eObjType) ? (int)eObjType : -1;
                 bool bAttach = oDsAttach != null && oDsAttach.Tables.Count > 0 && oDsAttach.Tables[0].Rows.Count > 0;
+                string sNow = string.Empty;
+                if (oTools.GetDate(ref sNow, ref sErr) != 1)
+                    return -1;
 
-                List<string> oSql = new List<string>();
+                DataTable oDtBox = NewTable("MAIL_BOX", "MAIL_ID", typeof(int), "MAIL_FROM", typeof(string), "SUBJECT", typeof(string), "MESSAGE", typeof(string),
+                    "DATE_SENT", typeof(DateTime), "PRIORITY", typeof(int), "HAS_ATTACHMENT", typeof(int), "OBJECT_ID", typeof(int), "OBJECT_TYPE", typeof(int));
+                oDtBox.Rows.Add(iMailId, sFrom, sSubject, sMessage, Convert.ToDateTime(sNow), iPriority, bAttach ? 1 : 0, iObjectId, iObjType);
+                DataTable oDtRecipients = NewTable("MAIL_RECIPIENTS", "MAIL_ID", typeof(int), "MAIL_MODE", typeof(int), "MAIL_TO", typeof(string));
                 List<string> oLogins = new List<string>();
                 List<string> oTo = new List<string>(), oCC = new List<string>(), oBCC = new List<string>();
-                oSql.Add("INSERT INTO MAIL_BOX (MAIL_ID, MAIL_FROM, SUBJECT, MESSAGE, DATE_SENT, PRIORITY, HAS_ATTACHMENT, OBJECT_ID, OBJECT_TYPE) VALUES ("
-                    + iMailId + ", N'" + oTools.CompileSQL(sFrom) + "', N'" + oTools.CompileSQL(sSubject) + "', N'" + oTools.CompileSQL(sMessage) + "', GETDATE(), "
-                    + iPriority + ", " + (bAttach ? 1 : 0) + ", " + iObjectId + ", " + iObjType + ")");
                 if (oDsTo != null && oDsTo.Tables.Count > 0)
                 {
                     foreach (DataRow oDr in oDsTo.Tables[0].Rows)
@@ -199,7 +206,7 @@ namespace Utilities
                         string sMode = oDsTo.Tables[0].Columns.Contains("CC") && oDr["CC"].ToString().Trim().Length > 0 ? oDr["CC"].ToString().Trim() : "0";
                         string sTo = sLogin.Length > 0 ? sLogin : sAddress;
                         if (sTo.Length == 0) continue;
-                        oSql.Add("INSERT INTO MAIL_RECIPIENTS (MAIL_ID, MAIL_MODE, MAIL_TO) VALUES (" + iMailId + ", " + Convert.ToInt32(sMode) + ", N'" + oTools.CompileSQL(sTo) + "')");
+                        oDtRecipients.Rows.Add(iMailId, Convert.ToInt32(sMode), sTo);
                         if (sLogin.Length > 0) oLogins.Add(sLogin);
                         else (sMode == "1" ? oCC : sMode == "2" ? oBCC : oTo).Add(sAddress);
                     }
@@ -207,16 +214,29 @@ namespace Utilities
                 List<string> oExternal = new List<string>(oTo);
                 oExternal.AddRange(oCC);
                 oExternal.AddRange(oBCC);
-                oSql.Add("INSERT INTO MAIL_TO_USERS (MAIL_ID, MAIL_TO, EXT_MAIL_TO) VALUES (" + iMailId + ", N'" + oTools.CompileSQL(string.Join(";", oLogins.ToArray()))
-                    + "', N'" + oTools.CompileSQL(string.Join(";", oExternal.ToArray())) + "')");
+                DataTable oDtToUsers = NewTable("MAIL_TO_USERS", "MAIL_ID", typeof(int), "MAIL_TO", typeof(string), "EXT_MAIL_TO", typeof(string));
+                oDtToUsers.Rows.Add(iMailId, string.Join(";", oLogins.ToArray()), string.Join(";", oExternal.ToArray()));
+                DataTable oDtAttach = NewTable("MAIL_ATTACHMENTS", "MAIL_ID", typeof(int), "IDOC_ID", typeof(int), "REV_NO", typeof(int), "WRENCH_DOC", typeof(int));
                 if (bAttach)
                     foreach (DataRow oDr in oDsAttach.Tables[0].Rows)
-                        oSql.Add("INSERT INTO MAIL_ATTACHMENTS (MAIL_ID, IDOC_ID, REV_NO, WRENCH_DOC) VALUES (" + iMailId + ", " + ToInt(oDr, "IDOC_ID") + ", "
-                            + ToInt(oDr, "REV_NO") + ", " + ToInt(oDr, "WRENCH_DOC") + ")");
-                string[] sSQL = oSql.ToArray();
-                string[] sOut = new string[sSQL.Length];
-                if (oTools.ExecuteSQL(oTools.Native, sSQL, ref sOut, ref sErr) != 1)
-                    return -1;
+                        oDtAttach.Rows.Add(iMailId, ToInt(oDr, "IDOC_ID"), ToInt(oDr, "REV_NO"), ToInt(oDr, "WRENCH_DOC"));
+
+                // The mail box row goes in first; when a later part fails, the parts already in are taken out again.
+                string[] sUndo = { "DELETE FROM MAIL_ATTACHMENTS WHERE MAIL_ID = " + iMailId, "DELETE FROM MAIL_TO_USERS WHERE MAIL_ID = " + iMailId,
+                    "DELETE FROM MAIL_RECIPIENTS WHERE MAIL_ID = " + iMailId, "DELETE FROM MAIL_BOX WHERE MAIL_ID = " + iMailId };
+                foreach (DataTable oDt in new[] { oDtBox, oDtRecipients, oDtToUsers, oDtAttach })
+                {
+                    if (oDt.Rows.Count == 0) continue;
+                    DataSet oDsRows = new DataSet();
+                    oDsRows.Tables.Add(oDt);
+                    if (oTools.BulkCopy(oDsRows, null, null, oDt.TableName, ref sErr) != 1)
+                    {
+                        string[] sOut = new string[sUndo.Length];
+                        string sIgnore = string.Empty;
+                        if (oDt != oDtBox) oTools.ExecuteSQL(oTools.Native, sUndo, ref sOut, ref sIgnore);
+                        return -1;
+                    }
+                }
                 iMail_ID = iMailId;
 
                 int iExternal = (int)eExternal;
@@ -248,6 +268,15 @@ namespace Utilities
             {
                 return Failed(ex, "SendMail", ref sErr);
             }
+        }
+
+        /// <summary>An empty table named sName with the given (name, type) columns.</summary>
+        private static DataTable NewTable(string sName, params object[] oColumns)
+        {
+            DataTable oDt = new DataTable(sName);
+            for (int i = 0; i < oColumns.Length; i += 2)
+                oDt.Columns.Add((string)oColumns[i], (Type)oColumns[i + 1]);
+            return oDt;
         }
 
         private static int ToInt(DataRow oDr, string sColumn)

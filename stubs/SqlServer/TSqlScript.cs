@@ -120,6 +120,7 @@ namespace SqlServerStandIn
                             || (!bHasQuery && (sKind == "INSERT" || sKind == "WITH"));
                     else if (sWord == "SET") bContinues = sKind == "UPDATE";
                     else if (sWord == "WITH") bContinues = true;
+                    else if (sWord == "IF") bContinues = oPrev.Is("TABLE") || oPrev.Is("VIEW") || oPrev.Is("PROCEDURE");
                     else bContinues = false;
                     if (!bContinues) break;
                     if (sWord == "SELECT") bHasQuery = true;
@@ -175,6 +176,8 @@ namespace SqlServerStandIn
                 Variables[oStatement[1].Text] = ScalarOf(oStatement.GetRange(3, oStatement.Count - 3));
                 return 0;
             }
+            if (sKind == "SELECT" && oStatement.Count > 2 && oStatement[1].Kind == TokenKind.Variable && oStatement[2].Is("="))
+                return SelectIntoVariables(oStatement);
             if (sKind == "SET" || sKind == "PRINT") return 0; // session options (NOCOUNT, ...) and messages change no data
             if (sKind == "EXEC" || sKind == "EXECUTE") return Exec(oStatement.Skip(1).ToList());
             if (oStatement[0].Kind == TokenKind.Word && !StatementStarts.Contains(sKind) && File.Exists(ProcedureFile(sKind)))
@@ -196,6 +199,33 @@ namespace SqlServerStandIn
                     throw new StandInException("Violation of PRIMARY KEY constraint. Cannot insert duplicate key. (" + ex.Message.Trim() + ")", ex);
                 }
             }
+        }
+
+        /// <summary>SELECT @a = expr, @b = expr FROM ...: the variables take the values of the last row.</summary>
+        private int SelectIntoVariables(List<Token> oStatement)
+        {
+            List<string> oNames = new List<string>();
+            List<Token> oQuery = new List<Token>();
+            int iDepth = 0;
+            for (int i = 0; i < oStatement.Count; i++)
+            {
+                Token t = oStatement[i];
+                if (t.Is("(")) iDepth++;
+                if (t.Is(")")) iDepth--;
+                if (iDepth == 0 && t.Kind == TokenKind.Variable && i + 1 < oStatement.Count && oStatement[i + 1].Is("=") && (oStatement[i - 1].Is("SELECT") || oStatement[i - 1].Is(",")))
+                {
+                    oNames.Add(t.Text);
+                    i++;
+                    continue;
+                }
+                oQuery.Add(t);
+            }
+            using (SqliteCommand oCmd = NewCommand(oQuery))
+            using (SqliteDataReader oReader = oCmd.ExecuteReader())
+                while (oReader.Read())
+                    for (int i = 0; i < oNames.Count; i++)
+                        Variables[oNames[i]] = oReader.IsDBNull(i) ? null : oReader.GetValue(i);
+            return 0;
         }
 
         private string ProcedureFile(string sName) { return Path.Combine(oConnection.ProceduresFolder, sName + ".sql"); }
@@ -255,8 +285,7 @@ namespace SqlServerStandIn
         private object ScalarOf(List<Token> oExpression)
         {
             List<Token> oSelect = new List<Token>(oExpression);
-            if (!(oSelect.Count > 0 && oSelect[0].Is("(") && oSelect.Count > 1 && oSelect[1].Is("SELECT")))
-                oSelect.Insert(0, new Token(TokenKind.Word, "SELECT"));
+            oSelect.Insert(0, new Token(TokenKind.Word, "SELECT"));
             using (SqliteCommand oCmd = NewCommand(oSelect))
             {
                 object o = oCmd.ExecuteScalar();
