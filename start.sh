@@ -1,12 +1,20 @@
 #!/usr/bin/env bash
-# Starts the Reports program (building it first when needed); starts Xvfb when no DISPLAY is set.
+# Starts the Reports program (building it first when needed) with the report-server stand-in beside it;
+# starts Xvfb when no DISPLAY is set. Arguments go to the program (e.g. frmCustomReport).
 set -e
 cd "$(dirname "$0")"
-[ -f bin/Reports.exe ] || dotnet build Reports.csproj -nologo -v q
+server=stubs/ReportServer/bin/Debug/net48/ReportServer.exe
+[ -f bin/Reports.exe ] && [ -f "$server" ] || dotnet build Reports.sln -nologo -v q
 if [ -z "$DISPLAY" ]; then
   Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  xvfb=$!
   export DISPLAY=:99
   sleep 1
 fi
 export MONO_IOMAP=all
-exec mono bin/Reports.exe "$@"
+reports="${REPORT_FOLDER:-$HOME/.local/share/Reports/ReportFiles}"
+mkdir -p "$reports"
+mono "$server" "$reports" "${REPORT_SERVER_PREFIX:-http://127.0.0.1:8085/ReportServer/}" >/dev/null 2>&1 &
+server_pid=$!
+trap 'kill $server_pid ${xvfb:-} 2>/dev/null' EXIT
+mono bin/Reports.exe "$@"

@@ -478,6 +478,7 @@ CREATE TABLE DOC_CORRESPONDENCE_DET (
 );
 CREATE TABLE DOC_INFO (
     IDOC_ID INT NOT NULL PRIMARY KEY,
+    STATUS INT NULL,  -- document status: 0 work in progress, 1 released, 3 workflow completed
     APP_STAT_CODE NVARCHAR(100),
     CLIENT_DOC_NO NVARCHAR(100),
     CLIENT_REF NVARCHAR(100),
@@ -534,6 +535,8 @@ CREATE TABLE DOC_INFO_DEL (
 CREATE TABLE DOC_INFO_REV (
     IDOC_ID INT NOT NULL,
     INT_REV_NO INT NOT NULL,
+    STATUS INT NULL,
+    USER_REV_NO_VALUE NVARCHAR(255),
     APP_STAT_CODE NVARCHAR(100),
     CLIENT_REF NVARCHAR(100),
     CREATED_ON DATETIME,
@@ -786,6 +789,7 @@ CREATE TABLE ORDER_RES_GROUP (
 );
 CREATE TABLE ORDER_RULE (
     RULE_ID INT NOT NULL PRIMARY KEY,
+    COMPLETION_PERCENTAGE_RULE DECIMAL(18,2),
     PROJECT_ID INT,
     RULE_DESCRIPTION NVARCHAR(255),
     RULE_SET_ID INT,
@@ -861,6 +865,7 @@ CREATE TABLE TSHT_TIME_LOGS (
 );
 CREATE TABLE WBS_DETAILS (
     TASK_ID INT NOT NULL PRIMARY KEY,
+    IS_CUST_SCH INT NULL DEFAULT 0,  -- customer-scheduled task (read through the views)
     ACT_FINISH_DATE DATETIME,
     ACT_FINISH_DATE_MANUAL DATETIME,  -- type guessed
     ACT_START_DATE DATETIME,
@@ -970,6 +975,8 @@ CREATE TABLE WBS_TASK_RESOURCE_DUR (
     TASK_ID INT
 );
 CREATE TABLE WBS_TASK_RULES (
+    FORECAST_FINISH_DATE DATETIME,  -- planned date of the rule stage (vPlanningTemplate)
+    ACT_FINISH_DATE DATETIME,  -- actual date of the rule stage (vPlanningTemplate)
     RULE_DESCRIPTION NVARCHAR(255),
     SL_NO INT,
     TASK_ID INT,
@@ -1347,6 +1354,9 @@ CREATE TABLE SERVER_LOGIN_URL (
     LOGIN_URL NVARCHAR(400) NOT NULL PRIMARY KEY,
     SERVER_ID INT NOT NULL
 );
+-- The server this program signs in through (setting LoginURL); its report-server URLs are saved in its SERVER_MST row.
+INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC) VALUES (1, N'Reports server');
+INSERT INTO SERVER_LOGIN_URL (LOGIN_URL, SERVER_ID) VALUES (N'http://localhost/Reports', 1);
 
 -- Revision twins of the custom characteristic tables (Tools.GetCustomObjectTableName(type, true)); the host program
 -- adds one column per characteristic, as to the tables they twin.

@@ -16,16 +16,6 @@ namespace Reports.CustomReports
 {
     public partial class cCustomReports
     {
-        private static string ToIdList(string sIds)
-        {
-            List<string> lstIds = new List<string>();
-            foreach (string sId in sIds.Split(','))
-            {
-                lstIds.Add(long.Parse(sId.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture));
-            }
-            return string.Join(",", lstIds);
-        }
-
         private void ShowProjectReport(DataSet oDs, int iTemplate_ID)
         {
             string sSelectedProjIDs = string.Empty;

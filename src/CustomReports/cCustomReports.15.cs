@@ -830,5 +830,21 @@ namespace Reports.CustomReports
                 MessageBox.Show(oExp.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
+
+        private static string ToIdList(string sIds)
+        {
+            List<string> oIds = new List<string>();
+            foreach (string sId in sIds.Split(','))
+            {
+                string sValue = sId.Trim().Trim('\'').Trim();
+                if (sValue.Length == 0)
+                    continue;
+                long lId;
+                if (!long.TryParse(sValue, NumberStyles.Integer, CultureInfo.InvariantCulture, out lId))
+                    throw new FormatException("Invalid ID list.");
+                oIds.Add(lId.ToString(CultureInfo.InvariantCulture));
+            }
+            return string.Join(",", oIds);
+        }
     }
     }
