@@ -6,9 +6,12 @@ cd "$(dirname "$0")"
 server=stubs/ReportServer/bin/Debug/net48/ReportServer.exe
 [ -f bin/Reports.exe ] && [ -f "$server" ] || dotnet build Reports.sln -nologo -v q
 if [ -z "$DISPLAY" ]; then
-  Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  n=99
+  while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
+  Xvfb :$n -screen 0 1280x1024x24 >/dev/null 2>&1 &
   xvfb=$!
-  export DISPLAY=:99
+  export DISPLAY=:$n
+  echo "Xvfb on display :$n"
   sleep 1
 fi
 export MONO_IOMAP=all
