@@ -14,18 +14,20 @@ namespace Reports.CustomReports
 {
     public class frmSelectedReportCriteria : System.Windows.Forms.Form
     {
-        private Shared.Tools oTools = null;
+        protected Shared.Tools oTools = null;
         /// <summary>Parameter rows of the view (PARM_ID, PARM_NAME, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, TEMPLATE_ID).</summary>
-        private DataSet oDs = null;
+        protected DataSet oDs = null;
         /// <summary>False on the "open with" path, where the output format is chosen here.</summary>
-        private bool bIsOpen = true;
+        protected bool bIsOpen = true;
         private string sReportName = string.Empty;
         private DevExpress.XtraTreeList.TreeList xtlCriteria;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn tlcParmName;
+        protected DevExpress.XtraTreeList.Columns.TreeListColumn tlcParmName;
         private DevExpress.XtraTreeList.Columns.TreeListColumn tlcSelectedValue;
         private System.Windows.Forms.Panel pnlButtons;
         private System.Windows.Forms.RadioButton rdoExcel;
-        private System.Windows.Forms.RadioButton rdoPdf;
+        protected System.Windows.Forms.RadioButton rdoPdf;
+        /// <summary>The key column of the criteria rows.</summary>
+        protected string sKeyField = "PARM_ID";
         private System.Windows.Forms.Button btnShowReport;
         private System.Windows.Forms.Button btnCancel;
         private System.ComponentModel.IContainer components = null;
@@ -58,7 +60,7 @@ namespace Reports.CustomReports
                 rdoPdf.Visible = !bIsOpen;
                 if (oDs != null && oDs.Tables.Count > 0)
                 {
-                    xtlCriteria.KeyFieldName = "PARM_ID";
+                    xtlCriteria.KeyFieldName = sKeyField;
                     xtlCriteria.DataSource = oDs.Tables[0].DefaultView;
                 }
             }
@@ -69,34 +71,12 @@ namespace Reports.CustomReports
             }
         }
 
-        /// <summary>
-        /// Runs the report through cCustomReports.ShowReport with the view's TEMPLATE_ID (none when
-        /// empty); the results open in their own windows, after which this dialog closes.
-        /// </summary>
-        private void btnShowReport_Click(object sender, EventArgs e)
+        /// <summary>Runs the report; the results open in their own windows, after which this dialog closes.</summary>
+        protected void btnShowReport_Click(object sender, EventArgs e)
         {
-            int iTemplate_ID = -1;
-            cCustomReports oCustomReports = null;
             try
             {
-                if (oDs == null || oDs.Tables.Count == 0 || oDs.Tables[0].Rows.Count == 0)
-                    throw new Exception("There are no criteria for this report.");
-                if (oDs.Tables[0].Columns.Contains("TEMPLATE_ID") && oDs.Tables[0].Rows[0]["TEMPLATE_ID"].ToString().Length > 0)
-                    iTemplate_ID = Convert.ToInt32(oDs.Tables[0].Rows[0]["TEMPLATE_ID"].ToString());
-
-                oCustomReports = new cCustomReports(ref oTools, ref oDs);
-                if (!bIsOpen)
-                {
-                    oCustomReports.iComingFromOpenWith = 1;
-                    oCustomReports.bIsOpenWith = true;
-                    oCustomReports.bIsPdf = rdoPdf.Checked;
-                }
-                oCustomReports.iTemplate_ID = iTemplate_ID;
-                Cursor.Current = Cursors.WaitCursor;
-                if (sReportName.Length > 0)
-                    oCustomReports.ShowReport(oDs, iTemplate_ID, sReportName);
-                else
-                    oCustomReports.ShowReport(oDs, iTemplate_ID);
+                RunReport();
                 Cursor.Current = Cursors.Default;
                 Close();
             }
@@ -107,6 +87,31 @@ namespace Reports.CustomReports
                 catch { }
                 MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
+        }
+
+        /// <summary>Runs the report through cCustomReports.ShowReport with the view's TEMPLATE_ID (none when empty).</summary>
+        protected virtual void RunReport()
+        {
+            int iTemplate_ID = -1;
+            cCustomReports oCustomReports = null;
+            if (oDs == null || oDs.Tables.Count == 0 || oDs.Tables[0].Rows.Count == 0)
+                throw new Exception("There are no criteria for this report.");
+            if (oDs.Tables[0].Columns.Contains("TEMPLATE_ID") && oDs.Tables[0].Rows[0]["TEMPLATE_ID"].ToString().Length > 0)
+                iTemplate_ID = Convert.ToInt32(oDs.Tables[0].Rows[0]["TEMPLATE_ID"].ToString());
+
+            oCustomReports = new cCustomReports(ref oTools, ref oDs);
+            if (!bIsOpen)
+            {
+                oCustomReports.iComingFromOpenWith = 1;
+                oCustomReports.bIsOpenWith = true;
+                oCustomReports.bIsPdf = rdoPdf.Checked;
+            }
+            oCustomReports.iTemplate_ID = iTemplate_ID;
+            Cursor.Current = Cursors.WaitCursor;
+            if (sReportName.Length > 0)
+                oCustomReports.ShowReport(oDs, iTemplate_ID, sReportName);
+            else
+                oCustomReports.ShowReport(oDs, iTemplate_ID);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
