@@ -12,6 +12,8 @@ namespace Reports.Tests
     /// </summary>
     public sealed class FormDriver
     {
+        /// <summary>Window tests share the process's open-forms list: one runs at a time.</summary>
+        private static readonly object oGate = new object();
         /// <summary>Each modal window met, as "Type: Text".</summary>
         public readonly List<string> Seen = new List<string>();
         /// <summary>Answers a modal window; the default closes it with Yes (a message box) or Cancel.</summary>
@@ -45,8 +47,11 @@ namespace Reports.Tests
                 }
             });
             oThread.SetApartmentState(ApartmentState.STA);
-            oThread.Start();
-            if (!oThread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("The window code did not return.");
+            lock (oGate)
+            {
+                oThread.Start();
+                if (!oThread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("The window code did not return.");
+            }
             if (oError != null) throw new Exception("The window code failed: " + oError.Message, oError);
             return oDriver;
         }

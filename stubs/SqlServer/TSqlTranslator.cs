@@ -97,7 +97,7 @@ namespace SqlServerStandIn
             return sb.ToString();
         }
 
-        private static readonly string[] Unsupported = { "APPLY", "PIVOT", "UNPIVOT", "MERGE", "OPENQUERY", "OPENROWSET" };
+        private static readonly string[] Unsupported = { "PIVOT", "UNPIVOT", "MERGE", "OPENQUERY", "OPENROWSET" };
 
         /// <summary>The SQLite text of one T-SQL statement (its tokens without white space).</summary>
         public static string ToSqlite(List<Token> oIn)
@@ -118,6 +118,7 @@ namespace SqlServerStandIn
                 t.InsertRange(0, oCreate);
             }
             ForXmlPath(t);
+            Apply(t);
             ParenthesizedUnionMembers(t);
             List<Token> o = new List<Token>();
             for (int i = 0; i < t.Count; i++)
@@ -211,6 +212,128 @@ namespace SqlServerStandIn
                 t.Insert(iFrom + 1, new Token(TokenKind.Word, "TSQL_V"));
                 t.InsertRange(iSelect + 1, TokenizeWords("SELECT GROUP_CONCAT ( TSQL_V , '' ) FROM ("));
             }
+        }
+
+        private static readonly HashSet<string> JoinWords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        { "ON", "INNER", "LEFT", "RIGHT", "FULL", "CROSS", "OUTER", "JOIN", "WHERE", "ORDER", "GROUP", "APPLY", "," };
+
+        private static int Matching(List<Token> t, int iOpen)
+        {
+            for (int i = iOpen, iDepth = 0; i < t.Count; i++)
+            {
+                if (t[i].Is("(")) iDepth++;
+                else if (t[i].Is(")") && --iDepth == 0) return i;
+            }
+            throw new StandInException("Incorrect syntax: a parenthesis is not closed.");
+        }
+
+        private static int TopLevel(List<Token> t, string sWord, int iFrom = 0)
+        {
+            for (int i = iFrom, iDepth = 0; i < t.Count; i++)
+            {
+                if (t[i].Is("(")) iDepth++;
+                else if (t[i].Is(")")) iDepth--;
+                else if (iDepth == 0 && t[i].Is(sWord)) return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// CROSS / OUTER APPLY (SELECT [TOP n] list FROM tables [WHERE w] [ORDER BY o]) X, which SQLite lacks, becomes
+        /// [LEFT] JOIN (SELECT list, the rows' rowids FROM tables) X ON X's rowids IN (SELECT rowids FROM tables WHERE w ORDER BY o LIMIT n):
+        /// the correlated WHERE picks the same rows for each outer row. A subquery of UNIONs reads no outer row and is
+        /// joined as it is. Other forms fail naming the construct.
+        /// </summary>
+        private static void Apply(List<Token> t)
+        {
+            for (int i = 1; i < t.Count; i++)
+            {
+                if (!t[i].Is("APPLY")) continue;
+                bool bOuter = t[i - 1].Is("OUTER");
+                if (!(bOuter || t[i - 1].Is("CROSS")) || i + 1 >= t.Count || !t[i + 1].Is("("))
+                    throw new StandInException("The SQL Server stand-in cannot turn this APPLY into SQLite.");
+                int iClose = Matching(t, i + 1);
+                List<Token> oInner = t.GetRange(i + 2, iClose - i - 2);
+                int iAlias = iClose + 1 < t.Count && t[iClose + 1].Is("AS") ? iClose + 2 : iClose + 1;
+                Token oAlias = t[iAlias];
+                List<Token> oJoin;
+                if (TopLevel(oInner, "UNION") >= 0)
+                {
+                    oJoin = TokenizeWords(bOuter ? "LEFT JOIN (" : "CROSS JOIN (");
+                    oJoin.AddRange(oInner);
+                    oJoin.Add(new Token(TokenKind.Symbol, ")"));
+                    oJoin.Add(oAlias);
+                    if (bOuter) oJoin.AddRange(TokenizeWords("ON 1 = 1"));
+                }
+                else
+                {
+                    oJoin = ApplyJoin(oInner, oAlias, bOuter);
+                }
+                t.RemoveRange(i - 1, iAlias - i + 2);
+                t.InsertRange(i - 1, oJoin);
+            }
+        }
+
+        private static List<Token> ApplyJoin(List<Token> oInner, Token oAlias, bool bOuter)
+        {
+            string sForm = "The SQL Server stand-in cannot turn this " + (bOuter ? "OUTER" : "CROSS") + " APPLY into SQLite: ";
+            if (oInner.Count == 0 || !oInner[0].Is("SELECT")) throw new StandInException(sForm + "its subquery is no SELECT.");
+            int iList = 1;
+            List<Token> oLimit = null;
+            if (oInner[iList].Is("TOP"))
+            {
+                int iEnd = oInner[iList + 1].Is("(") ? Matching(oInner, iList + 1) + 1 : iList + 2;
+                oLimit = oInner.GetRange(iList + 1, iEnd - iList - 1);
+                iList = iEnd;
+            }
+            int iFrom = TopLevel(oInner, "FROM");
+            if (iFrom < 0 || TopLevel(oInner, "GROUP") >= 0) throw new StandInException(sForm + "it has no FROM or it groups.");
+            int iWhere = TopLevel(oInner, "WHERE", iFrom);
+            int iOrder = TopLevel(oInner, "ORDER", iFrom);
+            int iTablesEnd = iWhere >= 0 ? iWhere : (iOrder >= 0 ? iOrder : oInner.Count);
+            List<Token> oTables = oInner.GetRange(iFrom + 1, iTablesEnd - iFrom - 1);
+            // the alias of each table of the FROM clause
+            List<string> oAliases = new List<string>();
+            for (int k = -1, iDepth = 0; k < oTables.Count; k++)
+            {
+                if (k >= 0 && oTables[k].Is("(")) iDepth++;
+                if (k >= 0 && oTables[k].Is(")")) iDepth--;
+                if (iDepth != 0 || !(k == -1 || oTables[k].Is("JOIN"))) continue;
+                if (k + 1 >= oTables.Count || !(oTables[k + 1].Kind == TokenKind.Word || oTables[k + 1].Kind == TokenKind.Quoted))
+                    throw new StandInException(sForm + "it reads a derived table.");
+                int a = k + 2;
+                if (a < oTables.Count && oTables[a].Is(".")) a += 2;
+                if (a < oTables.Count && oTables[a].Is("AS")) a++;
+                oAliases.Add(a < oTables.Count && (oTables[a].Kind == TokenKind.Word || oTables[a].Kind == TokenKind.Quoted) && !JoinWords.Contains(oTables[a].Text) ? oTables[a].Text : oTables[a - 1].Text);
+            }
+            List<Token> oList = oInner.GetRange(iList, iFrom - iList);
+            for (int k = 0; k + 1 < oList.Count; k++)
+                if (oList[k + 1].Is(".") && (oList[k].Kind == TokenKind.Word || oList[k].Kind == TokenKind.Quoted) && !oAliases.Contains(oList[k].Text, StringComparer.OrdinalIgnoreCase))
+                    throw new StandInException(sForm + "its select list reads the outer query.");
+            StringBuilder sbKeys = new StringBuilder(), sbNamed = new StringBuilder(), sbOuter = new StringBuilder();
+            for (int k = 0; k < oAliases.Count; k++)
+            {
+                string sSep = k == 0 ? "" : ", ";
+                sbKeys.Append(sSep).Append(oAliases[k]).Append(".rowid");
+                sbNamed.Append(", ").Append(oAliases[k]).Append(".rowid AS TSQL_R").Append(k);
+                sbOuter.Append(sSep).Append(oAlias.Text).Append(".TSQL_R").Append(k);
+            }
+            List<Token> oJoin = TokenizeWords(bOuter ? "LEFT JOIN ( SELECT" : "JOIN ( SELECT");
+            oJoin.AddRange(oList);
+            oJoin.AddRange(TokenizeWords(sbNamed.ToString()));
+            oJoin.Add(new Token(TokenKind.Word, "FROM"));
+            oJoin.AddRange(oTables);
+            oJoin.Add(new Token(TokenKind.Symbol, ")"));
+            oJoin.Add(oAlias);
+            oJoin.AddRange(TokenizeWords("ON ( " + sbOuter + " ) IN ( SELECT " + sbKeys + " FROM"));
+            oJoin.AddRange(oInner.GetRange(iFrom + 1, oInner.Count - iFrom - 1));
+            if (oLimit != null)
+            {
+                oJoin.Add(new Token(TokenKind.Word, "LIMIT"));
+                oJoin.AddRange(oLimit);
+            }
+            oJoin.Add(new Token(TokenKind.Symbol, ")"));
+            return oJoin;
         }
 
         private static bool IsSetOperator(Token x) { return x != null && (x.Is("UNION") || x.Is("ALL") || x.Is("EXCEPT") || x.Is("INTERSECT")); }
