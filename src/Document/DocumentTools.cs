@@ -21,7 +21,8 @@ namespace Document
         /// Lets the user pick documents (one with IsSingle or multiple == 0). oDs.Tables[0] gets IDOC_ID,
         /// DOC_NO, REV_NO_VALUE, DOC_DESCRIPTION, ORDER_ID of the chosen ones; sIdocIds lists the documents
         /// chosen before (in) and after (out, "1,2"); strLevel and strFilter are cleared. Returns 1 (also on
-        /// Cancel, oDs left as it was), or -1 with the message.
+        /// Cancel, oDs left as it was), or -1 with the message. DOC_INFO holds the latest revisions only, and
+        /// associated documents are not listed, so bLatestRevision and bWithAssociated change nothing.
         /// </summary>
         public int Get_Documents(ref DataSet oDs, bool IsSingle, bool bLatestRevision, bool bWithAssociated, int multiple, ref string sIdocIds,
             ref string strLevel, ref string strFilter, ref string sErr)
@@ -51,7 +52,7 @@ namespace Document
             }
         }
 
-        /// <summary>As above, with bMultiSelect choosing several documents.</summary>
+        /// <summary>As above, with bMultiSelect choosing several documents; iProjectId &gt; 0 lists only that project's.</summary>
         public int Get_Documents(ref DataSet oDsObject, bool bMultiSelect, bool bLatestRevision, ref string sErr, int iProjectId)
         {
             try

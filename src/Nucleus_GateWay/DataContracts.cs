@@ -31,10 +31,9 @@ namespace Nucleus_GateWay.Utilities
         public List<ProcessDetail> ProcessDetails { get; set; }
     }
 
-    /// <summary>How one step of a request went: ProcessStatus 1 success, 0 failure, with its message.</summary>
+    /// <summary>How one step of a request went: ProcessStatus 1 success, 0 failure.</summary>
     public class ProcessDetail
     {
         public int ProcessStatus { get; set; }
-        public string ProcessMessage { get; set; }
     }
 }

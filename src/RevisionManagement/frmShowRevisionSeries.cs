@@ -8,7 +8,8 @@ namespace RevisionManagement
     /// <summary>
     /// Picks revisions of the revision series (REV_SERIES_DTL_MSTR: REV_SERIES_ID, INTERNAL_REV_NO,
     /// EXTERNAL_REV_NO), one or several. The revisions in sRevSeriesID (a quoted list of EXTERNAL_REV_NO)
-    /// start checked. After OK, oDsRev.Tables[0] holds the chosen rows; after Cancel oDsRev is null.
+    /// start checked. After OK, oDsRev.Tables[0] holds the chosen rows; after Cancel oDsRev is null. The
+    /// series are the same for every project, so sProjectId and bpIDExist (the caller's context) change nothing.
     /// </summary>
     public class frmShowRevisionSeries : Search.frmSelectList
     {
@@ -34,20 +35,8 @@ namespace RevisionManagement
         {
             if (DialogResult == DialogResult.OK)
             {
-                DataTable oDt = null;
-                foreach (DataRow oDr in SelectedRows)
-                {
-                    if (oDt == null)
-                    {
-                        oDt = oDr.Table.Clone();
-                        oDt.Columns.Remove(CHECK_COLUMN);
-                    }
-                    DataRow oNew = oDt.NewRow();
-                    foreach (DataColumn oColumn in oDt.Columns) oNew[oColumn.ColumnName] = oDr[oColumn.ColumnName];
-                    oDt.Rows.Add(oNew);
-                }
                 oDsRev = new DataSet();
-                if (oDt != null) oDsRev.Tables.Add(oDt);
+                oDsRev.Tables.Add(SelectedTable());
             }
             base.OnFormClosed(e);
         }

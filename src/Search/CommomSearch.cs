@@ -43,7 +43,7 @@ namespace Search
             return SelectUsers(ref oDs, ref sErr, bMandatory, false, null);
         }
 
-        /// <summary>The users that are resources of the projects in sProjectID (a list of ORDER_IDs).</summary>
+        /// <summary>The users that are resources of the projects in sProjectID (a list of ORDER_IDs); the report kinds only say who asks.</summary>
         public int Get_SelectUsers(ref DataSet oDs, int iReportType, int iTypeOfReport, string sProjectID, ref string sErr)
         {
             Dictionary<string, object> oParameters = new Dictionary<string, object>();
@@ -83,7 +83,10 @@ namespace Search
 
         #region Masters
 
-        /// <summary>Disciplines (DISPLN_CODE, DISPLN_NAME); sDisCode is the earlier choice as a quoted code list.</summary>
+        /// <summary>
+        /// Disciplines (DISPLN_CODE, DISPLN_NAME); sDisCode is the earlier choice as a quoted code list. Every caller
+        /// asks for type 1, the disciplines of DISCIPLINE_MSTR.
+        /// </summary>
         public int Get_Discipline(ref DataSet oDs, int iDisciplineType, bool bMultiSelect, string sDisCode, ref string sErr)
         {
             return Run("Select Discipline", "SELECT DISPLN_CODE, DISPLN_NAME FROM DISCIPLINE_MSTR ORDER BY DISPLN_NAME", "DISPLN_CODE",
@@ -110,7 +113,7 @@ namespace Search
                 new[] { "ORDER_TYPE_DESC" }, new[] { "Project Type" }, !bMultiSelect, false, SelectionList.ParseList(sProjectTypeID), ref oDs, ref sErr);
         }
 
-        /// <summary>Transmittal types (TRANS_CODE, TRANS_DESC); sTransTypeID is the earlier choice.</summary>
+        /// <summary>Transmittal types (TRANS_CODE, TRANS_DESC); sTransTypeID is the earlier choice. The types are the same for every project (sProjectId).</summary>
         public int Get_TransType(ref DataSet oDs, ref string sTransTypeID, ref string sErr, bool bIsSingleSelection, string sProjectId)
         {
             return Run("Select Transmittal Type", "SELECT TRANS_CODE, TRANS_DESC FROM TRANS_TYPE_MSTR ORDER BY TRANS_DESC", "TRANS_CODE",
@@ -153,7 +156,10 @@ namespace Search
             }
         }
 
-        /// <summary>Projects (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION); projectSelected lists the ORDER_IDs chosen before.</summary>
+        /// <summary>
+        /// Projects (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION); projectSelected lists the ORDER_IDs chosen before.
+        /// Projects have no levels of their own, so bLowestLevelOnly lists them all.
+        /// </summary>
         public int Get_Order(ref DataSet oDs, bool bLowestLevelOnly, ref string sErr, string projectSelected, bool bMultiSelect)
         {
             bool bAll = false;

@@ -103,6 +103,20 @@ namespace Search
             }
         }
 
+        /// <summary>The checked rows as a table of their own (without the check column).</summary>
+        internal DataTable SelectedTable()
+        {
+            DataTable oDt = oDtList.Clone();
+            oDt.Columns.Remove(CHECK_COLUMN);
+            foreach (DataRow oDr in SelectedRows)
+            {
+                DataRow oNew = oDt.NewRow();
+                foreach (DataColumn oColumn in oDt.Columns) oNew[oColumn.ColumnName] = oDr[oColumn.ColumnName];
+                oDt.Rows.Add(oNew);
+            }
+            return oDt;
+        }
+
         /// <summary>True when every row of the list is checked.</summary>
         internal bool AllSelected
         {

@@ -34,13 +34,8 @@ namespace Search
         {
             if (DialogResult == DialogResult.OK && SelectedRows.Count > 0)
             {
-                DataTable oDt = SelectedRows[0].Table.Clone();
-                oDt.Columns.Remove(CHECK_COLUMN);
-                DataRow oDr = oDt.NewRow();
-                foreach (DataColumn oColumn in oDt.Columns) oDr[oColumn.ColumnName] = SelectedRows[0][oColumn.ColumnName];
-                oDt.Rows.Add(oDr);
                 oDsLocal = new DataSet();
-                oDsLocal.Tables.Add(oDt);
+                oDsLocal.Tables.Add(SelectedTable());
             }
             base.OnFormClosed(e);
         }

@@ -182,7 +182,10 @@ namespace Utilities
             return 1;
         }
 
-        /// <summary>Copies the stored file iFileId to the cache folder and opens it in the PDF viewer of the system.</summary>
+        /// <summary>
+        /// Copies the stored file iFileId to the cache folder and opens it in the PDF viewer of the system; the copy
+        /// is a file of the user's own, so bReadOnly and bAllowDownLoad change nothing here.
+        /// </summary>
         public int ViewinPDFViewer(int iFileId, bool bReadOnly, bool bAllowDownLoad, ref string sErrMessage)
         {
             string sFile = string.Empty;

@@ -1,0 +1,268 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using Reports.CustomReports;
+using SpreadsheetGear;
+using Xunit;
+
+namespace Reports.Tests
+{
+    /// <summary>
+    /// The spreadsheet jobs (the operation log's export, a report mapped into its Excel template) and the report
+    /// server's jobs (the catalogue listing the server's reports, the viewer showing a server report).
+    /// </summary>
+    public class ExportAndServerTests : IDisposable
+    {
+        private readonly TestDatabase db = new TestDatabase();
+        private readonly string sFolder = Path.Combine(Path.GetTempPath(), "reports-test-" + Guid.NewGuid().ToString("N"));
+
+        public ExportAndServerTests()
+        {
+            Directory.CreateDirectory(sFolder);
+            db.Tools.LoginName = "ann";
+        }
+
+        public void Dispose()
+        {
+            db.Dispose();
+            Directory.Delete(sFolder, true);
+        }
+
+        [Fact]
+        public void The_operation_log_export_writes_the_log_rows_under_a_header_row()
+        {
+            string sFile = Path.Combine(sFolder, "log.xlsx");
+
+            FormDriver oDriver = ExportLog(f => SaveAs(f, sFile));
+
+            IWorksheet oSheet = Factory.GetWorkbookSet().Workbooks.Open(sFile).Worksheets["Operation Log Report"];
+            Assert.Equal(new object[] { "User Name", "Operations", "Ann", "View", "Bob", "Check In", null },
+                new[] { "A1", "B1", "A2", "B2", "A3", "B3", "A4" }.Select(s => oSheet.Cells[s].Value));
+            Assert.Contains(oDriver.Seen, s => s.StartsWith("frmCopyComplete"));
+        }
+
+        [Fact]
+        public void Cancelling_the_export_writes_nothing()
+        {
+            FormDriver oDriver = ExportLog(f => DialogResult.Cancel);
+
+            Assert.Contains(oDriver.Seen, s => s.StartsWith("DialogForm: Save As"));
+            Assert.DoesNotContain(oDriver.Seen, s => s.StartsWith("frmCopyComplete"));
+            Assert.Empty(Directory.GetFiles(Environment.CurrentDirectory, "Operation Log Search Results*"));
+        }
+
+        [Fact]
+        public void A_hybrid_report_with_a_template_fills_a_copy_of_the_template()
+        {
+            // The template: a title row, the detail row at A3:D3 and a total row below it.
+            string sTemplate = Path.Combine(sFolder, "users-template.xlsx");
+            IWorkbook oBook = Factory.GetWorkbook();
+            IRange oCells = oBook.Worksheets["Sheet1"].Cells;
+            oCells["A1"].Value = "Users of";
+            oCells["A3"].Value = "login";
+            oCells["A4"].Value = "End of list";
+            oBook.SaveAs(sTemplate, FileFormat.OpenXMLWorkbook);
+            Shared.Tools oTools = db.Tools;
+            int iFileID = 0;
+            string sErr = string.Empty;
+            Assert.Equal(1, new Utilities.DocumentTools(ref oTools).Add_File(ref iFileID, sTemplate, ref sErr, Shared.NucleusEnumerators.Document.DocumentType.ReportLayout));
+            AddUsersReport(iFileID);
+
+            FormDriver.Run(d => Assert.Equal(1, new CustomReport(ref oTools).OpenReport(5, 0, ref sErr)));
+
+            IRange oOut = Factory.GetWorkbookSet().Workbooks.Open(Path.Combine(sFolder, "Users list.xlsx")).Worksheets["Sheet1"].Cells;
+            Assert.Equal(new object[] { "Users of", "Ann Lee", "End of list" }, new[] { oOut["A1"], oOut["B1"], oOut["A5"] }.Select(c => c.Value));
+            // The detail rows: one a result row, numbered, dates written as the report shows them.
+            Assert.Equal(new object[] { "ann", "Ann Lee", "1", "01 Mar 2024", "bob", "Bob Ray", "2", "30 Nov 2025" },
+                new[] { "A3", "B3", "C3", "D3", "A4", "B4", "C4", "D4" }.Select(s => oOut[s].Value));
+        }
+
+        [Fact]
+        public void A_template_missing_from_the_file_store_is_reported_and_nothing_is_written()
+        {
+            AddUsersReport(99);
+            Shared.Tools oTools = db.Tools;
+            string sErr = string.Empty;
+            List<string> lstMessages = new List<string>();
+
+            FormDriver.Run(d => new CustomReport(ref oTools).OpenReport(5, 0, ref sErr), f =>
+            {
+                lstMessages.Add(MessageText(f));
+                return DialogResult.OK;
+            });
+
+            Assert.Contains("The file 99 is not in the file store.", lstMessages);
+            Assert.False(File.Exists(Path.Combine(sFolder, "Users list.xlsx")));
+        }
+
+        [Fact]
+        public void The_catalogue_lists_the_report_servers_reports_beside_the_databases()
+        {
+            string sReports = Path.Combine(sFolder, "server");
+            Directory.CreateDirectory(sReports);
+            File.WriteAllText(Path.Combine(sReports, "Monthly Sales.rdl"), "<Report />");
+            string sPrefix = "http://127.0.0.1:" + FreePort() + "/ReportServer/";
+            db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN) VALUES (3, N'Mine', N'd', 0, N'ann', 2, 0)");
+            RegisterServer(sPrefix + "ReportService2010.asmx");
+            Shared.Tools oTools = db.Tools;
+            string[] sNames = null;
+            using (Process oServer = StartReportServer(sReports, sPrefix))
+            {
+                try
+                {
+                    FormDriver.Run(d =>
+                    {
+                        frmReportMainUI oMain = new frmReportMainUI(ref oTools);
+                        oMain.Show();
+                        FormDriver.Pump();
+                        sNames = FormDriver.Find<ListView>(oMain, "lvReports").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).OrderBy(s => s).ToArray();
+                    });
+                }
+                finally
+                {
+                    if (!oServer.HasExited) oServer.Kill();
+                    oServer.WaitForExit(5000);
+                }
+            }
+            Assert.Equal(new[] { "Mine d", "Monthly Sales /Monthly Sales" }, sNames);
+        }
+
+        [Fact]
+        public void Opening_a_server_report_shows_it_in_the_viewer()
+        {
+            // The viewer reads the server and database names from a connection string of the settings' shape.
+            Shared.Tools oTools = new Shared.Tools("SqlServerStandIn", "Provider=SQLOLEDB;Data Source=" + db.FilePath + ";Initial Catalog=Reports;");
+            oTools.LoginName = "ann";
+            db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, RDL_FILE_NAME) VALUES (4, N'Sales', N'd', 0, N'ann', 2, 2, N'Sales/Monthly Sales.rdl')");
+            // No server answers there: the catalogue lists the database's reports alone.
+            string sServiceUrl = "http://127.0.0.1:" + FreePort() + "/ReportServer/ReportService2010.asmx";
+            RegisterServer(sServiceUrl);
+            oTools.LoginURL = db.Tools.LoginURL;
+            string sShown = null;
+            FormDriver.Run(d =>
+            {
+                frmReportMainUI oMain = new frmReportMainUI(ref oTools);
+                oMain.Show();
+                FormDriver.Pump();
+                ListView lvReports = FormDriver.Find<ListView>(oMain, "lvReports");
+                lvReports.Items.Cast<ListViewItem>().Single(i => i.Text == "Sales").Selected = true;
+                FormDriver.Call(oMain, "tsmOpen_Click", null, EventArgs.Empty);
+            }, f =>
+            {
+                if (f is frmReportViewer) sShown = FormDriver.Find<TextBox>(f, "txtReport").Text;
+                return DialogResult.Cancel;
+            });
+
+            Assert.Contains("Server: " + sServiceUrl, sShown);
+            Assert.Contains("Report: /Sales/Monthly Sales", sShown);
+        }
+
+        // Opens the operation log with two result rows bound as its Generate binds them and presses Export.
+        private FormDriver ExportLog(Func<Form, DialogResult> oAnswer)
+        {
+            DataTable oLog = new DataTable();
+            oLog.Columns.Add("User Name");
+            oLog.Columns.Add("Operations");
+            oLog.Rows.Add("Ann", "View");
+            oLog.Rows.Add("Bob", "Check In");
+            Shared.Tools oTools = db.Tools;
+            return FormDriver.Run(d =>
+            {
+                frmOperationLogReport oForm = new frmOperationLogReport(ref oTools);
+                oForm.Show();
+                FormDriver.Pump();
+                FormDriver.Find<GridControl>(oForm, "grdLog").DataSource = oLog.DefaultView;
+                FormDriver.Call(oForm, "btnExport_Click", null, EventArgs.Empty);
+            }, oAnswer);
+        }
+
+        // Two users and the hybrid report 5 of ann over USER_MSTR, mapped into template 7 (file iFileID, "Users list"):
+        // USER_NAME at B1 (header), LOGIN_NAME, USER_NAME, the serial number and VALID_FROM from row 3 down, rows inserted.
+        private void AddUsersReport(int iFileID)
+        {
+            string sMapping = "INSERT INTO REPORT_TEMPLATE_MAPPING (TEMPLATE_ID, FIELD_NAME, TARGET_LOCATION, SHEET_NAME_XL, DETAIL_SECTION, INSERT_NEW_ROW) VALUES (7, N'";
+            db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, VALID_FROM) VALUES (N'ann', N'Ann Lee', '2024-03-01')",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, VALID_FROM) VALUES (N'bob', N'Bob Ray', '2025-11-30')",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, VALID_FROM) VALUES (N'cy', N'Cy Fox', '2025-11-30')",
+                       "INSERT INTO REPORT_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_FILE_ID, TEMPLATE_NAME) VALUES (7, " + iFileID + ", N'Users list')",
+                       sMapping + "USER_NAME', N'B1', N'Sheet1$', N'0', 0)",
+                       sMapping + "LOGIN_NAME', N'A3', N'Sheet1$', N'1', 1)",
+                       sMapping + "USER_NAME', N'B3', N'Sheet1$', N'1', 1)",
+                       sMapping + "REP_SERIAL_NO', N'C3', N'Sheet1$', N'1', 1)",
+                       sMapping + "VALID_FROM', N'D3', N'Sheet1$', N'1', 1)",
+                       "INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, TEMPLATE_ID, TABLE_VIEW_NAME, FILTER_CRITERIA)" +
+                       " VALUES (5, N'Users', N'd', 0, N'ann', 0, 1, 7, N'USER_MSTR', N'LOGIN_NAME IN (''ann'', ''bob'')')");
+            db.Tools.ApplicationPath = sFolder;
+        }
+
+        // A server of its own (SERVER_MST) with its report service, that the login URL maps to (SERVER_LOGIN_URL, as
+        // GetLoginServerIDUsingURL reads it). The URL is set here, not taken from the settings: once the proxy class is
+        // made, Mono reads appSettings from the runner's own config file rather than the tests'.
+        private void RegisterServer(string sServiceUrl)
+        {
+            db.Tools.LoginURL = "http://localhost/reports-test";
+            db.Execute("INSERT INTO SERVER_MST (SERVER_ID, SERVER_DESC, REPORT_SERVICE_URL) VALUES (2, N'test', N'" + sServiceUrl + "')",
+                       "INSERT INTO SERVER_LOGIN_URL (LOGIN_URL, SERVER_ID) VALUES (N'http://localhost/reports-test', 2)");
+        }
+
+        private static int FreePort()
+        {
+            TcpListener oListener = new TcpListener(IPAddress.Loopback, 0);
+            oListener.Start();
+            int iPort = ((IPEndPoint)oListener.LocalEndpoint).Port;
+            oListener.Stop();
+            return iPort;
+        }
+
+        // stubs/ReportServer's build, run on the folder of reports; returns once it listens.
+        private static Process StartReportServer(string sReports, string sPrefix)
+        {
+            string sRepo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(sRepo, "stubs"))) sRepo = Path.GetDirectoryName(sRepo.TrimEnd('/'));
+            string sExe = Path.Combine(sRepo, "stubs/ReportServer/bin/Debug/net48/ReportServer.exe");
+            Process oServer = Process.Start(new ProcessStartInfo("mono", "\"" + sExe + "\" \"" + sReports + "\" " + sPrefix)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+            ManualResetEvent oListening = new ManualResetEvent(false);
+            oServer.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("listening")) oListening.Set(); };
+            oServer.BeginOutputReadLine();
+            oServer.BeginErrorReadLine();
+            if (!oListening.WaitOne(TimeSpan.FromSeconds(20)))
+            {
+                try { oServer.Kill(); } catch { }
+                throw new Exception("The report server did not start: " + sExe);
+            }
+            return oServer;
+        }
+
+        // The text of a message box (Mono's message box draws it rather than holding it in a control).
+        private static string MessageText(Form oForm)
+        {
+            FieldInfo oText = oForm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return oText == null ? null : (string)oText.GetValue(oForm);
+        }
+
+        // Answers the export's Save dialog as a user typing the path and pressing Save; other windows are closed.
+        private static DialogResult SaveAs(Form oForm, string sPath)
+        {
+            FieldInfo oOwner = oForm.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+            SaveFileDialog oDialog = oOwner == null ? null : oOwner.GetValue(oForm) as SaveFileDialog;
+            if (oDialog == null) return DialogResult.Yes;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oDialog)).Text = sPath;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oDialog)).PerformClick();
+            return DialogResult.OK;
+        }
+    }
+}
