@@ -20,11 +20,14 @@ namespace Masters
         AdditionalReportType = 4,
     }
 
-    /// <summary>The parameter key number of each report category.</summary>
+    /// <summary>
+    /// The PARM_ID under which each category's report type is saved in REPORT_PARAMETERS: the reports read it back
+    /// under 119 (task, cCustomReports.8.cs), 46 (document) and 43 (additional, cCustomReports.10.cs).
+    /// </summary>
     public enum RptPK
     {
-        TaskReport = 1,
-        DocumentReport = 2,
-        AdditionalReport = 4,
+        TaskReport = 119,
+        DocumentReport = 46,
+        AdditionalReport = 43,
     }
 }
