@@ -1042,10 +1042,10 @@ namespace Reports
                     sSQLUpdate[0] = "UPDATE QBR_RPT_TEMPLATE_HDR SET REPORT_TEMPLATE_NAME= N'" + oTools.CompileSQL(txtReportName.Text) + "',REPORT_TEMPLATE_DESC= N'" + System.DBNull.Value  +
                                     "', REPORT_TYPE_ID=" + cboTypeofReport.SelectedValue.ToString().Trim() + ",REPORT_ACCESSIBILITY=" + cboAccessibility.SelectedIndex +
                                     ",TEMPLATE_FILE_ID= " + iFileID + ",SP_ID=" + cboDatabaseSP.SelectedValue.ToString().Trim() +
-                                    " WHERE TEMPLATE_ID=" + iInsertReportId;
+                                    " WHERE REPORT_TEMPLATE_ID=" + iInsertReportId;
 
                     //DELETE PREVIOUS SELECTED ITEMS AVAILABLE REPORT
-                    sSQLUpdate[1] = "DELETE FROM QBR_RPT_TEMPLATE_HDR WHERE REPORT_TEMPLATE_ID=" + iInsertReportId;
+                    sSQLUpdate[1] = "DELETE FROM QBR_RPT_TEMPLATE_DTLS WHERE REPORT_TEMPLATE_ID=" + iInsertReportId;
 
                     iRowCount = 2;
                 }
