@@ -126,6 +126,7 @@ namespace SqlServerStandIn
                 Token x = t[i];
                 Token next = i + 1 < t.Count ? t[i + 1] : null;
                 if (x.Kind == TokenKind.Word && x.Text.StartsWith("#")) { o.Add(new Token(TokenKind.Quoted, "\"" + x.Text + "\"")); continue; }
+                if (x.Kind == TokenKind.String) { o.Add(DateLiteral(x)); continue; }
                 if (x.Is("dbo") && next != null && next.Is(".")) { i++; continue; }
                 if (next != null && next.Is("(") && x.Kind == TokenKind.Word)
                 {
@@ -173,6 +174,25 @@ namespace SqlServerStandIn
             SelectAliases(o);
             ApplyTop(o);
             return Join(o);
+        }
+
+        private static readonly string[] DateForms =
+        { "yyyy/MM/dd HH:mm:ss", "yyyy/MM/dd HH:mm", "yyyy/MM/dd", "yyyy/M/d", "dd-MMM-yyyy HH:mm tt", "dd-MMM-yyyy hh:mm tt",
+          "dd-MMM-yyyy HH:mm", "dd-MMM-yyyy", "dd MMM yyyy", "dd MMM yyyy HH:mm:ss", "dd MMM yyyy HH:mm:ss:fff", "MMM dd yyyy",
+          "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-dd HH:mm:ss.fff", "yyyy-MM-dd HH:mm" };
+
+        /// <summary>
+        /// A text that is a date in one of the forms the program writes becomes the ISO text that DATETIME columns hold, so
+        /// that it compares with them as SQL Server's conversion to datetime would.
+        /// </summary>
+        private static Token DateLiteral(Token x)
+        {
+            string sText = x.Text.Substring(1, x.Text.Length - 2).Trim();
+            DateTime d;
+            if (sText.Length < 8 || !char.IsDigit(sText[0]) && !char.IsLetter(sText[0])
+                || !DateTime.TryParseExact(sText, DateForms, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d))
+                return x;
+            return new Token(TokenKind.String, "'" + d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'");
         }
 
         private static readonly HashSet<string> Keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)

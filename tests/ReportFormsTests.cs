@@ -1,0 +1,206 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Reports.CustomReports;
+using Xunit;
+
+namespace Reports.Tests
+{
+    /// <summary>
+    /// The report forms as the program opens them: a picker that loads its rows into a tree list and hands back the
+    /// checked codes, the opening of a native report from the main window up to the form of its criteria and the
+    /// result grid, and a form laid out from its .resx.
+    /// </summary>
+    public class ReportFormsTests : IDisposable
+    {
+        private readonly TestDatabase db = new TestDatabase();
+        private readonly string sAppData = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "reports-forms-" + Guid.NewGuid().ToString("N"));
+
+        public ReportFormsTests()
+        {
+            db.Tools.LocalUserAppDataPath = sAppData;
+        }
+
+        public void Dispose()
+        {
+            db.Dispose();
+            if (System.IO.Directory.Exists(sAppData)) System.IO.Directory.Delete(sAppData, true);
+        }
+
+        [Fact]
+        public void The_approval_code_picker_hands_back_the_codes_the_user_checked()
+        {
+            db.Execute("INSERT INTO DOC_APR_REQ_CODES_MSTR (APR_REQ_CODE, APR_REQ_DESC) VALUES (N'A1', N'Approved')",
+                       "INSERT INTO DOC_APR_REQ_CODES_MSTR (APR_REQ_CODE, APR_REQ_DESC) VALUES (N'B2', N'Builder')",
+                       "INSERT INTO DOC_APR_REQ_CODES_MSTR (APR_REQ_CODE, APR_REQ_DESC) VALUES (N'C3', N'Comments')");
+            Shared.Tools oTools = db.Tools;
+            string sFirst = null, sFirstDes = null, sSecond = null;
+            FormDriver.Run(d =>
+            {
+                string sCodes = string.Empty, sDes = string.Empty;
+                frmARC oPicker = new frmARC(ref oTools, ref sCodes, ref sDes, false);
+                oPicker.Show();
+                FormDriver.Pump();
+                ClickCheckCell(oPicker, "A1");
+                ClickCheckCell(oPicker, "C3");
+                FormDriver.Call(oPicker, "btnOK_Click", null, EventArgs.Empty);
+                sFirst = oPicker.sARCCode;
+                sFirstDes = oPicker.sARCDes;
+
+                // Opened again with the codes it handed back: they come checked; the user unchecks one.
+                sCodes = sFirst;
+                oPicker = new frmARC(ref oTools, ref sCodes, ref sDes, false);
+                oPicker.Show();
+                FormDriver.Pump();
+                ClickCheckCell(oPicker, "A1");
+                FormDriver.Call(oPicker, "btnOK_Click", null, EventArgs.Empty);
+                sSecond = oPicker.sARCCode;
+            });
+            Assert.Equal("'A1','C3'", sFirst);
+            Assert.Equal("Approved,Comments", sFirstDes);
+            Assert.Equal("'C3'", sSecond);
+        }
+
+        [Fact]
+        public void A_form_takes_its_layout_and_texts_from_its_resx()
+        {
+            Shared.Tools oTools = db.Tools;
+            string sText = null, sButton = null;
+            Point oLocation = Point.Empty;
+            Size oSize = Size.Empty;
+            FormDriver.Run(d =>
+            {
+                string sCodes = string.Empty, sDes = string.Empty;
+                frmARC oPicker = new frmARC(ref oTools, ref sCodes, ref sDes, false);
+                oPicker.Show();
+                FormDriver.Pump();
+                Button btnOK = FormDriver.Find<Button>(oPicker, "btnOK");
+                sText = oPicker.Text;
+                sButton = btnOK.Text;
+                oLocation = btnOK.Location;
+                oSize = btnOK.Size;
+            });
+            // src/CustomReports/frmARC.resx: $this.Text, btnOK.Text, btnOK.Location, btnOK.Size.
+            Assert.Equal("Approval Requirement Codes", sText);
+            Assert.Equal("OK", sButton);
+            Assert.Equal(new Point(436, 389), oLocation);
+            Assert.Equal(new Size(75, 23), oSize);
+        }
+
+        [Fact]
+        public void Open_hands_a_native_report_to_its_criteria_form_or_to_the_variable_parameter_form()
+        {
+            AddNativeReport(1, "Saved criteria", 0);
+            AddNativeReport(2, "Asks for criteria", 1);
+            db.Execute("INSERT INTO SM_OBJECT_RIGHTS (OBJECT_TYPE, OBJECT_ID, ACCESS_TYPE, LOGIN_NAME) VALUES (16, -1, 2, N'ann')");
+            string sSaved = null, sVariable = null;
+            OpenFromMainWindow("Saved criteria", f => { sSaved = f.GetType().Name + ": " + CellTexts(f); return DialogResult.Cancel; });
+            OpenFromMainWindow("Asks for criteria", f => { sVariable = f.GetType().Name + ": " + CellTexts(f); return DialogResult.Cancel; });
+            Assert.Equal("frmSelectedReportCriteria: Project|P-1", sSaved);
+            Assert.StartsWith("frmVariableParameter: Project|", sVariable);
+        }
+
+        [Fact]
+        public void Open_refuses_another_users_private_report_and_a_report_without_the_Execute_right()
+        {
+            db.Tools.LoginName = "ann";
+            db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN) VALUES (5, N'Private of bob', 0, N'bob', 0, 0)");
+            AddNativeReport(6, "Public", 0);
+            Shared.Tools oTools = db.Tools;
+            int iPrivate = 0, iPublic = 0;
+            string sPrivate = string.Empty, sPublic = string.Empty;
+            FormDriver oDriver = FormDriver.Run(d =>
+            {
+                iPrivate = new CustomReport(ref oTools).OpenReport(5, 0, ref sPrivate);
+                iPublic = new CustomReport(ref oTools).OpenReport(6, 0, ref sPublic);
+            });
+            Assert.Equal(-1, iPrivate);
+            Assert.Equal("You don't have enough permissions to view this Report", sPrivate);
+            Assert.Equal(-1, iPublic);
+            Assert.Contains("Execute right", sPublic);
+            Assert.Empty(oDriver.Seen);
+        }
+
+        [Fact]
+        public void Show_Report_of_a_project_report_lists_the_selected_projects_in_the_result_grid()
+        {
+            AddNativeReport(1, "Projects", 0);
+            db.Execute("INSERT INTO SM_OBJECT_RIGHTS (OBJECT_TYPE, OBJECT_ID, ACCESS_TYPE, LOGIN_NAME) VALUES (16, -1, 2, N'ann')",
+                       "INSERT INTO SM_OBJECT_RIGHTS (OBJECT_TYPE, OBJECT_ID, ACCESS_TYPE, LOGIN_NAME) VALUES (18, -1, 1, N'ann')",
+                       "INSERT INTO CUSTOMER_MSTR (CUSTOMER_CODE, NAME) VALUES (N'C1', N'Client one')",
+                       "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION, CUSTOMER, ORDER_STATUS, START_DATE, END_DATE, GENO_KEY) VALUES (1, N'P-1', N'First', N'C1', 0, '2026-01-05', '2026-12-20', 5)",
+                       "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION, CUSTOMER, ORDER_STATUS, START_DATE, END_DATE, GENO_KEY) VALUES (2, N'P-2', N'Second', N'C1', 0, '2026-02-05', '2026-11-20', 5)");
+            string sResult = null;
+            FormDriver oDriver = OpenFromMainWindow("Projects", f =>
+            {
+                if (f is frmSelectedReportCriteria)
+                {
+                    f.BeginInvoke((MethodInvoker)(() => FormDriver.Call(f, "btnShowReport_Click", null, EventArgs.Empty)));
+                    return DialogResult.None;
+                }
+                if (f is frmSearchresults) sResult = f.Text + ": " + CellTexts(f);
+                return DialogResult.Cancel;
+            });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            Assert.StartsWith("Projects: ", sResult);
+            Assert.Contains("|P-1|First|", sResult);
+            Assert.DoesNotContain("P-2", sResult);
+        }
+
+        /// <summary>A public native project report (REPORT_ORGIN 0) with one project criterion (RPT_PARM_DEF 10), saved or variable.</summary>
+        private void AddNativeReport(int iViewId, string sName, int iIsVariable)
+        {
+            db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN) VALUES (" + iViewId + ", N'" + sName + "', 1, N'bob', 0, 0)",
+                       "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, IS_VARIABLE, IS_SINGLE, IS_SELECT_ALL, REPORT_TYPE, FIELD_ID) VALUES (" + iViewId + ", 1, N'1', N'P-1', " + iIsVariable + ", 0, 0, 0, 10)");
+        }
+
+        /// <summary>Selects the report in the main window's list and opens it as the Open command does.</summary>
+        private FormDriver OpenFromMainWindow(string sViewName, Func<Form, DialogResult> oAnswer)
+        {
+            db.Tools.LoginName = "ann";
+            Shared.Tools oTools = db.Tools;
+            return FormDriver.Run(d =>
+            {
+                frmReportMainUI oMain = new frmReportMainUI(ref oTools);
+                oMain.Show();
+                FormDriver.Pump();
+                FormDriver.Find<ListView>(oMain, "lvReports").Items.Cast<ListViewItem>().Single(i => i.Text == sViewName).Selected = true;
+                FormDriver.Call(oMain, "tsmOpen_Click", null, EventArgs.Empty);
+            }, oAnswer);
+        }
+
+        /// <summary>The texts the window's grids and tree lists show, cell by cell, "|"-separated.</summary>
+        private static string CellTexts(Form oForm)
+        {
+            return string.Join("|", AllControls(oForm).OfType<DataGridView>()
+                .SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+                .SelectMany(r => r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => Convert.ToString(c.FormattedValue))));
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control oParent)
+        {
+            foreach (Control oChild in oParent.Controls)
+            {
+                yield return oChild;
+                foreach (Control oInner in AllControls(oChild)) yield return oInner;
+            }
+        }
+
+        /// <summary>Clicks the check cell of the row that shows the code, as the user's mouse would.</summary>
+        private static void ClickCheckCell(frmARC oPicker, string sCode)
+        {
+            DevExpress.XtraTreeList.TreeList xtlARC = FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oPicker, "xtlARC");
+            DataGridView oGrid = xtlARC.Controls.OfType<DataGridView>().Single();
+            int iCheck = oGrid.Columns.Cast<DataGridViewColumn>().Single(c => c is DataGridViewCheckBoxColumn).Index;
+            int iRow = Enumerable.Range(0, oGrid.RowCount)
+                .Single(r => oGrid.Columns.Cast<DataGridViewColumn>().Any(c => Equals(oGrid.Rows[r].Cells[c.Index].Value, sCode)));
+            Rectangle oCell = oGrid.GetCellDisplayRectangle(iCheck, iRow, false);
+            MouseEventArgs oMouse = new MouseEventArgs(MouseButtons.Left, 1, oCell.X + oCell.Width / 2, oCell.Y + oCell.Height / 2, 0);
+            FormDriver.Call(oGrid, "OnMouseDown", oMouse);
+            FormDriver.Call(oGrid, "OnMouseUp", oMouse);
+            FormDriver.Call(oGrid, "OnMouseClick", oMouse);
+            FormDriver.Pump(100);
+        }
+    }
+}
