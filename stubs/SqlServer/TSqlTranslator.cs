@@ -106,6 +106,7 @@ namespace SqlServerStandIn
             foreach (string sWord in Unsupported)
                 if (t.Any(x => x.Is(sWord))) throw new StandInException("The SQL Server stand-in cannot turn " + sWord + " into SQLite.");
             if (t.Count > 2 && t[0].Is("CREATE") && t[1].Is("TABLE")) return CreateTable(t);
+            if (t.Count > 1 && t[0].Is("INSERT") && !t[1].Is("INTO")) t.Insert(1, new Token(TokenKind.Word, "INTO"));
             int iInto = t[0].Is("SELECT") ? t.FindIndex(x => x.Is("INTO")) : -1;
             if (iInto > 0 && Depth(t, iInto) == 0)
             {
