@@ -43,6 +43,8 @@ namespace Reports.Tests
                 finally
                 {
                     oTimer.Stop();
+                    // answered dialogs first, while their owners are still open (Mono's finalizer fails on them later)
+                    foreach (Form f in oAnswered) f.Dispose();
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
                 }
             });
