@@ -20,7 +20,7 @@ namespace Reports.Tests
             DataRow r = db.Query("SELECT CONVERT(VARCHAR, LOGIN_ON, 113) A, CONVERT(VARCHAR, LOGIN_ON, 106) B, CONVERT(DATETIME, '05 Jan 2024') C, " +
                                  "DATEDIFF(mi, LOGIN_ON, LOGOUT_ON) M, DATEDIFF(DAY, LOGIN_ON - 1, '2024-01-10') D, DATENAME(MM, LOGIN_ON) N, " +
                                  "CONVERT(INT, '12') + 1 I FROM USER_LOG").Rows[0];
-            Assert.Equal(new object[] { "05 Jan 2024 10:30:00:000", "05 Jan 2024", "2024-01-05 00:00:00", 95, 6, "January", 13 }, r.ItemArray);
+            Assert.Equal(new object[] { "05 Jan 2024 10:30:00:000", "05 Jan 2024", new DateTime(2024, 1, 5), 95, 6, "January", 13 }, r.ItemArray);
             Assert.IsType<DateTime>(db.Query("SELECT LOGIN_ON FROM USER_LOG").Rows[0][0]);
             // date texts in the forms the windows write compare as dates, as SQL Server converts them
             Assert.Single(db.Query("SELECT LOG_ID FROM USER_LOG WHERE LOGIN_ON >= N'2024/01/05 00:00:00 ' AND LOGIN_ON <= N'05-Jan-2024 11:00 AM'").Rows);

@@ -62,7 +62,7 @@ namespace Reports.Tests
             Assert.Equal(new[] { "Beta", "Gamma" }, t.Rows.Cast<DataRow>().Select(r => (string)r["Report Name"]));
             Assert.Equal("Private", t.Rows[0]["KIND"]);
             Assert.Equal("about Beta", t.Rows[0]["DES"]);
-            Assert.True(DateTime.Now - DateTime.Parse((string)t.Rows[0]["NOW"]) < TimeSpan.FromMinutes(1));
+            Assert.True(DateTime.Now - (DateTime)t.Rows[0]["NOW"] < TimeSpan.FromMinutes(1));
             Assert.Equal("Alpha", db.Query("SELECT TOP 1 VIEW_NAME FROM REPORT_CONFIG_VIEW ORDER BY VIEW_ID").Rows.Cast<DataRow>().Single()[0]);
             // a compare that differs only in case matches
             Assert.Equal(2, db.Query("SELECT VIEW_ID FROM REPORT_CONFIG_VIEW WHERE CREATED_BY = N'BOB'").Rows.Count);

@@ -348,6 +348,10 @@ namespace SqlServerStandIn
             if (oPresent.All(v => v is long || v is int)) return oPresent.All(v => Convert.ToInt64(v) >= int.MinValue && Convert.ToInt64(v) <= int.MaxValue) ? typeof(int) : typeof(long);
             if (oPresent.All(v => v is long || v is int || v is double || v is decimal)) return typeof(double);
             if (oPresent.All(v => v is DateTime)) return typeof(DateTime);
+            // the text the stand-in gives a datetime expression (GETDATE(), CONVERT(DATETIME, ...), date - n)
+            DateTime d;
+            if (oPresent.All(v => v is string && ((string)v).Length == 19 && DateTime.TryParseExact((string)v, "yyyy-MM-dd HH:mm:ss",
+                System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d))) return typeof(DateTime);
             if (oPresent.All(v => v is string)) return typeof(string);
             return typeof(object);
         }
