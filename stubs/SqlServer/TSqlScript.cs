@@ -236,6 +236,15 @@ namespace SqlServerStandIn
         /// </summary>
         private int Exec(List<Token> oCall)
         {
+            if (oCall.Count > 0 && (oCall[0].Is("(") || oCall[0].Is("sp_executesql")))
+            {
+                // dynamic SQL: EXEC (text) / EXEC sp_executesql text runs the text as a batch of its own on this connection
+                List<Token> oText = oCall[0].Is("(") ? oCall.GetRange(1, oCall.Count - 2) : SplitTopLevel(oCall.Skip(1).ToList())[0];
+                TSqlScript oDynamic = new TSqlScript(oConnection);
+                int iRows = oDynamic.Run(Convert.ToString(ScalarOf(oText)));
+                Results.AddRange(oDynamic.Results);
+                return iRows;
+            }
             string sFile = ProcedureFile(oCall[0].Text);
             if (!File.Exists(sFile)) throw new StandInException("Could not find stored procedure '" + oCall[0].Text + "'.");
             List<Token> oDefinition = TSqlTranslator.Tokenize(File.ReadAllText(sFile)).Where(t => t.Kind != TokenKind.Space).ToList();
