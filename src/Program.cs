@@ -33,7 +33,7 @@ namespace Reports
             finally
             {
                 DataSet oDs = null;
-                oTools.QueryWithParameters("UPDATE USER_LOG SET LOGOUT_ON = GETDATE() WHERE LOG_ID = @log",
+                oTools.QueryWithParameters("UPDATE USER_LOG SET LOGOUT_ON = GETDATE() WHERE LOG_ID = @log; DELETE FROM LICENSE_SESSIONS WHERE LOG_ID = @log",
                     new Dictionary<string, object> { { "@log", oTools.LogID } }, ref oDs, ref sErr);
             }
             return 0;
@@ -63,7 +63,8 @@ namespace Reports
 
         /// <summary>
         /// Signs sLogin in: it must be an enabled user of USER_MSTR whose validity covers today. Opens its USER_LOG
-        /// session (LOGIN_ON) and keeps the login and the session id in Tools. Returns 1, or -1 with the reason.
+        /// session (LOGIN_ON) and its live session (LICENSE_SESSIONS), and keeps the login and the session id in Tools.
+        /// Returns 1, or -1 with the reason.
         /// </summary>
         private static int SignIn(Shared.Tools oTools, string sLogin, ref string sErr)
         {
@@ -83,7 +84,10 @@ namespace Reports
             oTools.LoginName = sLogin;
             oTools.LogID = Convert.ToInt32(oDs.Tables[0].Rows[0][0]);
             oTools.SloginID = oTools.LogID.ToString();
-            return 1;
+            // the live session, which the user-log report lists as signed in
+            oParameters["@log"] = oTools.LogID;
+            return oTools.QueryWithParameters("INSERT INTO LICENSE_SESSIONS (LOG_ID, LOGIN_NAME, LOGIN_DATE, LAST_ACCESS_TIME, MACHINE_NAME) " +
+                "VALUES (@log, @login, GETDATE(), GETDATE(), @machine)", oParameters, ref oDs, ref sErr);
         }
     }
 }

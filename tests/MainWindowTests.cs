@@ -529,6 +529,26 @@ namespace Reports.Tests
         }
 
         /// <summary>A user as the start signs it in, with rights on every report (SM_OBJECT_RIGHTS, type 16) of the access kinds given.</summary>
+        [Fact]
+        public void The_start_signs_a_user_in_with_a_session_and_refuses_an_unknown_or_disabled_login()
+        {
+            db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann')",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, USERDISABLED) VALUES (N'old', N'Old', 1)");
+            MethodInfo oSignIn = typeof(frmReportMainUI).Assembly.GetType("Reports.Program").GetMethod("SignIn", BindingFlags.Static | BindingFlags.NonPublic);
+            object[] oArgs = { db.Tools, "nobody", string.Empty };
+            Assert.Equal(-1, oSignIn.Invoke(null, oArgs));
+            Assert.Contains("nobody", (string)oArgs[2]);
+            Assert.Equal(-1, oSignIn.Invoke(null, new object[] { db.Tools, "old", string.Empty }));
+            Assert.Equal(0, db.Query("SELECT * FROM USER_LOG").Rows.Count);
+            Assert.Equal(1, oSignIn.Invoke(null, new object[] { db.Tools, "ann", string.Empty }));
+            DataRow oLog = db.Query("SELECT LOG_ID, LOGIN_NAME, LOGIN_ON FROM USER_LOG").Rows.Cast<DataRow>().Single();
+            Assert.Equal("ann", db.Tools.LoginName);
+            Assert.Equal(oLog["LOG_ID"], db.Tools.LogID);
+            Assert.Equal(db.Tools.LogID.ToString(), db.Tools.SloginID);
+            Assert.IsType<DateTime>(oLog["LOGIN_ON"]);
+            Assert.Equal("ann", db.Query("SELECT LOGIN_NAME FROM LICENSE_SESSIONS").Rows.Cast<DataRow>().Single()[0]);
+        }
+
         private void SignIn(string sLogin, params int[] iAccess)
         {
             db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'" + sLogin + "', N'" + sLogin.ToUpperInvariant() + "')");
