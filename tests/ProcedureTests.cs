@@ -37,18 +37,35 @@ namespace Reports.Tests
             AddTask(211, 20, ", PLAN_START_DATE", ", '2026-01-05'");
         }
 
-        [Fact]
-        public void SP_REPORT_RULESET_fills_TEMPRULE_with_the_tasks_of_the_listed_WBSs_for_the_joined_select()
+        /// <summary>Rule set 4 of project 1 with the stages IFR (rule 41) and IFC (rule 42); task 111, now at revision 1, has the rule set
+        /// and an IFR row of each revision: revision 1 planned 2026-02-01, done 2026-02-03; revision 0 done 2026-03-01.</summary>
+        private void SeedRules()
         {
-            db.Execute("INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (10, 1)");
-            AddTask(111, 10);
+            db.Execute("INSERT INTO ORDER_RULE_SET_MSTR (RULE_SET_ID, ORDER_ID) VALUES (4, 1)",
+                       "INSERT INTO ORDER_RULE (RULE_ID, RULE_SET_ID, RULE_DESCRIPTION, SL_NO) VALUES (41, 4, N'IFR', 1), (42, 4, N'IFC', 2)",
+                       "INSERT INTO ORDER_RULE_DTLS (RULE_ID, ATTRIBUTE_ID, ATTRIBUTE_VALUE) VALUES (41, 2, N'REVIEW'), (42, 2, N'APPROVAL')",
+                       "INSERT INTO WBS_TASK_RULE_SET (TASK_ID, RULE_SET_ID) VALUES (111, 4)",
+                       "UPDATE WBS_DETAILS SET TASK_REVNO = 1 WHERE TASK_ID = 111",
+                       "INSERT INTO WBS_TASK_RULES (TASK_ID, TASK_REV_NO, SL_NO, RULE_DESCRIPTION, FORECAST_FINISH_DATE, ACT_FINISH_DATE) VALUES " +
+                       "(111, 1, 1, N'IFR', '2026-02-01', '2026-02-03'), (111, 0, 1, N'IFR', '2026-02-01', '2026-03-01')");
+        }
+
+        [Fact]
+        public void SP_REPORT_RULESET_fills_TEMPRULE_with_a_date_column_per_rule_stage_for_each_task_of_the_listed_WBSs_and_can_run_again()
+        {
+            SeedProject();
+            SeedRules();
             AddTask(300, 30);
+            string sCall = "*,EXEC SP_REPORT_RULESET  N'10,20';SELECT * FROM(SELECT TASK_ID FROM WBS_DETAILS) AS TEMP LEFT OUTER JOIN ##TEMPRULE ON TEMP.TASK_ID=##TEMPRULE.TASK_ID1";
             DataSet oDs = null;
-            GetData(ref oDs, "*,EXEC SP_REPORT_RULESET  N'10';SELECT * FROM(SELECT TASK_ID FROM WBS_DETAILS) AS TEMP LEFT OUTER JOIN ##TEMPRULE ON TEMP.TASK_ID=##TEMPRULE.TASK_ID1");
-            Assert.Single(oDs.Tables);
-            DataRow[] oRows = oDs.Tables[0].Select("", "TASK_ID");
-            Assert.Equal(111, oRows[0]["TASK_ID1"]);
-            Assert.Equal(DBNull.Value, oRows[1]["TASK_ID1"]);
+            GetData(ref oDs, sCall, sCall);
+            Assert.Equal(2, oDs.Tables.Count);
+            DataRow[] oRows = oDs.Tables[1].Select("", "TASK_ID");
+            Assert.Equal(new[] { "111", "211", "" }, oRows.Select(r => r["TASK_ID1"].ToString()));
+            Assert.Equal(new DateTime(2026, 2, 1), oRows[0]["IFR(PLANNED)"]);
+            Assert.Equal(new DateTime(2026, 2, 1), oRows[0]["IFR(FORECAST)"]);
+            Assert.Equal(new DateTime(2026, 2, 3), oRows[0]["IFR(ACTUAL)"]);
+            Assert.Equal(DBNull.Value, oRows[1]["IFR(ACTUAL)"]);
         }
 
         [Fact]
@@ -83,29 +100,36 @@ namespace Reports.Tests
         }
 
         [Fact]
-        public void DATE_REPORT_gives_a_row_per_task_of_the_projects_with_its_latest_transmittal_and_start_dates()
+        public void DATE_REPORT_gives_a_row_per_task_of_the_projects_with_its_latest_transmittal_start_and_rule_stage_dates()
         {
             SeedProject();
+            SeedRules();
+            AddTask(112, 10);
             DataSet oDs = null;
             GetData(ref oDs, "*,EXEC DATE_REPORT  N'PLANNED START',1,0,1, N'2026-12-18', N'', N'', N'', N'', N'1', N'PLANNED', N'', N'', N''");
-            DataRow r = oDs.Tables[0].Rows.Cast<DataRow>().Single();
-            Assert.Equal(111, r["TASK_IDW"]);
-            Assert.Equal("TR-8", r["TRANS_REF_NO"]);
-            Assert.Equal(new DateTime(2026, 1, 5), r["Start(PLANNED)"]);
+            DataRow[] oRows = oDs.Tables[0].Select();
+            Assert.Equal(new[] { 111, 112 }, oRows.Select(r => (int)r["TASK_IDW"]));
+            Assert.Equal("TR-8", oRows[0]["TRANS_REF_NO"]);
+            Assert.Equal(new DateTime(2026, 1, 5), oRows[0]["Start(PLANNED)"]);
+            Assert.Equal(new DateTime(2026, 2, 3), oRows[0]["IFR(ACTUAL)"]);
+            Assert.Equal(new DateTime(2026, 2, 1), oRows[0]["IFR(FORECAST)"]);
+            Assert.Equal(DBNull.Value, oRows[0]["IFC(PLANNED)"]);
+            Assert.Equal(DBNull.Value, oRows[1]["IFR(ACTUAL)"]);
         }
 
         [Fact]
         public void DATE_REPORT_EDDR_gives_a_row_per_rule_of_the_task_when_vertical_and_one_per_task_otherwise()
         {
             SeedProject();
-            db.Execute("INSERT INTO ORDER_RULE (RULE_ID, RULE_SET_ID, RULE_DESCRIPTION) VALUES (41, 4, N'IFR'), (42, 4, N'IFC')",
-                       "INSERT INTO WBS_TASK_RULE_SET (TASK_ID, RULE_SET_ID) VALUES (111, 4)");
+            SeedRules();
+            AddTask(112, 10);
             string sCall = "*,EXEC DATE_REPORT_EDDR  N'PLANNED START',1,0,1, N'2026-12-18', N'', N'', N'', N'', N'1', N'', N'',";
             DataSet oDs = null;
             GetData(ref oDs, sCall + 1);
-            Assert.Equal(new[] { "111:41", "111:42" }, oDs.Tables[0].Rows.Cast<DataRow>().Select(r => r["TASK_IDW"] + ":" + r["RULE_ID"]));
+            Assert.Equal(new[] { "111:41:2026-02-03", "111:42:2026-02-03", "112::" },
+                         oDs.Tables[0].Rows.Cast<DataRow>().Select(r => r["TASK_IDW"] + ":" + r["RULE_ID"] + ":" + (r["IFR(ACTUAL)"] as DateTime?)?.ToString("yyyy-MM-dd")));
             GetData(ref oDs, sCall + 0);
-            Assert.Equal(DBNull.Value, oDs.Tables[0].Rows.Cast<DataRow>().Single()["RULE_ID"]);
+            Assert.Equal(new[] { "111:", "112:" }, oDs.Tables[0].Rows.Cast<DataRow>().Select(r => r["TASK_IDW"] + ":" + r["RULE_ID"]));
         }
 
         [Fact]
