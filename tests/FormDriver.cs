@@ -46,6 +46,7 @@ namespace Reports.Tests
                     // answered dialogs first, while their owners are still open (Mono's finalizer fails on them later)
                     foreach (Form f in oAnswered) f.Dispose();
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                    oTimer.Dispose();
                 }
             });
             oThread.SetApartmentState(ApartmentState.STA);
