@@ -76,13 +76,7 @@ namespace Shared
                         if (string.IsNullOrEmpty(sElement)) continue;
                         int iComma = sElement.IndexOf(',');
                         string sName = iComma < 0 ? "*" : sElement.Substring(0, iComma).Trim();
-                        DataSet oElement = new DataSet();
-                        using (DbCommand oCmd = NewCommand(oCon, null, iComma < 0 ? sElement : sElement.Substring(iComma + 1)))
-                        using (DbDataAdapter oAdapter = oFactory.CreateDataAdapter())
-                        {
-                            oAdapter.SelectCommand = oCmd;
-                            oAdapter.Fill(oElement);
-                        }
+                        DataSet oElement = Fill(oCon, iComma < 0 ? sElement : sElement.Substring(iComma + 1), null);
                         while (oElement.Tables.Count > 0)
                         {
                             DataTable oTable = oElement.Tables[0];
@@ -100,6 +94,22 @@ namespace Shared
                 sErr = ErrorText(ex);
                 return -1;
             }
+        }
+
+        /// <summary>Runs one batch with its @parameters; each result set becomes a table of the DataSet returned.</summary>
+        private DataSet Fill(DbConnection oCon, string sSql, System.Collections.Generic.IDictionary<string, object> oParameters)
+        {
+            DataSet oResult = new DataSet();
+            using (DbCommand oCmd = NewCommand(oCon, null, sSql))
+            using (DbDataAdapter oAdapter = oFactory.CreateDataAdapter())
+            {
+                if (oParameters != null)
+                    foreach (System.Collections.Generic.KeyValuePair<string, object> oPair in oParameters)
+                        AddParameter(oCmd, oPair.Key, oPair.Value);
+                oAdapter.SelectCommand = oCmd;
+                oAdapter.Fill(oResult);
+            }
+            return oResult;
         }
 
         /// <summary>Runs the statements (null or empty ones skipped) in one transaction. Returns 1, or -1 with the message.</summary>

@@ -372,18 +372,8 @@ namespace Shared
         {
             try
             {
-                DataSet oResult = new DataSet();
                 using (DbConnection oCon = OpenConnection())
-                using (DbCommand oCmd = NewCommand(oCon, null, sSql))
-                using (DbDataAdapter oAdapter = oFactory.CreateDataAdapter())
-                {
-                    if (oParameters != null)
-                        foreach (KeyValuePair<string, object> oPair in oParameters)
-                            AddParameter(oCmd, oPair.Key, oPair.Value);
-                    oAdapter.SelectCommand = oCmd;
-                    oAdapter.Fill(oResult);
-                }
-                oDs = oResult;
+                    oDs = Fill(oCon, sSql, oParameters);
                 return 1;
             }
             catch (Exception ex)
