@@ -202,7 +202,7 @@ namespace Reports
 					}
 					if (sAct.Length > 0)
 						sAct = "(" + sAct + ")";
-					this.Hide();
+					this.Close();
 				}
 			}
 			catch(Exception ex)

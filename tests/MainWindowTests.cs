@@ -139,6 +139,30 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void A_pick_from_the_template_list_leaves_the_configure_window_enabled()
+        {
+            SignIn("ann", 10);
+            db.Execute("INSERT INTO REPORT_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_NAME) VALUES (7, N'Orders sheet')");
+            string sPicked = null;
+            bool bEnabled = false;
+            WithMain((oMain, d) => FormDriver.Call(oMain, "tsmConfigureNew_Click", null, EventArgs.Empty), f =>
+            {
+                if (f is CustomReports.frmListOfTemplate)
+                    return Later(f, () => { FormDriver.Call(f, "btnSelect_Click", null, EventArgs.Empty); return DialogResult.None; });
+                if (!(f is frmConfigureReport)) return DialogResult.OK;
+                return Later(f, () =>
+                {
+                    FormDriver.Call(f, "SelectRptTemplate");
+                    sPicked = FormDriver.Find<TextBox>(f, "txtReportTemplate").Text;
+                    bEnabled = f.Enabled;
+                    return DialogResult.Cancel;
+                });
+            });
+            Assert.Equal("Orders sheet", sPicked);
+            Assert.True(bEnabled);
+        }
+
+        [Fact]
         public void Edit_shows_the_saved_configuration_and_saves_the_change()
         {
             SignIn("ann", 7);

@@ -534,7 +534,7 @@ namespace Reports.CustomReports
                         }
                     }
                 }
-                this.Hide();
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception exp)
             {
@@ -753,8 +753,11 @@ namespace Reports.CustomReports
         {
             try
             {
-                sActCodes = string.Empty;
-                sActDesc = string.Empty;
+                if (this.DialogResult != DialogResult.OK)
+                {
+                    sActCodes = string.Empty;
+                    sActDesc = string.Empty;
+                }
             }
             catch (Exception)
             { }
@@ -769,7 +772,7 @@ namespace Reports.CustomReports
                     sActCodes = xtlActivity.Selection[0]["ACTIVITY_ID"].ToString();
                     sActDesc = xtlActivity.Selection[0]["DESCR"].ToString();
                 }
-                this.Hide();
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception)
             { }

@@ -227,7 +227,7 @@ namespace Reports.CustomReports
                 sARCCode = "'"+oTools.CompileSQL(xtlARC.Selection[0]["APR_REQ_CODE"].ToString()) + "'";
                 sARCDes = xtlARC.Selection[0]["APR_REQ_DESC"].ToString();
             }
-            this.Hide();
+            this.Close();
             }catch(Exception)
             {}
         }

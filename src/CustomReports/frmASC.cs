@@ -329,7 +329,7 @@ namespace Reports.CustomReports
                     this.sASCCode = this.xtlASC.Selection[0]["APP_STAT_CODE"].ToString();
                     this.sASCDes = this.xtlASC.Selection[0]["DESCRIPTION"].ToString();
                 }
-                base.Hide();
+                base.Close();
             }
             catch (Exception)
             {

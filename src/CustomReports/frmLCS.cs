@@ -302,7 +302,7 @@ namespace Reports.CustomReports
                         sStatusCodeDes = xtlLCS.Selection[0]["STATUS_DESC"].ToString();
                        
                     }
-                    this.Hide();
+                    this.Close();
             }
             catch (Exception)
             {

@@ -160,7 +160,7 @@ namespace Reports.CustomReports
                 }
 
                 oDsLocal.AcceptChanges();
-                this.Hide();
+                this.Close();
             }
             catch (Exception exp)
             {

@@ -4,8 +4,8 @@
  * codes and the single or multiple mode. On Load, FillOriginNames builds one query per requested
  * origin kind, ticks the preselected rows and binds the shared DataSet to the grid. Checkbox edits
  * and select-all write ICHK into that DataSet, and SelectData reads it when OK is clicked or a row
- * is double-clicked. SelectData hides the form instead of closing it, because FormClosed blanks
- * both outputs; the caller reads them after the dialog is hidden, and Cancel leaves them empty.
+ * is double-clicked. SelectData ends the dialog with an OK result, which FormClosed keeps; any
+ * other close blanks both outputs, so the caller reads them after the dialog and Cancel leaves them empty.
  */
 using System;
 using System.ComponentModel;
@@ -224,15 +224,14 @@ namespace Reports.CustomReports
                             DataRow row = gvOrigin.GetDataRow(gvOrigin.GetSelectedRows()[0]);
                             sOriginCode = row["CODE"].ToString();
                             sOriginNames = row["DESC"].ToString();
-                            // Hide rather than Close, so FormClosed does not blank the values just
-                            // set.
-                            this.Hide();
+                            // An OK result, so FormClosed does not blank the values just set.
+                            this.DialogResult = DialogResult.OK;
                         }
                         else
                         {
                             sOriginCode = string.Empty;
                             sOriginNames = string.Empty;
-                            this.Hide();
+                            this.Close();
                         }
                         return;
                     }
@@ -274,9 +273,9 @@ namespace Reports.CustomReports
                         }
                     }
                 }
-                // Reached for multiple selection or an empty table; either way the form is hidden
-                // and the outputs are kept.
-                this.Hide();
+                // Reached for multiple selection or an empty table; either way the dialog ends
+                // with OK and the outputs are kept.
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception oEx)
             {
@@ -361,9 +360,12 @@ namespace Reports.CustomReports
             try
             {
                 // Any close path, including Cancel and the title bar button, ends with empty
-                // outputs; only hiding keeps them.
-                sOriginCode = string.Empty;
-                sOriginNames = string.Empty;
+                // outputs; only a pick (an OK result) keeps them.
+                if (this.DialogResult != DialogResult.OK)
+                {
+                    sOriginCode = string.Empty;
+                    sOriginNames = string.Empty;
+                }
             }
             catch (Exception ex)
             {

@@ -571,7 +571,7 @@ namespace Reports.CustomReports
 
                 oDsViewXml.ReadXml(sPath);
                 oDsViewXml.AcceptChanges();
-                this.Hide();
+                this.Close();
             }
             catch (Exception oEx)
             {

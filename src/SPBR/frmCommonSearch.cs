@@ -303,7 +303,7 @@ namespace Reports.SPBR
                         sSelectedValues = string.Empty;
                     }
                 }
-                this.Hide();
+                this.Close();
             }
             catch (Exception Ex)
             {

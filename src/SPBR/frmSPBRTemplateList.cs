@@ -153,7 +153,7 @@ namespace Reports.SPBR
                     oDsLocal.Tables[0].ImportRow(Row);
                 }
                 oDsLocal.AcceptChanges();
-                this.Hide();
+                this.Close();
             }
             catch (System.Exception ex)
             {
