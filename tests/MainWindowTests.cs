@@ -139,6 +139,36 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void Configure_new_takes_a_hybrid_filter_value_picked_from_the_fields_list()
+        {
+            SignIn("ann", 10);
+            db.Execute("INSERT INTO REPORT_TABLE_VIEW_FIELDS (FIELD_ID, FIELD_DESC, FIELD_NAME, FIELD_TYPE, TABLE_VIEW) VALUES (1, N'Designation', N'DESIGNATION', 3, N'USER_MSTR')",
+                       "INSERT INTO REPORT_TABLE_VIEW_LOV (FIELD_ID, INT_LOV, LOV_VALUE) VALUES (1, N'1', N'Engineer')");
+            WithMain((oMain, d) => FormDriver.Call(oMain, "nbiConfigureNew_LinkClicked", null, null), f =>
+            {
+                if (f is Search.frmTableViewsSelection)
+                    return Pick(f, "USER_MSTR");
+                if (!(f is frmConfigureReport)) return DialogResult.OK;
+                return Later(f, () =>
+                {
+                    FormDriver.Find<TextBox>(f, "txtName").Text = "Engineers";
+                    FormDriver.Find<RadioButton>(f, "optHybridOption").Checked = true;
+                    FormDriver.Call(f, "optHybridOption_Click", null, EventArgs.Empty);
+                    FormDriver.Find<ComboBox>(f, "cboRptCat").SelectedIndex = 0;
+                    FormDriver.Call(f, "btnSel_Click", null, EventArgs.Empty);
+                    FormDriver.Call(f, "btnNext_Click", null, EventArgs.Empty);
+                    DevExpress.XtraEditors.FilterControl flcCriteria = FormDriver.Find<DevExpress.XtraEditors.FilterControl>(f, "flcCriteria");
+                    ((ComboBox)flcCriteria.Controls[0]).SelectedIndex = 0;
+                    ((ComboBox)flcCriteria.Controls[2]).SelectedItem = "Engineer";
+                    ((Button)flcCriteria.Controls[3]).PerformClick();
+                    return Finish(f);
+                });
+            });
+            Assert.Equal(new[] { "Report successfully configured." }, said);
+            Assert.Equal("DESIGNATION = 1", db.Query("SELECT FILTER_CRITERIA FROM REPORT_CONFIG_VIEW").Rows[0][0]);
+        }
+
+        [Fact]
         public void Edit_shows_the_saved_configuration_and_saves_the_change()
         {
             SignIn("ann", 7);

@@ -1,8 +1,9 @@
 // Stand-in for the DevExpress filter builder (DevExpress.XtraEditors.FilterControl and
 // DevExpress.XtraEditors.Filtering), built on a Panel: a field list, an operator list, a value box, Add and
-// Clear buttons and a text box holding the filter string. Adding a condition appends "[FIELD] op 'value'"
-// to the filter string (joined with " And "); choosing a field raises BeforeShowValueEditor, whose custom
-// repository item (a combo box) fills the value list.
+// Clear buttons and a text box holding the filter string. Adding a condition appends "[FIELD] op  N'value'"
+// (a number as it is) to the filter string, joined with " And "; a filter string set from outside is shown
+// and given back as it is. Choosing a field raises BeforeShowValueEditor: a custom combo item fills the value
+// list, and a button edit item gets a "..." button beside the value box that raises its ButtonClick.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,6 +12,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Data.Filtering.Helpers;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraEditors.Repository;
 
@@ -102,6 +104,8 @@ namespace DevExpress.XtraEditors
         private readonly Button m_btnAdd = new Button();
         private readonly Button m_btnClear = new Button();
         private readonly TextBox m_txtCriteria = new TextBox();
+        private readonly Button m_btnSearch = new Button();
+        private RepositoryItemButtonEdit m_oButtonItem;
 
         public FilterControl()
         {
@@ -120,7 +124,10 @@ namespace DevExpress.XtraEditors
             m_txtCriteria.ScrollBars = ScrollBars.Vertical;
             m_txtCriteria.SetBounds(4, 30, 526, 60);
             m_txtCriteria.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            Controls.AddRange(new Control[] { m_cmbField, m_cmbOperator, m_cmbValue, m_btnAdd, m_btnClear, m_txtCriteria });
+            m_btnSearch.Text = "...";
+            m_btnSearch.SetBounds(398, 3, 24, 23);
+            m_btnSearch.Visible = false;
+            Controls.AddRange(new Control[] { m_cmbField, m_cmbOperator, m_cmbValue, m_btnAdd, m_btnClear, m_txtCriteria, m_btnSearch });
 
             FilterColumns.Changed += (s, e) =>
             {
@@ -128,7 +135,8 @@ namespace DevExpress.XtraEditors
                 foreach (UnboundFilterColumn oColumn in FilterColumns) m_cmbField.Items.Add(oColumn);
             };
             m_cmbField.SelectedIndexChanged += (s, e) => ShowValueEditor();
-            m_cmbOperator.SelectedIndexChanged += (s, e) => m_cmbValue.Enabled = !m_cmbOperator.Text.StartsWith("Is ");
+            m_cmbOperator.SelectedIndexChanged += (s, e) => m_cmbValue.Enabled = m_btnSearch.Enabled = !m_cmbOperator.Text.StartsWith("Is ");
+            m_btnSearch.Click += (s, e) => m_oButtonItem.RaiseButtonClick(null, m_oButtonItem.Buttons.Count > 0 ? m_oButtonItem.Buttons[0] : new EditorButton());
             m_btnAdd.Click += (s, e) => AddCondition();
             m_btnClear.Click += (s, e) => FilterString = string.Empty;
         }
@@ -155,6 +163,9 @@ namespace DevExpress.XtraEditors
             RepositoryItemComboBox oCombo = e.CustomRepositoryItem as RepositoryItemComboBox;
             if (oCombo != null) foreach (object oItem in oCombo.Items) m_cmbValue.Items.Add(oItem);
             m_cmbValue.DropDownStyle = oCombo != null && oCombo.ReadOnly ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
+            m_oButtonItem = e.CustomRepositoryItem != null && e.CustomRepositoryItem.GetType() == typeof(RepositoryItemButtonEdit) ? (RepositoryItemButtonEdit)e.CustomRepositoryItem : null;
+            m_btnSearch.Visible = m_oButtonItem != null;
+            m_cmbValue.Width = m_oButtonItem != null ? 134 : 160;
         }
 
         private void AddCondition()
@@ -168,7 +179,7 @@ namespace DevExpress.XtraEditors
                 string sValue = m_cmbValue.Text;
                 bool bNumber = oColumn.ColumnType != null && oColumn.ColumnType != typeof(string) && oColumn.ColumnType != typeof(DateTime)
                     && double.TryParse(sValue, out double dIgnored);
-                sCondition += " " + (bNumber ? sValue : "'" + sValue.Replace("'", "''") + "'");
+                sCondition += " " + (bNumber ? sValue : " N'" + sValue.Replace("'", "''") + "'");
             }
             string sCurrent = FilterString;
             FilterString = sCurrent.Length == 0 ? sCondition : sCurrent + " And " + sCondition;

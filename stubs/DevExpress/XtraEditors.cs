@@ -261,7 +261,7 @@ namespace DevExpress.XtraEditors
 
     public class SpinEdit : BaseEdit
     {
-        private readonly NumericUpDown m_nudEdit = new NumericUpDown();
+        private readonly SpinBox m_nudEdit = new SpinBox();
 
         internal SpinEdit(RepositoryItemSpinEdit oItem) : base(oItem)
         {
@@ -271,22 +271,77 @@ namespace DevExpress.XtraEditors
             m_nudEdit.DecimalPlaces = oItem.IsFloatValue ? 2 : 0;
             m_nudEdit.ReadOnly = oItem.ReadOnly;
             m_nudEdit.ValueChanged += (s, e) => OnUserChanged();
+            m_nudEdit.Filled += (s, e) => OnUserChanged();
             SetInner(m_nudEdit);
         }
 
         public decimal Value
         {
             get { return m_nudEdit.Value; }
-            set { m_nudEdit.Value = value; }
+            set { m_nudEdit.Show(value); }
         }
 
-        internal override object ReadValue() => m_nudEdit.Value;
+        /// <summary>Empty while the box is empty, else the number typed (read from the text, so typing goes on undisturbed).</summary>
+        internal override object ReadValue()
+        {
+            decimal dValue;
+            if (m_nudEdit.IsEmpty) return DBNull.Value;
+            if (!decimal.TryParse(m_nudEdit.Text, out dValue)) return m_nudEdit.Value;
+            return Math.Max(m_nudEdit.Minimum, Math.Min(m_nudEdit.Maximum, dValue));
+        }
 
         internal override void WriteValue(object oValue)
         {
             decimal dValue;
-            if (oValue == null || oValue == DBNull.Value || !decimal.TryParse(oValue.ToString(), out dValue)) dValue = 0;
-            m_nudEdit.Value = Math.Max(m_nudEdit.Minimum, Math.Min(m_nudEdit.Maximum, dValue));
+            if (oValue == null || oValue == DBNull.Value || !decimal.TryParse(oValue.ToString(), out dValue)) m_nudEdit.Clear();
+            else m_nudEdit.Show(Math.Max(m_nudEdit.Minimum, Math.Min(m_nudEdit.Maximum, dValue)));
+        }
+
+        /// <summary>A NumericUpDown that can show no number, as an empty cell has none.</summary>
+        private sealed class SpinBox : NumericUpDown
+        {
+            /// <summary>Raised when the user puts a number into the empty box.</summary>
+            internal event EventHandler Filled;
+
+            internal bool IsEmpty { get; private set; }
+
+            internal void Clear()
+            {
+                IsEmpty = true;
+                Text = string.Empty;
+            }
+
+            internal void Show(decimal dValue)
+            {
+                IsEmpty = false;
+                Value = dValue;
+                UpdateEditText();
+            }
+
+            public override void UpButton()
+            {
+                IsEmpty = false;
+                base.UpButton();
+            }
+
+            public override void DownButton()
+            {
+                IsEmpty = false;
+                base.DownButton();
+            }
+
+            protected override void UpdateEditText()
+            {
+                if (!IsEmpty) base.UpdateEditText();
+            }
+
+            protected override void OnTextChanged(EventArgs e)
+            {
+                bool bFilled = IsEmpty && Text.Length > 0;
+                if (bFilled) IsEmpty = false;
+                base.OnTextChanged(e);
+                if (bFilled) Filled?.Invoke(this, EventArgs.Empty);
+            }
         }
     }
 
