@@ -584,7 +584,7 @@ namespace Reports
             
             try
             {
-                sSql[0] = "*, SELECT ORDER_ID,STAGE_NAME,RULE_DESCRIPTION " +
+                sSql[0] = "*, SELECT ORSM.ORDER_ID,STAGE_NAME,RULE_DESCRIPTION " +
 
                     " FROM ORDER_RULE OWFT " +
 

@@ -528,6 +528,87 @@ namespace Reports.Tests
             Assert.Empty(said);
         }
 
+        [Fact]
+        public void The_template_window_lists_the_report_fields_and_the_rule_stages_of_the_projects()
+        {
+            db.Execute("INSERT INTO QBR_REPORT_TYPE (REPORT_TYPE_ID, PARENT_ID, REPORT_NAME) VALUES (1, 0, N'Tasks')",
+                       "INSERT INTO QBR_SP_DETAILS (SP_ID, REPORT_TYPE_ID, SP_NAME) VALUES (1, 1, N'DATE_REPORT')",
+                       "INSERT INTO QBR_REPORT_FIELDS (FIELD_ID, FIELD_DESC, FIELD_NAME, REPORT_TYPE_ID, SP_ID) VALUES (1, N'Task name', N'TASK_NAME', 1, 1)",
+                       "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO) VALUES (1, N'P-1')",
+                       "INSERT INTO ORDER_RULE_SET_MSTR (RULE_SET_ID, ORDER_ID) VALUES (4, 1)",
+                       "INSERT INTO ORDER_RULE (RULE_ID, RULE_SET_ID, PROJECT_ID, RULE_DESCRIPTION, SL_NO, STAGE_NAME) VALUES (41, 4, 1, N'IFR', 1, N'REVIEW')");
+            Shared.Tools oTools = db.Tools;
+            string[] sFields = null;
+            FormDriver.Run(d =>
+            {
+                Form oForm = (Form)typeof(frmReportMainUI).Assembly.GetType("Reports.Program").GetMethod("StartWindow", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { oTools, new[] { "frmConfigureQueryBasedReport" } });
+                oForm.Show();
+                FormDriver.Pump();
+                FormDriver.Find<ComboBox>(oForm, "cboTypeofReport").SelectedIndex = 1;
+                FormDriver.Find<ComboBox>(oForm, "cboDatabaseSP").SelectedIndex = 1;
+                FormDriver.Pump();
+                sFields = ((DataView)FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oForm, "xtlReportFields").DataSource).Cast<DataRowView>().Select(r => r["FIELD_NAME"].ToString()).ToArray();
+                DisposeMet();
+            }, Answerer(null));
+            Assert.Empty(said);
+            Assert.Contains("TASK_NAME", sFields);
+            Assert.Contains("IFR(PLANNED)", sFields);
+        }
+
+        [Fact]
+        public void A_stored_procedure_reports_criterion_text_is_saved_as_written()
+        {
+            SignIn("ann");
+            AddStoredProcedureReport();
+            Shared.Tools oTools = db.Tools;
+            FormDriver.Run(d =>
+            {
+                SPBR.frmSPRSelectedReports oList = new SPBR.frmSPRSelectedReports(ref oTools);
+                oList.Show();
+                FormDriver.Pump();
+                FormDriver.Call(oList, "lblConfiReport_Click", null, EventArgs.Empty);
+                DisposeMet();
+            }, Answerer(f => f is SPBR.frmSPBRCreateReports ? Later(f, () =>
+            {
+                FormDriver.Find<TextBox>(f, "txtName").Text = "Counts";
+                FormDriver.Find<ComboBox>(f, "cmbTemplate").SelectedIndex = 0;
+                FormDriver.Call(f, "btnNext_Click", null, EventArgs.Empty);
+                return DialogResult.OK;
+            }) : Later(f, () =>
+            {
+                ((DataView)FormDriver.Find<DevExpress.XtraTreeList.TreeList>(f, "xtlInputCriteria").DataSource)[0]["SELECTION"] = "30-Jun-2024";
+                FormDriver.Call(f, "SelectValue", 1);
+                FormDriver.Call(f, "btnConfigReport_Click", null, EventArgs.Empty);
+                return DialogResult.OK;
+            })));
+            Assert.Equal("30-Jun-2024", db.Query("SELECT SELECTED_VALUE FROM SPR_GEN_REPORT_DTLS").Rows.Cast<DataRow>().Single()[0]);
+        }
+
+        [Fact]
+        public void Open_of_a_stored_procedure_report_whose_procedure_takes_more_arguments_says_which_is_missing()
+        {
+            SignIn("ann", 2);
+            AddStoredProcedureReport();
+            db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, REPORT_TYPE_ID, TEMPLATE_ID) VALUES (1, N'Counts', 1, N'ann', 6, 0, 1, 1)",
+                       "INSERT INTO SPR_GEN_REPORT_DTLS (GEN_REPORT_ID, CONFIG_REPORT_ID, PARAM_ID, SELECTED_ID, SELECTED_VALUE, IS_VARIABLE) VALUES (1, 1, 1, N'x', N'x', 0)");
+            WithMain((oMain, d) =>
+            {
+                Select(oMain, "Counts");
+                FormDriver.Call(oMain, "nbiOpen_LinkClicked", null, null);
+            });
+            Assert.Equal(new[] { "Procedure or function 'WBS_COUNT' expects parameter '@AREA_IDS', which was not supplied." }, said);
+        }
+
+        /// <summary>The template "Task counts" of the procedure WBS_COUNT (the stored-procedure report's call gives it three of its arguments) with one text criterion.</summary>
+        private void AddStoredProcedureReport()
+        {
+            db.Execute("INSERT INTO SPR_SP_DETAILS (SP_ID, SP_NAME) VALUES (1, N'WBS_COUNT')",
+                       "INSERT INTO SPR_RPT_TEMPLATE_HDR (REPORT_TEMPLATE_ID, REPORT_TEMPLATE_NAME, SP_ID) VALUES (1, N'Task counts', 1)",
+                       "INSERT INTO SPR_SP_INPUTS (PARAM_ID, SP_ID) VALUES (1, 1)",
+                       "INSERT INTO SPR_INPUT_PARM_DEF (PARAM_ID, FIELD_NAME, INPUT_TYPE, PARAM_NAME, SELECTION_TYPE) VALUES (1, N'AS_OF', 0, N'As of', 0)");
+        }
+
         /// <summary>A user as the start signs it in, with rights on every report (SM_OBJECT_RIGHTS, type 16) of the access kinds given.</summary>
         [Fact]
         public void The_start_signs_a_user_in_with_a_session_and_refuses_an_unknown_or_disabled_login()

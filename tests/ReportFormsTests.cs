@@ -126,13 +126,58 @@ namespace Reports.Tests
         public void Show_Report_of_a_project_report_lists_the_selected_projects_in_the_result_grid()
         {
             AddNativeReport(1, "Projects", 0);
+            AddProjects();
+            string sResult = ShowReport("Projects");
+            Assert.StartsWith("Projects: ", sResult);
+            Assert.Contains("|P-1|First|", sResult);
+            Assert.DoesNotContain("P-2", sResult);
+        }
+
+        [Fact]
+        public void Show_Report_of_an_all_projects_report_lists_every_project()
+        {
+            AddNativeReport(1, "All projects", 0);
+            AddProjects();
+            db.Execute("UPDATE REPORT_PARAMETERS SET IS_SELECT_ALL = 1", "UPDATE ORDER_MASTER SET PROJECT_ENQUIRY = 0",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann')",
+                       "INSERT INTO ORDER_TYPE_MSTR (ORDER_TYPE_ID, ORDER_TYPE_DESC) VALUES (1, N'EPC')",
+                       "INSERT INTO ORDER_TYPE (ORD_ITEM_ID, ORDER_ID, ORDER_TYPE_ID) VALUES (1, 2, 1)");
+            string sResult = ShowReport("All projects");
+            Assert.Contains("|P-1|First|", sResult);
+            Assert.Contains("|P-2|Second|", sResult);
+        }
+
+        [Fact]
+        public void Show_Report_of_a_timesheet_whose_time_text_is_no_time_says_so_and_the_program_goes_on()
+        {
+            AddNativeReport(1, "Hours", 0);
+            AddProjects();
+            db.Execute("UPDATE REPORT_PARAMETERS SET REPORT_TYPE = 5", "INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (10, 1)",
+                       "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, TASK_NAME) VALUES (100, 10, N'Design')",
+                       "INSERT INTO WBS_TASK_RESOURCE_DUR (TASK_ID, LOGIN_NAME) VALUES (100, N'ann')",
+                       "INSERT INTO TSHT_TIME_LOGS (TL_ID, ORDER_ID, TASK_ID, LOGIN_NAME, START_TIME, END_TIME, TL_DATE, STATUS) VALUES (1, 1, 100, N'ann', N'nine-ish', N'17:00', '2026-06-30', 1)");
+            System.Collections.Generic.List<string> oSaid = new System.Collections.Generic.List<string>();
+            Assert.Null(ShowReport("Hours", oSaid));
+            Assert.Equal(new[] { "Conversion failed when converting date and/or time from character string." }, oSaid);
+            // the error left no SQLite call hanging: the finalizers, which close what the call held, run
+            Assert.True(System.Threading.Tasks.Task.Run(() => { GC.Collect(); GC.WaitForPendingFinalizers(); }).Wait(TimeSpan.FromSeconds(20)));
+        }
+
+        /// <summary>Two projects of client C1 (P-1 "First", P-2 "Second"), and ann's rights to run and view reports.</summary>
+        private void AddProjects()
+        {
             db.Execute("INSERT INTO SM_OBJECT_RIGHTS (OBJECT_TYPE, OBJECT_ID, ACCESS_TYPE, LOGIN_NAME) VALUES (16, -1, 2, N'ann')",
                        "INSERT INTO SM_OBJECT_RIGHTS (OBJECT_TYPE, OBJECT_ID, ACCESS_TYPE, LOGIN_NAME) VALUES (18, -1, 1, N'ann')",
                        "INSERT INTO CUSTOMER_MSTR (CUSTOMER_CODE, NAME) VALUES (N'C1', N'Client one')",
                        "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION, CUSTOMER, ORDER_STATUS, START_DATE, END_DATE, GENO_KEY) VALUES (1, N'P-1', N'First', N'C1', 0, '2026-01-05', '2026-12-20', 5)",
                        "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION, CUSTOMER, ORDER_STATUS, START_DATE, END_DATE, GENO_KEY) VALUES (2, N'P-2', N'Second', N'C1', 0, '2026-02-05', '2026-11-20', 5)");
+        }
+
+        /// <summary>Opens the report from the main window and presses Show Report: the result window's title and cells, or null; message texts go to oSaid.</summary>
+        private string ShowReport(string sViewName, System.Collections.Generic.List<string> oSaid = null)
+        {
             string sResult = null;
-            FormDriver oDriver = OpenFromMainWindow("Projects", f =>
+            FormDriver oDriver = OpenFromMainWindow(sViewName, f =>
             {
                 if (f is frmSelectedReportCriteria)
                 {
@@ -140,12 +185,12 @@ namespace Reports.Tests
                     return DialogResult.None;
                 }
                 if (f is frmSearchresults) sResult = f.Text + ": " + CellTexts(f);
+                System.Reflection.FieldInfo oText = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                if (oText != null && oSaid != null) oSaid.Add((string)oText.GetValue(f));
                 return DialogResult.Cancel;
             });
-            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
-            Assert.StartsWith("Projects: ", sResult);
-            Assert.Contains("|P-1|First|", sResult);
-            Assert.DoesNotContain("P-2", sResult);
+            Assert.True(sResult != null || oSaid != null, string.Join(" / ", oDriver.Seen));
+            return sResult;
         }
 
         /// <summary>A public native project report (REPORT_ORGIN 0) with one project criterion (RPT_PARM_DEF 10), saved or variable.</summary>

@@ -14,7 +14,7 @@ namespace SqlServerStandIn
         {
             if (bRegistered) return;
             foreach (Type oType in typeof(SqlFunctions).GetNestedTypes(System.Reflection.BindingFlags.NonPublic))
-                if (oType.IsSubclassOf(typeof(SqliteFunction))) SqliteFunction.RegisterFunction(oType);
+                if (oType.IsSubclassOf(typeof(SqliteFunction)) && !oType.IsAbstract) SqliteFunction.RegisterFunction(oType);
             bRegistered = true;
         }
 
@@ -47,17 +47,32 @@ namespace SqlServerStandIn
 
         private static bool IsNull(object o) { return o == null || o is DBNull; }
 
-        [SqliteFunction(Name = "GETDATE", Arguments = 0, FuncType = FunctionType.Scalar)]
-        private sealed class GetDateFunction : SqliteFunction
+        /// <summary>
+        /// A T-SQL function: what it raises goes back to SQLite as the statement's error (an exception that left the callback
+        /// would unwind through SQLite's native frames, after which the process hangs at its next garbage collection).
+        /// </summary>
+        private abstract class TSqlFunction : SqliteFunction
         {
-            public override object Invoke(object[] args) { return Text(DateTime.Now); }
+            public sealed override object Invoke(object[] args)
+            {
+                try { return Value(args); }
+                catch (Exception ex) { return ex; }
+            }
+
+            protected abstract object Value(object[] args);
+        }
+
+        [SqliteFunction(Name = "GETDATE", Arguments = 0, FuncType = FunctionType.Scalar)]
+        private sealed class GetDateFunction : TSqlFunction
+        {
+            protected override object Value(object[] args) { return Text(DateTime.Now); }
         }
 
         /// <summary>CONVERT(type, value[, style]), with the type passed as text.</summary>
         [SqliteFunction(Name = "TSQL_CONVERT", Arguments = -1, FuncType = FunctionType.Scalar)]
-        private sealed class ConvertFunction : SqliteFunction
+        private sealed class ConvertFunction : TSqlFunction
         {
-            public override object Invoke(object[] args)
+            protected override object Value(object[] args)
             {
                 string sType = ((string)args[0]).ToUpperInvariant();
                 object v = args[1];
@@ -102,9 +117,9 @@ namespace SqlServerStandIn
 
         /// <summary>DATEDIFF(part, start, end): the number of part boundaries crossed.</summary>
         [SqliteFunction(Name = "TSQL_DATEDIFF", Arguments = 3, FuncType = FunctionType.Scalar)]
-        private sealed class DateDiffFunction : SqliteFunction
+        private sealed class DateDiffFunction : TSqlFunction
         {
-            public override object Invoke(object[] args)
+            protected override object Value(object[] args)
             {
                 if (IsNull(args[1]) || IsNull(args[2])) return DBNull.Value;
                 DateTime a = Date(args[1]), b = Date(args[2]);
@@ -125,9 +140,9 @@ namespace SqlServerStandIn
 
         /// <summary>DATENAME(part, date) for the month and weekday parts.</summary>
         [SqliteFunction(Name = "TSQL_DATENAME", Arguments = 2, FuncType = FunctionType.Scalar)]
-        private sealed class DateNameFunction : SqliteFunction
+        private sealed class DateNameFunction : TSqlFunction
         {
-            public override object Invoke(object[] args)
+            protected override object Value(object[] args)
             {
                 if (IsNull(args[1])) return DBNull.Value;
                 DateTime d = Date(args[1]);
@@ -144,9 +159,9 @@ namespace SqlServerStandIn
 
         /// <summary>a - n where a may be a date: n days earlier, as SQL Server subtracts from a datetime.</summary>
         [SqliteFunction(Name = "TSQL_MINUS", Arguments = 2, FuncType = FunctionType.Scalar)]
-        private sealed class MinusFunction : SqliteFunction
+        private sealed class MinusFunction : TSqlFunction
         {
-            public override object Invoke(object[] args)
+            protected override object Value(object[] args)
             {
                 if (IsNull(args[0]) || IsNull(args[1])) return DBNull.Value;
                 DateTime d;
@@ -159,9 +174,9 @@ namespace SqlServerStandIn
 
         /// <summary>PARSENAME(name, part): part 1 is the last dot-separated piece.</summary>
         [SqliteFunction(Name = "PARSENAME", Arguments = 2, FuncType = FunctionType.Scalar)]
-        private sealed class ParseNameFunction : SqliteFunction
+        private sealed class ParseNameFunction : TSqlFunction
         {
-            public override object Invoke(object[] args)
+            protected override object Value(object[] args)
             {
                 if (IsNull(args[0])) return DBNull.Value;
                 string[] sParts = Convert.ToString(args[0], Invariant).Split('.');
@@ -173,9 +188,9 @@ namespace SqlServerStandIn
 
         /// <summary>STUFF(text, start, length, insert).</summary>
         [SqliteFunction(Name = "STUFF", Arguments = 4, FuncType = FunctionType.Scalar)]
-        private sealed class StuffFunction : SqliteFunction
+        private sealed class StuffFunction : TSqlFunction
         {
-            public override object Invoke(object[] args)
+            protected override object Value(object[] args)
             {
                 if (IsNull(args[0])) return DBNull.Value;
                 string s = Convert.ToString(args[0], Invariant);

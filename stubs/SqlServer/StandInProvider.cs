@@ -131,7 +131,15 @@ namespace SqlServerStandIn
             TSqlScript oScript = new TSqlScript(oCon);
             foreach (SqliteParameter oParam in oParameterHolder.Parameters)
                 oScript.Variables[oParam.ParameterName.StartsWith("@") ? oParam.ParameterName : "@" + oParam.ParameterName] = oParam.Value;
-            iAffected = oScript.Run(CommandText);
+            try
+            {
+                iAffected = oScript.Run(CommandText);
+            }
+            catch (SqliteException ex)
+            {
+                // the engine's own message (such as a T-SQL function's error) without Mono.Data.Sqlite's first line "SQLite error"
+                throw new StandInException(ex.Message.Substring(ex.Message.IndexOf('\n') + 1).Trim(), ex);
+            }
             return oScript;
         }
 

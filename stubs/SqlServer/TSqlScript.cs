@@ -144,7 +144,7 @@ namespace SqlServerStandIn
         private SqliteCommand NewCommand(List<Token> oStatement)
         {
             SqliteCommand oCmd = oConnection.Inner.CreateCommand();
-            oCmd.CommandText = TSqlTranslator.ToSqlite(oStatement);
+            oCmd.CommandText = TSqlTranslator.ToSqlite(oStatement, IsDateColumn);
             foreach (Token t in oStatement.Where(t => t.Kind == TokenKind.Variable).GroupBy(t => t.Text.ToUpperInvariant()).Select(g => g.First()))
             {
                 object oValue;
@@ -152,6 +152,19 @@ namespace SqlServerStandIn
                 oCmd.Parameters.Add(new SqliteParameter(t.Text, oValue ?? DBNull.Value));
             }
             return oCmd;
+        }
+
+        /// <summary>Whether the column of the table (or view) is declared with a date type.</summary>
+        private bool IsDateColumn(string sTable, string sColumn)
+        {
+            using (SqliteCommand oCmd = oConnection.Inner.CreateCommand())
+            {
+                oCmd.CommandText = "SELECT type FROM pragma_table_info(@table) WHERE name = @column COLLATE NOCASE";
+                oCmd.Parameters.Add(new SqliteParameter("@table", sTable));
+                oCmd.Parameters.Add(new SqliteParameter("@column", sColumn));
+                string sType = Convert.ToString(oCmd.ExecuteScalar()).ToUpperInvariant();
+                return sType.Contains("DATE") || sType.Contains("TIME");
+            }
         }
 
         private int Execute(List<Token> oStatement)
@@ -250,7 +263,7 @@ namespace SqlServerStandIn
             List<Token> oDefinition = TSqlTranslator.Tokenize(File.ReadAllText(sFile)).Where(t => t.Kind != TokenKind.Space).ToList();
             int iAs = oDefinition.FindIndex(t => t.Is("AS"));
             TSqlScript oBody = new TSqlScript(oConnection);
-            List<string> oNames = new List<string>();
+            List<string> oNames = new List<string>(), oUnset = new List<string>();
             List<Token> oParameters = oDefinition.GetRange(3, iAs - 3);
             if (oParameters.Count > 1 && oParameters[0].Is("(") && oParameters[oParameters.Count - 1].Is(")"))
                 oParameters = oParameters.GetRange(1, oParameters.Count - 2);
@@ -259,6 +272,7 @@ namespace SqlServerStandIn
                 if (oParameter.Count == 0 || oParameter[0].Kind != TokenKind.Variable) continue;
                 oNames.Add(oParameter[0].Text);
                 int iEq = oParameter.FindIndex(t => t.Is("="));
+                if (iEq < 0) oUnset.Add(oParameter[0].Text);
                 oBody.Variables[oParameter[0].Text] = iEq < 0 ? null : ScalarOf(oParameter.Skip(iEq + 1).Where(t => !t.Is("OUTPUT") && !t.Is("OUT")).ToList());
             }
             List<List<Token>> oArguments = SplitTopLevel(oCall.Skip(1).ToList());
@@ -266,12 +280,14 @@ namespace SqlServerStandIn
             {
                 List<Token> oArgument = oArguments[i];
                 if (oArgument.Count == 0) continue;
-                if (oArgument.Count > 2 && oArgument[0].Kind == TokenKind.Variable && oArgument[1].Is("="))
-                    oBody.Variables[oArgument[0].Text] = ScalarOf(oArgument.Skip(2).ToList());
-                else if (i < oNames.Count)
-                    oBody.Variables[oNames[i]] = ScalarOf(oArgument);
-                else throw new StandInException("Procedure or function " + oCall[0].Text + " has too many arguments specified.");
+                bool bNamed = oArgument.Count > 2 && oArgument[0].Kind == TokenKind.Variable && oArgument[1].Is("=");
+                string sName = bNamed ? oArgument[0].Text : (i < oNames.Count ? oNames[i] : null);
+                if (sName == null) throw new StandInException("Procedure or function " + oCall[0].Text + " has too many arguments specified.");
+                oBody.Variables[sName] = ScalarOf(bNamed ? oArgument.Skip(2).ToList() : oArgument);
+                oUnset.RemoveAll(x => string.Equals(x, sName, StringComparison.OrdinalIgnoreCase));
             }
+            if (oUnset.Count > 0)
+                throw new StandInException("Procedure or function '" + oDefinition[2].Text + "' expects parameter '" + oUnset[0] + "', which was not supplied.");
             int iAffected = oBody.Run(TSqlTranslator.Join(oDefinition.Skip(iAs + 1).ToList()));
             Results.AddRange(oBody.Results);
             return iAffected;

@@ -99,8 +99,8 @@ namespace SqlServerStandIn
 
         private static readonly string[] Unsupported = { "PIVOT", "UNPIVOT", "MERGE", "OPENQUERY", "OPENROWSET" };
 
-        /// <summary>The SQLite text of one T-SQL statement (its tokens without white space).</summary>
-        public static string ToSqlite(List<Token> oIn)
+        /// <summary>The SQLite text of one T-SQL statement (its tokens without white space); oIsDateColumn tells whether a column of a table holds dates.</summary>
+        public static string ToSqlite(List<Token> oIn, Func<string, string, bool> oIsDateColumn)
         {
             List<Token> t = oIn.Select(x => new Token(x.Kind, x.Text)).ToList();
             foreach (string sWord in Unsupported)
@@ -120,14 +120,15 @@ namespace SqlServerStandIn
             }
             ForXmlPath(t);
             Apply(t);
+            NestedJoins(t);
             ParenthesizedUnionMembers(t);
+            DateLiterals(t, oIsDateColumn);
             List<Token> o = new List<Token>();
             for (int i = 0; i < t.Count; i++)
             {
                 Token x = t[i];
                 Token next = i + 1 < t.Count ? t[i + 1] : null;
                 if (x.Kind == TokenKind.Word && x.Text.StartsWith("#")) { o.Add(new Token(TokenKind.Quoted, "\"" + x.Text + "\"")); continue; }
-                if (x.Kind == TokenKind.String) { o.Add(DateLiteral(x)); continue; }
                 if (x.Is("dbo") && next != null && next.Is(".")) { i++; continue; }
                 if (next != null && next.Is("(") && x.Kind == TokenKind.Word)
                 {
@@ -182,18 +183,92 @@ namespace SqlServerStandIn
           "dd-MMM-yyyy HH:mm", "dd-MMM-yyyy", "dd MMM yyyy", "dd MMM yyyy HH:mm:ss", "dd MMM yyyy HH:mm:ss:fff", "MMM dd yyyy",
           "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-dd HH:mm:ss.fff", "yyyy-MM-dd HH:mm" };
 
-        /// <summary>
-        /// A text that is a date in one of the forms the program writes becomes the ISO text that DATETIME columns hold, so
-        /// that it compares with them as SQL Server's conversion to datetime would.
-        /// </summary>
+        /// <summary>The text of a date in one of the forms the program writes as the ISO text that DATETIME columns hold; null for another text.</summary>
         private static Token DateLiteral(Token x)
         {
             string sText = x.Text.Substring(1, x.Text.Length - 2).Trim();
             DateTime d;
             if (sText.Length < 8 || !char.IsDigit(sText[0]) && !char.IsLetter(sText[0])
                 || !DateTime.TryParseExact(sText, DateForms, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d))
-                return x;
+                return null;
             return new Token(TokenKind.String, "'" + d.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'");
+        }
+
+        private static readonly string[] Comparisons = { "=", "<>", "!=", "<", ">", "<=", ">=" };
+        private static readonly string[] DateFunctions = { "DATEDIFF", "DATENAME", "DATEADD", "DATEPART", "YEAR", "MONTH", "DAY" };
+
+        /// <summary>
+        /// A date text becomes ISO text where SQL Server converts it to a date: compared with, set into or inserted into a
+        /// column that holds dates, or given to a date function (CONVERT to a date type among them). Elsewhere it stays as written.
+        /// </summary>
+        private static void DateLiterals(List<Token> t, Func<string, string, bool> oIsDateColumn)
+        {
+            Dictionary<string, string> oTables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 1; i < t.Count; i++)
+            {
+                if (!(t[i - 1].Is("FROM") || t[i - 1].Is("JOIN") || t[i - 1].Is("UPDATE") || t[i - 1].Is("INTO")) || !IsColumn(t[i])) continue;
+                int k = i + 2 < t.Count && t[i + 1].Is(".") ? i + 2 : i;
+                string sTable = Unquoted(t[k]);
+                oTables[sTable] = sTable;
+                if (k + 1 < t.Count && t[k + 1].Is("AS")) k++;
+                if (k + 1 < t.Count && IsColumn(t[k + 1]) && !JoinWords.Contains(t[k + 1].Text)) oTables[Unquoted(t[k + 1])] = sTable;
+            }
+            for (int i = 1; i < t.Count; i++)
+            {
+                Token oDate = t[i].Kind == TokenKind.String ? DateLiteral(t[i]) : null;
+                if (oDate == null) continue;
+                int iColumn = -1;
+                if (Comparisons.Contains(t[i - 1].Text) || t[i - 1].Is("BETWEEN")) iColumn = i - 2;
+                else if (t[i - 1].Is("AND") && i >= 4 && t[i - 3].Is("BETWEEN")) iColumn = i - 4;
+                else if (i + 2 < t.Count && Comparisons.Contains(t[i + 1].Text)) iColumn = i + 2 + (i + 4 < t.Count && t[i + 3].Is(".") ? 2 : 0);
+                Token oColumn = iColumn >= 0 ? t[iColumn] : InsertedColumn(t, i);
+                string sQualifier = iColumn >= 2 && t[iColumn - 1].Is(".") ? Unquoted(t[iColumn - 2]) : null;
+                bool bDate = InDateFunction(t, i);
+                if (!bDate && oColumn != null && IsColumn(oColumn))
+                {
+                    string sTable;
+                    if (sQualifier != null) bDate = oTables.TryGetValue(sQualifier, out sTable) && oIsDateColumn(sTable, Unquoted(oColumn));
+                    else bDate = oTables.Values.Distinct(StringComparer.OrdinalIgnoreCase).Any(x => oIsDateColumn(x, Unquoted(oColumn)));
+                }
+                if (bDate) t[i] = oDate;
+            }
+        }
+
+        private static string Unquoted(Token x) { return x.Kind == TokenKind.Quoted ? x.Text.Substring(1, x.Text.Length - 2) : x.Text; }
+
+        /// <summary>Whether the text at i is an argument of a date function or of CONVERT to a date type.</summary>
+        private static bool InDateFunction(List<Token> t, int i)
+        {
+            int iOpen = i - 1;
+            for (int iDepth = 0; iOpen > 0; iOpen--)
+            {
+                if (t[iOpen].Is(")")) iDepth++;
+                else if (t[iOpen].Is("(") && iDepth-- == 0) break;
+            }
+            if (iOpen < 1) return false;
+            string sFunction = t[iOpen - 1].Text.ToUpperInvariant();
+            return DateFunctions.Contains(sFunction) || ((sFunction == "CONVERT" || sFunction == "CAST") && t.Skip(iOpen + 1).Take(Matching(t, iOpen) - iOpen)
+                .Any(x => x.Kind == TokenKind.Word && (x.Text.ToUpperInvariant().Contains("DATE") || x.Text.ToUpperInvariant().Contains("TIME"))));
+        }
+
+        /// <summary>The column of INSERT INTO name (columns) VALUES (...) that the text at i, a whole value, goes into; null elsewhere.</summary>
+        private static Token InsertedColumn(List<Token> t, int i)
+        {
+            if (!t[0].Is("INSERT") || i + 1 >= t.Count || !(t[i - 1].Is("(") || t[i - 1].Is(",")) || !(t[i + 1].Is(")") || t[i + 1].Is(","))) return null;
+            int iOpen = i - 1, iPosition = 0;
+            for (int iDepth = 0; iOpen > 0; iOpen--)
+            {
+                if (t[iOpen].Is(")")) iDepth++;
+                else if (t[iOpen].Is("(") && iDepth-- == 0) break;
+                else if (iDepth == 0 && t[iOpen].Is(",")) iPosition++;
+            }
+            int iValues = TopLevel(t, "VALUES");
+            int iList = t.FindIndex(x => x.Is("("));
+            if (iValues < 0 || iOpen < iValues || !(t[iOpen - 1].Is("VALUES") || t[iOpen - 1].Is(",")) || iList < 0 || iList > iValues) return null;
+            List<List<Token>> oColumns = new List<List<Token>> { new List<Token>() };
+            for (int k = iList + 1; k < iValues && !t[k].Is(")"); k++)
+                if (t[k].Is(",")) oColumns.Add(new List<Token>()); else oColumns[oColumns.Count - 1].Add(t[k]);
+            return iPosition < oColumns.Count && oColumns[iPosition].Count > 0 ? oColumns[iPosition].Last() : null;
         }
 
         private static readonly HashSet<string> Keywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
@@ -355,6 +430,38 @@ namespace SqlServerStandIn
             }
             oJoin.Add(new Token(TokenKind.Symbol, ")"));
             return oJoin;
+        }
+
+        private static readonly HashSet<string> JoinStarts = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        { "INNER", "LEFT", "RIGHT", "FULL", "CROSS", "JOIN" };
+
+        /// <summary>
+        /// SQL Server's nested join X JOIN A JOIN B ON b ON a, which SQLite does not take, becomes X JOIN (A JOIN B ON b) ON a,
+        /// at any depth: the ON of a join whose table is followed by another join is the one left when each later join has taken its own.
+        /// </summary>
+        private static void NestedJoins(List<Token> t)
+        {
+            for (int i = 0; i + 1 < t.Count; i++)
+            {
+                if (!t[i].Is("JOIN")) continue;
+                int k = t[i + 1].Is("(") ? Matching(t, i + 1) + 1 : i + 2;
+                while (k + 1 < t.Count && t[k].Is(".")) k += 2;
+                if (k < t.Count && t[k].Is("AS")) k++;
+                if (k < t.Count && IsColumn(t[k]) && !JoinWords.Contains(t[k].Text)) k++;
+                if (k >= t.Count || !JoinStarts.Contains(t[k].Text)) continue;
+                for (int iPending = 1, iDepth = 0; k < t.Count; k++)
+                {
+                    if (t[k].Is("(")) iDepth++;
+                    else if (t[k].Is(")") && --iDepth < 0) break;
+                    else if (iDepth == 0 && t[k].Is("JOIN") && !t[k - 1].Is("CROSS")) iPending++;
+                    else if (iDepth == 0 && t[k].Is("ON") && --iPending == 0)
+                    {
+                        t.Insert(k, new Token(TokenKind.Symbol, ")"));
+                        t.Insert(i + 1, new Token(TokenKind.Symbol, "("));
+                        break;
+                    }
+                }
+            }
         }
 
         private static bool IsSetOperator(Token x) { return x != null && (x.Is("UNION") || x.Is("ALL") || x.Is("EXCEPT") || x.Is("INTERSECT")); }
