@@ -85,7 +85,7 @@ namespace Reports
                         }
                         if (bSelectAllChecked == true)
                         {
-                            sSQL[0] = "*, SELECT 0 AS ICHK ,ORDER_ID,STAGE_NAME,SL_NO,RULE_DESCRIPTION,  ORM.ORDER_NO, '' AS PLAN_DATE_TO,'' AS PLAN_DATE_FROM,'' AS COMP_DATE_TO,''  AS COMP_DATE_FROM  FROM ORDER_RULE OWFT  INNER JOIN ORDER_RULE_SET_MSTR ORSM ON ORSM.RULE_SET_ID = OWFT.RULE_SET_ID  INNER JOIN ORDER_MASTER ORM ON ORM.ORDER_ID=ORSM.ORDER_ID ";
+                            sSQL[0] = "*, SELECT 0 AS ICHK ,ORSM.ORDER_ID,STAGE_NAME,SL_NO,RULE_DESCRIPTION,  ORM.ORDER_NO, '' AS PLAN_DATE_TO,'' AS PLAN_DATE_FROM,'' AS COMP_DATE_TO,''  AS COMP_DATE_FROM  FROM ORDER_RULE OWFT  INNER JOIN ORDER_RULE_SET_MSTR ORSM ON ORSM.RULE_SET_ID = OWFT.RULE_SET_ID  INNER JOIN ORDER_MASTER ORM ON ORM.ORDER_ID=ORSM.ORDER_ID ";
                         }
                         nRes = oTools.GetData(oTools.Native, sSQL, ref oDsPlan, ref sMsg);
                         if (nRes == -1)
@@ -152,7 +152,7 @@ namespace Reports
                         }
                         if (iProD_ID != null)
                         {
-                            sSQL[0] = "*,SELECT 0 AS ICHK ,ORDER_ID,STAGE_NAME,SL_NO,RULE_DESCRIPTION,ORM.ORDER_NO, '' as PLAN_DATE_TO,'' as PLAN_DATE_FROM,'' as COMP_DATE_TO,'' as COMP_DATE_FROM  FROM ORDER_RULE OWFT  INNER JOIN ORDER_RULE_SET_MSTR ORSM ON ORSM.RULE_SET_ID =OWFT.RULE_SET_ID  INNER JOIN ORDER_MASTER ORM ON ORM.ORDER_ID=ORSM.ORDER_ID WHERE PROJECT_ID=" + iProD_ID;
+                            sSQL[0] = "*,SELECT 0 AS ICHK ,ORSM.ORDER_ID,STAGE_NAME,SL_NO,RULE_DESCRIPTION,ORM.ORDER_NO, '' as PLAN_DATE_TO,'' as PLAN_DATE_FROM,'' as COMP_DATE_TO,'' as COMP_DATE_FROM  FROM ORDER_RULE OWFT  INNER JOIN ORDER_RULE_SET_MSTR ORSM ON ORSM.RULE_SET_ID =OWFT.RULE_SET_ID  INNER JOIN ORDER_MASTER ORM ON ORM.ORDER_ID=ORSM.ORDER_ID WHERE PROJECT_ID=" + iProD_ID;
                         }
                         nRes = oTools.GetData(oTools.Native, sSQL, ref oDsPlan, ref sMsg);
                         if (nRes == -1)
