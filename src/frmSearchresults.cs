@@ -250,6 +250,7 @@ namespace Reports
                 frmSaveViews oFrmSaveViews = new frmSaveViews(sLayoutFile, iReportType, ref oTools);
                 oFrmSaveViews.StartPosition = FormStartPosition.CenterParent;
                 oFrmSaveViews.ShowDialog(this);
+                oFrmSaveViews.Dispose();
             }
             catch (Exception ex)
             {
@@ -303,7 +304,7 @@ namespace Reports
             this.pnlButtons.Controls.Add(this.btnSaveView);
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlButtons.Height = 40;
+            this.pnlButtons.Size = new System.Drawing.Size(790, 40);
             this.pnlButtons.Name = "pnlButtons";
             // 
             // btnSaveView

@@ -112,7 +112,7 @@ namespace Reports
             // 
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlButtons.Height = 40;
+            this.pnlButtons.Size = new System.Drawing.Size(790, 40);
             this.pnlButtons.Name = "pnlButtons";
             // 
             // btnClose

@@ -154,7 +154,7 @@ namespace Reports
             this.pnlButtons.Controls.Add(this.btnUnhide);
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlButtons.Height = 40;
+            this.pnlButtons.Size = new System.Drawing.Size(390, 40);
             this.pnlButtons.Name = "pnlButtons";
             // 
             // btnUnhide

@@ -176,7 +176,7 @@ namespace Reports.CustomReports
             this.pnlButtons.Controls.Add(this.btnShowReport);
             this.pnlButtons.Controls.Add(this.btnCancel);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlButtons.Height = 40;
+            this.pnlButtons.Size = new System.Drawing.Size(510, 40);
             this.pnlButtons.Name = "pnlButtons";
             // 
             // rdoExcel

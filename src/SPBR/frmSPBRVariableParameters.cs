@@ -253,7 +253,7 @@ namespace Reports.SPBR
             this.pnlButtons.Controls.Add(this.btnOK);
             this.pnlButtons.Controls.Add(this.btnCancel);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlButtons.Height = 40;
+            this.pnlButtons.Size = new System.Drawing.Size(510, 40);
             this.pnlButtons.Name = "pnlButtons";
             // 
             // btnOK

@@ -105,7 +105,7 @@ namespace WMsg
             this.btnClose.Location = new Point(702, 6);
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
             this.pnlButtons.Dock = DockStyle.Bottom;
-            this.pnlButtons.Height = 36;
+            this.pnlButtons.Size = new Size(784, 36);
             this.pnlButtons.Controls.AddRange(new Control[] { btnDetails, btnClose });
 
             this.Text = "Notification Log";
