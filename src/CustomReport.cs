@@ -140,8 +140,8 @@ namespace Reports
             if (oRows.Length > 0 && oRows[0]["IS_SELECT_ALL"] != DBNull.Value && Convert.ToInt32(oRows[0]["IS_SELECT_ALL"]) == 1)
             {
                 string sPrjIDs = string.Empty;
-                if (Get_All_Projects(ref sPrjIDs, sErrMsg) < 1)
-                    throw new Exception(sErrMsg);
+                if (Get_All_Projects(ref sPrjIDs, ref sErrMsg) < 1)
+                    throw new Exception(sErrMsg.Length > 0 ? sErrMsg : "Failed to retrieve the projects.");
                 oRows[0]["SELECTED_ID"] = sPrjIDs;
                 oDataSet.AcceptChanges();
             }
@@ -252,6 +252,9 @@ namespace Reports
                 sServerUrl = oDsServer.Tables[0].Rows[0]["REPORT_SERVICE_URL"].ToString();
             if (sServerUrl.Length == 0)
                 throw new Exception("The report server is not configured.");
+            // The viewer takes the server's root (.../ReportServer), not its web service (.../ReportService2010.asmx).
+            if (sServerUrl.EndsWith(".asmx", StringComparison.OrdinalIgnoreCase))
+                sServerUrl = sServerUrl.Substring(0, sServerUrl.LastIndexOf('/'));
 
             string sFolder = string.Empty;
             sRdlFile = sRdlFile.Replace('\\', '/').Trim('/');
@@ -326,7 +329,7 @@ namespace Reports
         /// <summary>
         /// Runs hybrid view iViewID: the rows of its table or view that pass its saved filter and the
         /// extra conditions in oSbQuery. They go into the template when the view has one, otherwise
-        /// to frmShowHybridRpt. Returns 1 when the rows were shown.
+        /// to frmShowHybridRpt, saved first as a recent report. Returns 1 when the rows were shown.
         /// </summary>
         public int ViewHybridReport(int iViewID, int iTemplateId, int iOutputFormat, StringBuilder oSbQuery)
         {
@@ -336,7 +339,7 @@ namespace Reports
             string sErr = string.Empty;
             try
             {
-                if (oTools.QueryWithParameters("SELECT VIEW_NAME, TABLE_VIEW_NAME, FILTER_CRITERIA FROM REPORT_CONFIG_VIEW WHERE VIEW_ID = @view",
+                if (oTools.QueryWithParameters("SELECT VIEW_NAME, TABLE_VIEW_NAME, FILTER_CRITERIA, REPORT_CAT_ID FROM REPORT_CONFIG_VIEW WHERE VIEW_ID = @view",
                     ViewParameter(iViewID), ref oDsView, ref sErr) != 1)
                     throw new Exception(sErr);
                 if (oDsView.Tables.Count == 0 || oDsView.Tables[0].Rows.Count == 0)
@@ -360,6 +363,13 @@ namespace Reports
                 }
                 else
                 {
+                    // Saved as a recent report under the view's name (the main window reopens it by that name),
+                    // with the view's category as the native reports save theirs.
+                    if (!oDsResult.Tables[0].Columns.Contains("VIEW_NAME"))
+                        oDsResult.Tables[0].Columns.Add("VIEW_NAME", typeof(string));
+                    oDsResult.Tables[0].Rows[0]["VIEW_NAME"] = oDsView.Tables[0].Rows[0]["VIEW_NAME"].ToString();
+                    int iCategory = oTools.ConvertToInt(oDsView.Tables[0].Rows[0]["REPORT_CAT_ID"].ToString());
+                    RecentItems(oDsResult, iCategory, iCategory);
                     frmShowHybridRpt oFrmHybrid = new frmShowHybridRpt(ref oTools, oDsResult, iViewID);
                     oFrmHybrid.ShowDialog();
                 }

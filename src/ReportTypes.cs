@@ -154,7 +154,7 @@ namespace Reports.CustomReports
     {
         Documents = 0,
         Task = 1,
-        Movements = 2,
+        Movements = 99,
         ChangeRequest = 3,
         ChangeNote = 4,
         Project = 5,

@@ -836,8 +836,6 @@ namespace Reports
                         //delete the row
                         oDsSelHeaderItems.Tables[0].Rows.Remove(moveToRow);
                         oDsSelHeaderItems.AcceptChanges();
-                        //mark it as deleted
-                        oDsSelHeaderItems.Tables[0].Rows.Remove(moveToRow);
                     }
                 }
             }

@@ -47,6 +47,8 @@ namespace Reports
                 gvReport.Columns.Clear();
                 foreach (DataColumn oDc in oDsReport.Tables[0].Columns)
                 {
+                    // The name a recent report is saved under (CustomReport.ViewHybridReport), not a column of the report.
+                    if (oDc.ColumnName == "VIEW_NAME") continue;
                     DevExpress.XtraGrid.Columns.GridColumn oColumn = new DevExpress.XtraGrid.Columns.GridColumn();
                     oColumn.FieldName = oDc.ColumnName;
                     oColumn.Name = "gc" + oDc.Ordinal;
@@ -112,7 +114,7 @@ namespace Reports
             // 
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlButtons.Height = 40;
+            this.pnlButtons.Size = new System.Drawing.Size(790, 40);
             this.pnlButtons.Name = "pnlButtons";
             // 
             // btnClose

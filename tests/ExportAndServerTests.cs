@@ -17,8 +17,9 @@ using Xunit;
 namespace Reports.Tests
 {
     /// <summary>
-    /// The spreadsheet jobs (the operation log's export, a report mapped into its Excel template) and the report
-    /// server's jobs (the catalogue listing the server's reports, the viewer showing a server report).
+    /// The spreadsheet jobs (the operation log's export, a report mapped into its Excel template), the operation log's
+    /// rows read through the web API, and the report server's jobs (the catalogue listing the server's reports, the
+    /// viewer showing a server report).
     /// </summary>
     public class ExportAndServerTests : IDisposable
     {
@@ -58,6 +59,55 @@ namespace Reports.Tests
             Assert.Contains(oDriver.Seen, s => s.StartsWith("DialogForm: Save As"));
             Assert.DoesNotContain(oDriver.Seen, s => s.StartsWith("frmCopyComplete"));
             Assert.Empty(Directory.GetFiles(Environment.CurrentDirectory, "Operation Log Search Results*"));
+        }
+
+        [Fact]
+        public void The_operation_log_shows_genealogy_security_operations_that_the_web_API_gives()
+        {
+            db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann Lee')",
+                       "INSERT INTO OBJECT_OPERATION (DESCRIPTION, OBJECT_TYPE, OPERATION) VALUES (N'Genealogy Security Settings', 99, 60)",
+                       "INSERT INTO GENEALOGY (GENO_KEY, GENEALOGY_STRING, OBJECT) VALUES (7, N'PLANT/AREA-1', 0)",
+                       "INSERT INTO SECURITY_OPERATION_LOG (OBJECT_TYPE, GENO_KEY, OPERATION, DESCRIPTION, LOGIN_NAME, LOG_TIME)" +
+                       " VALUES (0, 7, N'Genealogy Security Settings', N'Engineers may read', N'ann', '2025-03-04 09:15:00')");
+            db.Tools.WebAPIURL = "http://127.0.0.1:" + FreePort() + "/api/";
+            Shared.Tools oTools = db.Tools;
+            string[] sShown = null;
+            using (Process oApi = StartStandIn("WebApi", db.Tools.WebAPIURL + " \"Data Source=" + db.FilePath + ";\""))
+            {
+                try
+                {
+                    FormDriver.Run(d =>
+                    {
+                        frmOperationLogReport oForm = new frmOperationLogReport(ref oTools);
+                        oForm.Show();
+                        FormDriver.Pump();
+                        // The object "Genealogy" chosen, then the operation picker opened on the Operation row.
+                        GridControl grdCriteria = FormDriver.Find<GridControl>(oForm, "GrdCriteria");
+                        ((DataView)grdCriteria.DataSource).Table.Select("FIELD = 'OBJECTS'")[0]["DISPLAY"] = "Genealogy";
+                        FormDriver.Call(oForm, "RICEObjects_SelectedIndexChanged", null, EventArgs.Empty);
+                        DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit RIBEOperation = (DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)
+                            typeof(frmOperationLogReport).GetField("RIBEOperation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm);
+                        RIBEOperation.Buttons[0].Tag = ((DataView)grdCriteria.DataSource).Cast<DataRowView>().ToList().FindIndex(r => r["FIELD"].ToString() == "OPERATION");
+                        FormDriver.Call(oForm, "RIBEOperation_ButtonClick", RIBEOperation, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(RIBEOperation.Buttons[0]));
+                        FormDriver.Call(oForm, "tsbtnGenerate_Click", null, EventArgs.Empty);
+                        DataView oLog = (DataView)FormDriver.Find<GridControl>(oForm, "grdLog").DataSource;
+                        sShown = oLog.Cast<DataRowView>().Select(r => r["Object type"] + " " + r["Operation"] + " " + r["Genealogy"] + ": " + r["Operation Description"]).ToArray();
+                    }, f =>
+                    {
+                        // The picker lists the genealogy operations; all are ticked.
+                        if (!(f is frmOperation)) return DialogResult.Cancel;
+                        FormDriver.Find<CheckBox>(f, "chkSelect").Checked = true;
+                        FormDriver.Call(f, "btnOk_Click", null, EventArgs.Empty);
+                        return DialogResult.OK;
+                    });
+                }
+                finally
+                {
+                    if (!oApi.HasExited) oApi.Kill();
+                    oApi.WaitForExit(5000);
+                }
+            }
+            Assert.Equal(new[] { "Document Genealogy Security Settings PLANT/AREA-1: Engineers may read" }, sShown);
         }
 
         [Fact]
@@ -115,7 +165,7 @@ namespace Reports.Tests
             RegisterServer(sPrefix + "ReportService2010.asmx");
             Shared.Tools oTools = db.Tools;
             string[] sNames = null;
-            using (Process oServer = StartReportServer(sReports, sPrefix))
+            using (Process oServer = StartStandIn("ReportServer", "\"" + sReports + "\" " + sPrefix))
             {
                 try
                 {
@@ -144,8 +194,8 @@ namespace Reports.Tests
             oTools.LoginName = "ann";
             db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, RDL_FILE_NAME) VALUES (4, N'Sales', N'd', 0, N'ann', 2, 2, N'Sales/Monthly Sales.rdl')");
             // No server answers there: the catalogue lists the database's reports alone.
-            string sServiceUrl = "http://127.0.0.1:" + FreePort() + "/ReportServer/ReportService2010.asmx";
-            RegisterServer(sServiceUrl);
+            string sServerRoot = "http://127.0.0.1:" + FreePort() + "/ReportServer";
+            RegisterServer(sServerRoot + "/ReportService2010.asmx");
             oTools.LoginURL = db.Tools.LoginURL;
             string sShown = null;
             FormDriver.Run(d =>
@@ -162,7 +212,8 @@ namespace Reports.Tests
                 return DialogResult.Cancel;
             });
 
-            Assert.Contains("Server: " + sServiceUrl, sShown);
+            // The viewer is given the server's root, not the address of its web service.
+            Assert.Contains("Server: " + sServerRoot + Environment.NewLine, sShown);
             Assert.Contains("Report: /Sales/Monthly Sales", sShown);
         }
 
@@ -223,26 +274,26 @@ namespace Reports.Tests
             return iPort;
         }
 
-        // stubs/ReportServer's build, run on the folder of reports; returns once it listens.
-        private static Process StartReportServer(string sReports, string sPrefix)
+        // The build of the stand-in stubs/sName, run with sArgs; returns once it listens.
+        private static Process StartStandIn(string sName, string sArgs)
         {
             string sRepo = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(sRepo, "stubs"))) sRepo = Path.GetDirectoryName(sRepo.TrimEnd('/'));
-            string sExe = Path.Combine(sRepo, "stubs/ReportServer/bin/Debug/net48/ReportServer.exe");
-            Process oServer = Process.Start(new ProcessStartInfo("mono", "\"" + sExe + "\" \"" + sReports + "\" " + sPrefix)
+            string sExe = Path.Combine(sRepo, "stubs/" + sName + "/bin/Debug/net48/" + sName + ".exe");
+            Process oServer = Process.Start(new ProcessStartInfo("mono", "\"" + sExe + "\" " + sArgs)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             });
             ManualResetEvent oListening = new ManualResetEvent(false);
-            oServer.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("listening")) oListening.Set(); };
+            oServer.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.IndexOf("listening", StringComparison.OrdinalIgnoreCase) >= 0) oListening.Set(); };
             oServer.BeginOutputReadLine();
             oServer.BeginErrorReadLine();
             if (!oListening.WaitOne(TimeSpan.FromSeconds(20)))
             {
                 try { oServer.Kill(); } catch { }
-                throw new Exception("The report server did not start: " + sExe);
+                throw new Exception("The stand-in did not start: " + sExe);
             }
             return oServer;
         }

@@ -441,26 +441,28 @@ namespace Reports.Tests
             string sErr = string.Empty;
             Assert.Equal(1, db.Tools.BulkCopy(oFile, null, null, "FILE_CONTENT", ref sErr));
 
-            string[] sRecent = null;
-            string sResult = null;
+            string sShown;
+            Assert.Equal(new[] { "Open orders" }, ReopenFirstRecent("ORDER_NO", out sShown));
+            Assert.Equal("Open orders: A-1,A-2", sShown);
+        }
+
+        [Fact]
+        public void An_opened_hybrid_report_becomes_a_recent_report_that_reopens_its_rows()
+        {
+            SignIn("ann", 2);
+            db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'bob', N'Bob')",
+                       "INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, OUTPUT_FORMAT, TABLE_VIEW_NAME, FILTER_CRITERIA) " +
+                       "VALUES (1, N'Bob only', N'd', 1, N'carl', 0, 1, 0, N'USER_MSTR', N'LOGIN_NAME = ''bob''')");
             WithMain((oMain, d) =>
             {
-                DevExpress.XtraNavBar.NavBarGroup nbgRecentRpts = (DevExpress.XtraNavBar.NavBarGroup)typeof(frmReportMainUI)
-                    .GetField("nbgRecentRpts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oMain);
-                sRecent = nbgRecentRpts.ItemLinks.Select(l => l.Item.Caption).ToArray();
-                DevExpress.XtraNavBar.NavBarItemLink oLink = nbgRecentRpts.ItemLinks[0];
-                FormDriver.Call(oMain, "navBItemRecentItems_LinkClicked", oLink.Item, new DevExpress.XtraNavBar.NavBarLinkEventArgs(oLink));
-            }, f =>
-            {
-                if (f is frmShowHybridRpt)
-                {
-                    DataTable oRows = (DataTable)FormDriver.Find<DevExpress.XtraGrid.GridControl>(f, "grdReport").DataSource;
-                    sResult = f.Text + ": " + string.Join(",", oRows.Rows.Cast<DataRow>().Select(r => r["ORDER_NO"].ToString()));
-                }
-                return DialogResult.OK;
+                Select(oMain, "Bob only");
+                FormDriver.Call(oMain, "nbiOpen_LinkClicked", null, null);
             });
-            Assert.Equal(new[] { "Open orders" }, sRecent);
-            Assert.Equal("Open orders: A-1,A-2", sResult);
+
+            // The main window opened again lists it under Recent Reports; its link shows the saved rows.
+            string sShown;
+            Assert.Equal(new[] { "Bob only" }, ReopenFirstRecent("USER_NAME", out sShown));
+            Assert.Equal("Bob only: Bob", sShown);
         }
 
         [Fact]
@@ -561,6 +563,34 @@ namespace Reports.Tests
         {
             db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, OUTPUT_FORMAT) VALUES ("
                 + iId + ", N'" + sName + "', N'" + sDesc + "', " + iMode + ", N'" + sCreatedBy + "', " + iCategory + ", " + iOrigin + ", 0)");
+        }
+
+        /// <summary>
+        /// The captions under Recent Reports of the main window as the start opens it, and in sShown what its first link
+        /// shows: the hybrid report's title and the sColumn values of its rows.
+        /// </summary>
+        private string[] ReopenFirstRecent(string sColumn, out string sShown)
+        {
+            string[] sRecent = null;
+            string sResult = null;
+            WithMain((oMain, d) =>
+            {
+                DevExpress.XtraNavBar.NavBarGroup nbgRecentRpts = (DevExpress.XtraNavBar.NavBarGroup)typeof(frmReportMainUI)
+                    .GetField("nbgRecentRpts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oMain);
+                sRecent = nbgRecentRpts.ItemLinks.Select(l => l.Item.Caption).ToArray();
+                DevExpress.XtraNavBar.NavBarItemLink oLink = nbgRecentRpts.ItemLinks[0];
+                FormDriver.Call(oMain, "navBItemRecentItems_LinkClicked", oLink.Item, new DevExpress.XtraNavBar.NavBarLinkEventArgs(oLink));
+            }, f =>
+            {
+                if (f is frmShowHybridRpt)
+                {
+                    DataTable oRows = (DataTable)FormDriver.Find<DevExpress.XtraGrid.GridControl>(f, "grdReport").DataSource;
+                    sResult = f.Text + ": " + string.Join(",", oRows.Rows.Cast<DataRow>().Select(r => r[sColumn].ToString()));
+                }
+                return DialogResult.OK;
+            });
+            sShown = sResult;
+            return sRecent;
         }
 
         /// <summary>Opens the main window as the start does and runs oJob on it; message boxes are noted in said and answered Yes.</summary>

@@ -239,7 +239,7 @@ namespace Reports.CustomReports
 
         //Function to save recent items
 
-        private void RecentItems(DataSet oDs, int iReportType,int iType)
+        protected void RecentItems(DataSet oDs, int iReportType,int iType)
         {
             string sue_TempFil_Name = string.Empty ;
             string TemplateFileName = string.Empty;

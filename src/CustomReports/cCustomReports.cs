@@ -69,7 +69,7 @@ namespace Reports.CustomReports
       oDs = roDs;
     }
     #endregion
-    public int Get_All_Projects(ref string SprojectID,string sErr)
+    public int Get_All_Projects(ref string SprojectID,ref string sErr)
     {
       string[] sSql = new string[1];
       DataSet ods = new DataSet();

@@ -414,7 +414,7 @@ namespace Reports.CustomReports
                                                 cCustomReports oCustom = new cCustomReports(ref oTools);
                                                 // A return below 1 aborts the open and shows
                                                 // sMessage.
-                                                if (oCustom.Get_All_Projects(ref srPrjIDs, sMessage) < 1)
+                                                if (oCustom.Get_All_Projects(ref srPrjIDs, ref sMessage) < 1)
                                                 {
                                                     throw new Exception(sMessage);
                                                 }
@@ -643,7 +643,7 @@ namespace Reports.CustomReports
                                             {
                                                 string srScheduleIDs = string.Empty;
                                                 cCustomReports oCustom = new cCustomReports(ref oTools);
-                                                if (oCustom.Get_All_Projects(ref srScheduleIDs, sMessage) < 1)
+                                                if (oCustom.Get_All_Projects(ref srScheduleIDs, ref sMessage) < 1)
                                                 {
                                                     throw new Exception(sMessage);
                                                 }
@@ -743,7 +743,7 @@ namespace Reports.CustomReports
                                             {
                                                 string srPrjIDs = string.Empty;
                                                 cCustomReports oCustom = new cCustomReports(ref oTools);
-                                                if (oCustom.Get_All_Projects(ref srPrjIDs, sMessage) < 1)
+                                                if (oCustom.Get_All_Projects(ref srPrjIDs, ref sMessage) < 1)
                                                 {
                                                     throw new Exception(sMessage);
                                                 }

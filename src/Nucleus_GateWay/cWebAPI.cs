@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.Net;
 using System.Text;
@@ -26,7 +25,7 @@ namespace Nucleus_GateWay
         /// <summary>Posts oRequest to the route sRoute ("Security/GetSecuirtyOperationLog") and returns the answer.</summary>
         public TResponse Post<TRequest, TResponse>(string sRoute, TRequest oRequest)
         {
-            string sBase = ConfigurationManager.AppSettings["WebAPIURL"];
+            string sBase = oTools.WebAPIURL;
             if (string.IsNullOrEmpty(sBase))
                 throw new Exception("The address of the web API (setting WebAPIURL) is not set.");
             JavaScriptSerializer oSerializer = new JavaScriptSerializer { MaxJsonLength = int.MaxValue };

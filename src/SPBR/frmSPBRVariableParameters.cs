@@ -1,9 +1,10 @@
 /*
  * Asks for the values of the variable criteria (IS_VARIABLE = 1) of a stored-procedure report
  * before it runs, one editor per criterion by its SELECTION_TYPE (0 text, 1 yes/no, 2 date, 3 and 4
- * a list read with the criterion's SQL, 5 number), filled with the saved value. OK writes the
- * values into the criteria rows the way the report editor stores them and hands the rows to
- * frmSPBRSelectedReportCriteria, which runs the report through cSPBRBizLogics.
+ * a list read with the criterion's SQL, the project picked in the project search, 5 number), filled
+ * with the saved value. OK writes the values into the criteria rows the way the report editor
+ * stores them and hands the rows to frmSPBRSelectedReportCriteria, which runs the report through
+ * cSPBRBizLogics.
  */
 using System;
 using System.Collections.Generic;
@@ -114,6 +115,9 @@ namespace Reports.SPBR
                 case 3:
                 case 4:
                     {
+                        // The project criterion has no list of its own: the report's editor picks it in the project search.
+                        if (SelectionType(oDr) == 4 && oDr["PARAM_ID"].ToString() == "1" && oDr["SQL"].ToString().Trim().Length == 0)
+                            return ProjectEditor(oDr);
                         ComboBox cmbList = new ComboBox();
                         cmbList.DropDownStyle = ComboBoxStyle.DropDownList;
                         DataTable oDtList = ReadList(oDr["SQL"].ToString());
@@ -160,6 +164,59 @@ namespace Reports.SPBR
         }
 
         /// <summary>
+        /// The project criterion as the report's editor fills it: the saved projects, and a button that picks others in
+        /// the project search (SELECTED_ID their ORDER_IDs, SELECTED_VALUE their numbers or "All Projects Selected").
+        /// </summary>
+        private Control ProjectEditor(DataRow oDr)
+        {
+            Panel pnlProject = new Panel();
+            TextBox txtProjects = new TextBox();
+            Button btnProjects = new Button();
+            txtProjects.ReadOnly = true;
+            txtProjects.Dock = DockStyle.Fill;
+            txtProjects.Text = oDr["SELECTED_VALUE"].ToString();
+            txtProjects.Tag = oDr["SELECTED_ID"].ToString();
+            btnProjects.Text = "...";
+            btnProjects.Dock = DockStyle.Right;
+            btnProjects.Width = 30;
+            btnProjects.Click += (s, e) => PickProjects(oDr, txtProjects);
+            pnlProject.Height = btnProjects.Height;
+            pnlProject.Controls.Add(txtProjects);
+            pnlProject.Controls.Add(btnProjects);
+            return pnlProject;
+        }
+
+        private void PickProjects(DataRow oDr, TextBox txtProjects)
+        {
+            try
+            {
+                DataSet oDsProjects = new DataSet();
+                string sProjectID = txtProjects.Tag.ToString();
+                string sErr = string.Empty;
+                bool bAll = false;
+                List<string> lstProjectNo = new List<string>();
+                List<string> lstProjectID = new List<string>();
+                if (new Search.CommomSearch(ref oTools).Get_Order(ref oDsProjects, ref sProjectID, ref bAll, ref sErr, oDr["IS_SINGLE"].ToString() != "1", false) < 0)
+                    throw new Exception(sErr);
+                if (oDsProjects.Tables.Count == 0)
+                    return;
+                foreach (DataRow oDrProject in oDsProjects.Tables[0].Rows)
+                {
+                    lstProjectNo.Add(oDrProject["ORDER_NO"].ToString());
+                    lstProjectID.Add(oDrProject["ORDER_ID"].ToString());
+                }
+                txtProjects.Text = bAll ? "All Projects Selected" : string.Join(",", lstProjectNo.ToArray());
+                txtProjects.Tag = string.Join(",", lstProjectID.ToArray());
+            }
+            catch (Exception ex)
+            {
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "PickProjects", this.Name, "Reports"); }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+
+        /// <summary>
         /// Writes each editor's value into SELECTION, SELECTED_VALUE and SELECTED_ID as the report
         /// editor does (a date as dd-MMM-yyyy HH:mm:ss, a type-4 list by its code) and opens the
         /// criteria dialog that runs the report.
@@ -190,6 +247,13 @@ namespace Reports.SPBR
                             sValue = cmbList.Text;
                             sSelectedId = SelectionType(oDr) == 4 ? Convert.ToString(cmbList.SelectedValue) : sValue;
                         }
+                    }
+                    else if (oEntry.Value is Panel)
+                    {
+                        // The project criterion: the saved projects unless others were picked.
+                        TextBox txtProjects = (TextBox)oEntry.Value.Controls[0];
+                        sValue = txtProjects.Text;
+                        sSelectedId = txtProjects.Tag.ToString();
                     }
                     else
                     {

@@ -99,7 +99,7 @@ namespace Shared.Enumerators
     {
         Documents = 0,
         TasksRegister = 1,
-        GenealogyTree = 2,
+        GenealogyTree = 99,
         DCR = 3,
         DCN = 4,
         Orders = 5,

@@ -139,6 +139,9 @@ namespace Shared
         /// <summary>The address the client signed in through (setting LoginURL); GetLoginServerIDUsingURL maps it to a server.</summary>
         public string LoginURL { get; set; } = ConfigurationManager.AppSettings["LoginURL"];
 
+        /// <summary>The address of the program's web API (setting WebAPIURL) that Relogin and Nucleus_GateWay.cWebAPI post to.</summary>
+        public string WebAPIURL { get; set; } = ConfigurationManager.AppSettings["WebAPIURL"];
+
         /// <summary>SERVER_MST.SERVER_ID of the server the login URL belongs to; -1 until found.</summary>
         public int iServerIDOfLoginURL { get; set; } = -1;
 
@@ -342,7 +345,7 @@ namespace Shared
         {
             try
             {
-                string sBase = ConfigurationManager.AppSettings["WebAPIURL"];
+                string sBase = WebAPIURL;
                 if (string.IsNullOrEmpty(sBase))
                     throw new Exception("The address of the web API (setting WebAPIURL) is not set.");
                 JavaScriptSerializer oSerializer = new JavaScriptSerializer();

@@ -5,7 +5,7 @@
 //   Security/GetSecuirtyOperationLog {Token, filterCriteria}   -> {Token, DataList, ProcessDetails} the rows of
 //                                                                 SECURITY_OPERATION_LOG that match the filter
 // A request with a token this service did not hand out gets an empty Token and ProcessStatus 0.
-// Usage: WebApi.exe [Prefix]   (default from appSettings Prefix)
+// Usage: WebApi.exe [Prefix [ConnectionString]]   (defaults: appSettings Prefix, connection string Reports)
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,7 +28,9 @@ namespace WebApiStandIn
         private static DbProviderFactory oFactory;
         private static string sConnectionString;
 
-        private const string LOG_SQL = "SELECT SOL.OBJECT_TYPE, SOL.OPERATION, SOL.DESCRIPTION, G.GENEALOGY_STRING AS OBJECT_DESCRIPTION, SOL.LOGIN_NAME,"
+        // The object type comes back by its name, as the report's own rows show it.
+        private const string LOG_SQL = "SELECT CASE SOL.OBJECT_TYPE WHEN 0 THEN 'Document' WHEN 1 THEN 'Task' WHEN 2 THEN 'Part' WHEN 5 THEN 'Project' END AS OBJECT_TYPE,"
+            + " SOL.OPERATION, SOL.DESCRIPTION, G.GENEALOGY_STRING AS OBJECT_DESCRIPTION, SOL.LOGIN_NAME,"
             + " UM.USER_NAME, O.ORIGIN_NAME, SOL.IP_ADDRESS, SOL.LOG_TIME, UGM.GROUP_DESC FROM SECURITY_OPERATION_LOG SOL"
             + " LEFT JOIN GENEALOGY G ON G.GENO_KEY = SOL.GENO_KEY"
             + " LEFT JOIN USER_MSTR UM ON UM.LOGIN_NAME = SOL.LOGIN_NAME"
@@ -46,7 +48,7 @@ namespace WebApiStandIn
                 return 2;
             }
             oFactory = DbProviderFactories.GetFactory(oSettings.ProviderName);
-            sConnectionString = oSettings.ConnectionString;
+            sConnectionString = args.Length > 1 ? args[1] : oSettings.ConnectionString;
             HttpListener oListener = new HttpListener();
             oListener.Prefixes.Add(sPrefix);
             oListener.Start();
