@@ -47,6 +47,8 @@ namespace Reports
                 gvReport.Columns.Clear();
                 foreach (DataColumn oDc in oDsReport.Tables[0].Columns)
                 {
+                    // The name a recent report is saved under (CustomReport.ViewHybridReport), not a column of the report.
+                    if (oDc.ColumnName == "VIEW_NAME") continue;
                     DevExpress.XtraGrid.Columns.GridColumn oColumn = new DevExpress.XtraGrid.Columns.GridColumn();
                     oColumn.FieldName = oDc.ColumnName;
                     oColumn.Name = "gc" + oDc.Ordinal;
