@@ -109,7 +109,7 @@ namespace Reports
 
                 // Reports connection...
                 rView.ServerReport.ReportServerUrl = new Uri(sServerURL);
-                rView.ServerReport.ReportPath = "/" + sRptFolder + "/" + sReportFileName;
+                rView.ServerReport.ReportPath = (sRptFolder.Length > 0 ? "/" + sRptFolder : string.Empty) + "/" + sReportFileName;
 
                 string sInternalConnection = string.Empty;
                 sInternalConnection = oTools.GetConnectionString();

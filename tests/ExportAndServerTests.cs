@@ -193,28 +193,35 @@ namespace Reports.Tests
             Shared.Tools oTools = new Shared.Tools("SqlServerStandIn", "Provider=SQLOLEDB;Data Source=" + db.FilePath + ";Initial Catalog=Reports;");
             oTools.LoginName = "ann";
             db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, RDL_FILE_NAME) VALUES (4, N'Sales', N'd', 0, N'ann', 2, 2, N'Sales/Monthly Sales.rdl')");
+            db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, RDL_FILE_NAME) VALUES (5, N'Regions', N'd', 0, N'ann', 2, 2, N'Sales by region.rdl')");
             // No server answers there: the catalogue lists the database's reports alone.
             string sServerRoot = "http://127.0.0.1:" + FreePort() + "/ReportServer";
             RegisterServer(sServerRoot + "/ReportService2010.asmx");
             oTools.LoginURL = db.Tools.LoginURL;
-            string sShown = null;
+            List<string> sShown = new List<string>();
             FormDriver.Run(d =>
             {
                 frmReportMainUI oMain = new frmReportMainUI(ref oTools);
                 oMain.Show();
                 FormDriver.Pump();
                 ListView lvReports = FormDriver.Find<ListView>(oMain, "lvReports");
-                lvReports.Items.Cast<ListViewItem>().Single(i => i.Text == "Sales").Selected = true;
-                FormDriver.Call(oMain, "tsmOpen_Click", null, EventArgs.Empty);
+                foreach (string sName in new[] { "Sales", "Regions" })
+                {
+                    lvReports.SelectedItems.Clear();
+                    lvReports.Items.Cast<ListViewItem>().Single(i => i.Text == sName).Selected = true;
+                    FormDriver.Call(oMain, "tsmOpen_Click", null, EventArgs.Empty);
+                }
             }, f =>
             {
-                if (f is frmReportViewer) sShown = FormDriver.Find<TextBox>(f, "txtReport").Text;
+                if (f is frmReportViewer) sShown.Add(FormDriver.Find<TextBox>(f, "txtReport").Text);
                 return DialogResult.Cancel;
             });
 
             // The viewer is given the server's root, not the address of its web service.
-            Assert.Contains("Server: " + sServerRoot + Environment.NewLine, sShown);
-            Assert.Contains("Report: /Sales/Monthly Sales", sShown);
+            Assert.Contains("Server: " + sServerRoot + Environment.NewLine, sShown[0]);
+            Assert.Contains("Report: /Sales/Monthly Sales" + Environment.NewLine, sShown[0]);
+            // A report at the server's root has no folder part.
+            Assert.Contains("Report: /Sales by region" + Environment.NewLine, sShown[1]);
         }
 
         // Opens the operation log with two result rows bound as its Generate binds them and presses Export.
