@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -639,6 +640,58 @@ namespace Reports.Tests
                 return DialogResult.OK;
             })));
             Assert.Equal("30-Jun-2024", db.Query("SELECT SELECTED_VALUE FROM SPR_GEN_REPORT_DTLS").Rows.Cast<DataRow>().Single()[0]);
+        }
+
+        [Fact]
+        public void Generate_Report_of_the_stored_procedure_report_editor_saves_the_report_asks_its_variable_criterion_and_writes_the_workbook()
+        {
+            SignIn("ann");
+            AddStoredProcedureReport();
+            // A procedure that returns the criteria the report wrote for it, and a template that takes them from A2 down.
+            string sFolder = Path.Combine(Path.GetTempPath(), "spr-" + Guid.NewGuid().ToString("N")), sTemplate = Path.Combine(sFolder, "t.xlsx"), sErr = string.Empty;
+            Directory.CreateDirectory(sFolder);
+            File.WriteAllText(Path.Combine(sFolder, "CRITERIA_ECHO.sql"), "CREATE PROCEDURE CRITERIA_ECHO @ID INT, @LOG_ID INT, @LOGIN NVARCHAR(100) AS SELECT SELECTED_VALUES FROM SPR_TEMP_INPUT_CRITERIA WHERE CONFIG_REPORT_ID = @ID");
+            Shared.Tools oTools = new Shared.Tools("SqlServerStandIn", "Data Source=" + db.FilePath + ";Procedures=" + sFolder + ";") { LoginName = "ann", ApplicationPath = sFolder };
+            SpreadsheetGear.Factory.GetWorkbook().SaveAs(sTemplate, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
+            int iFileID = 0;
+            Assert.Equal(1, new Utilities.DocumentTools(ref oTools).Add_File(ref iFileID, sTemplate, ref sErr, Shared.NucleusEnumerators.Document.DocumentType.ReportLayout));
+            db.Execute("UPDATE SPR_SP_DETAILS SET SP_NAME = N'CRITERIA_ECHO'", "UPDATE SPR_RPT_TEMPLATE_HDR SET INSERT_NEW_ROW = 0, TEMPLATE_FILE_ID = " + iFileID,
+                       "INSERT INTO SPR_RPT_TEMPLATE_DTLS (REPORT_TEMPLATE_ID, FIELD_NAME, TARGET_LOCATION, DETAILS_SECTION, SHEET_NAME) VALUES (1, N'SELECTED_VALUES', N'A2', N'1', N'Sheet1$')");
+            string[] sListed = null;
+            FormDriver.Run(d =>
+            {
+                SPBR.frmSPRSelectedReports oList = new SPBR.frmSPRSelectedReports(ref oTools);
+                oList.Show();
+                FormDriver.Pump();
+                FormDriver.Call(oList, "lblConfiReport_Click", null, EventArgs.Empty);
+                sListed = FormDriver.Find<ListView>(oList, "lVSPBR").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                DisposeMet();
+            }, Answerer(f => Later(f, () =>
+            {
+                if (f is SPBR.frmSPBRCreateReports)
+                {
+                    FormDriver.Find<TextBox>(f, "txtName").Text = "Counts";
+                    FormDriver.Find<ComboBox>(f, "cmbTemplate").SelectedIndex = 0;
+                    FormDriver.Call(f, "btnNext_Click", null, EventArgs.Empty);
+                }
+                else if (f is SPBR.frmSPBRConfigureReports)
+                {
+                    ((DataView)FormDriver.Find<DevExpress.XtraTreeList.TreeList>(f, "xtlInputCriteria").DataSource)[0]["ICHK"] = 1;
+                    FormDriver.Call(f, "btnGenerateReport_Click", null, EventArgs.Empty);
+                }
+                else if (f is SPBR.frmSPBRVariableParameters)
+                {
+                    FormDriver.Find<TableLayoutPanel>(f, "tlpCriteria").Controls.OfType<TextBox>().Single().Text = "30-Jun-2024";
+                    FormDriver.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                }
+                else
+                    FormDriver.Call(f, "btnShowReport_Click", null, EventArgs.Empty);
+                return DialogResult.OK;
+            })));
+            Assert.Equal(new[] { "View created successfully", "Report generated successfully" }, said);
+            Assert.Equal(new[] { "Counts" }, sListed);
+            Assert.Equal("30-Jun-2024", SpreadsheetGear.Factory.GetWorkbookSet().Workbooks.Open(Path.Combine(sFolder, "Task counts.xlsx")).Worksheets["Sheet1"].Cells["A2"].Value);
+            Directory.Delete(sFolder, true);
         }
 
         [Fact]

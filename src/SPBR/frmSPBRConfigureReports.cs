@@ -300,8 +300,13 @@ namespace Reports.SPBR
             SaveCriteria();
         }
 
+        /// <summary>Saves the report as Config Report does and, when it is saved, opens it from its saved rows as the report list's Open does.</summary>
         private void btnGenerateReport_Click(object sender, EventArgs e)
         {
+            int iCRSID = SaveCriteria();
+            if (iCRSID != -1)
+                using (frmSPRSelectedReports oReports = new frmSPRSelectedReports(ref oTools))
+                    oReports.Open(iCRSID);
         }
 
         private void btnCancelRep_Click(object sender, EventArgs e)
@@ -460,7 +465,8 @@ namespace Reports.SPBR
             }
         }
 
-        private void SaveCriteria()
+        /// <summary>Saves the report and its criteria rows; its CONFIG_REPORT_ID, or -1 when the save failed.</summary>
+        private int SaveCriteria()
         {
             string sViewName = string.Empty;
             string sDescription = string.Empty;
@@ -558,6 +564,7 @@ namespace Reports.SPBR
                     {
                         MessageBox.Show("View updated successfully", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
+                    return iCRSID;
                 }
                 else
                 {
@@ -573,6 +580,7 @@ namespace Reports.SPBR
                 sSQLKeyRepCfgValue = null;
                 this.Close();
             }
+            return -1;
 
         }
 

@@ -237,11 +237,12 @@ namespace Reports.SPBR
         }
 
         /// <summary>
-        /// To fire the open Load
+        /// To fire the open Load; riReportId names the report in place of the selected item (the report editor's
+        /// Generate Report opens the report it has just saved).
         /// </summary>
-        public void Open()
+        public void Open(int? riReportId = null)
         {
-            int? lReportId = null;
+            int? lReportId = riReportId;
             string[] szSQL = new string[1];
             string szMsg = string.Empty;
             DataSet ds = new DataSet();
@@ -256,13 +257,13 @@ namespace Reports.SPBR
             {
                 // With nothing selected, the exception below goes to the catch block, which shows
                 // it as a warning.
-                if (lVSPBR.SelectedItems.Count > 0)
+                if (lReportId != null || lVSPBR.SelectedItems.Count > 0)
                 {
-                    if (this.lVSPBR.SelectedItems[0].Tag != null)
+                    if (lReportId != null || this.lVSPBR.SelectedItems[0].Tag != null)
                     {
                         // A Tag that is not numeric makes Convert.ToInt32 throw, and the catch
                         // block shows that error message.
-                        lReportId = Convert.ToInt32(this.lVSPBR.SelectedItems[0].Tag.ToString());
+                        lReportId = lReportId ?? Convert.ToInt32(this.lVSPBR.SelectedItems[0].Tag.ToString());
                         if (lReportId != null)
                         {
                             // Joins the report header to its saved criteria rows, their parameter
