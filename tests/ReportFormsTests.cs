@@ -163,6 +163,48 @@ namespace Reports.Tests
             Assert.True(System.Threading.Tasks.Task.Run(() => { GC.Collect(); GC.WaitForPendingFinalizers(); }).Wait(TimeSpan.FromSeconds(20)));
         }
 
+        [Fact]
+        public void Show_Report_of_a_correspondence_report_lists_the_letters_of_its_project_direction_and_subject()
+        {
+            AddDocumentReport("Letters", "46=1", "1=1", "9=1", "86=delivery");
+            db.Execute("INSERT INTO GENEALOGY (GENO_KEY, GENEALOGY_STRING) VALUES (20, N'>Letters')", "INSERT INTO DP_LEVEL_DOC (GENO_KEY, GENO_CORRES) VALUES (20, 1)",
+                       "INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, GENO_KEY, ORDER_ID) SELECT 200 + ID, N'L-' + CONVERT(NVARCHAR(10), ID), CASE ID WHEN 5 THEN 21 ELSE 20 END, 1 FROM DOC_ORG_MSTR",
+                       "INSERT INTO DOC_CORRESPONDENCE (CORR_ID, IDOC_ID, MAIL_DIRECTION, MAIL_SUBJECT) SELECT ID, 200 + ID, CASE ID WHEN 3 THEN 0 ELSE 1 END, CASE ID WHEN 4 THEN N'Invoice' ELSE N'Delivery ' + CONVERT(NVARCHAR(10), ID) END FROM DOC_ORG_MSTR",
+                       "INSERT INTO DOC_CORRESPONDENCE_DET (CORR_ID, OBJECT_ID, OBJECT_TYPE) SELECT ID, CASE ID WHEN 2 THEN 2 ELSE 1 END, 5 FROM DOC_ORG_MSTR");
+            string sResult = ShowReport("Letters");
+            Assert.Matches(@"\|L-1\|1\|Delivery 1\|.*\|Outgoing\|", sResult);
+            foreach (string sLeftOut in new[] { "L-2", "L-3", "L-4", "L-5" }) Assert.DoesNotContain(sLeftOut, sResult);
+        }
+
+        [Fact]
+        public void Show_Report_of_a_document_report_keeps_the_documents_its_criteria_select_in_its_sort_order()
+        {
+            AddDocumentReport("Documents", "46=0", "1=1", "12=1", "22=1", "137=1", "50=1", "120='DOC_DESCRIPTION'");
+            // D-1 (two revisions) and D-2 pass; D-3 is of another area, D-4 of another origin, D-5's workflow is closed
+            db.Execute("INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (10, 1)", "INSERT INTO ORDER_AREA (ORD_AREA_ID, AREACODE_ID, AREA_CODE, ORDER_ID) VALUES (1, 11, N'A1', 1), (2, 12, N'A2', 1)",
+                       "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, AREACODE_ID, DOC_ORGIN_CODE) SELECT ID, 10, CASE ID WHEN 3 THEN 12 ELSE 11 END, CASE ID WHEN 4 THEN N'2' ELSE N'1' END FROM DOC_ORG_MSTR",
+                       "INSERT INTO WBS_OBJECTS (TASK_ID, OBJECT_ID, OBJECT_TYPE) SELECT ID, 300 + ID, 0 FROM DOC_ORG_MSTR",
+                       "INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, DOC_DESCRIPTION, REV_NO_VALUE, INT_REV_NO, ORDER_ID) SELECT 300 + ID, N'D-' + CONVERT(NVARCHAR(10), ID), CASE ID WHEN 1 THEN N'Zeta' ELSE N'Alpha' END, N'B', 1, 1 FROM DOC_ORG_MSTR",
+                       "INSERT INTO DOC_INFO_REV (IDOC_ID, INT_REV_NO, REV_NO_VALUE) VALUES (301, 0, N'A')",
+                       "INSERT INTO WF_RUN (RUN_ID, OBJECT_ID, OBJECT_TYPE) SELECT ID, 300 + ID, N'DOC' FROM DOC_ORG_MSTR",
+                       "INSERT INTO WF_RUN_STAGE_STATUS (RUN_ID, STAGE_ID, STATUS) SELECT ID, 1, CASE ID WHEN 5 THEN 1 ELSE 0 END FROM DOC_ORG_MSTR");
+            string sResult = ShowReport("Documents");
+            Assert.Matches(@"\|D-2\|Alpha\|.*\|D-1\|Zeta\|", sResult);
+            Assert.Contains("|D-1|Zeta||A|", sResult);
+            Assert.Contains("|D-1|Zeta||B|", sResult);
+            foreach (string sLeftOut in new[] { "D-3", "D-4", "D-5" }) Assert.DoesNotContain(sLeftOut, sResult);
+        }
+
+        /// <summary>The projects and a public document report (category 2) with the saved criteria "PARM_ID=SELECTED_ID"; five DOC_ORG_MSTR rows (ID 1..5) to make the sample rows from.</summary>
+        private void AddDocumentReport(string sName, params string[] sCriteria)
+        {
+            AddProjects();
+            db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN) VALUES (1, N'" + sName + "', 1, N'bob', 2, 0)",
+                       "INSERT INTO DOC_ORG_MSTR (ID, CODE) VALUES (1, N'C'), (2, N'V'), (3, N'O'), (4, N'I'), (5, N'X')");
+            foreach (string sCriterion in sCriteria)
+                db.Execute("INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE) VALUES (1, " + sCriterion.Split('=')[0] + ", N'" + sCriterion.Split('=')[1].Replace("'", "''") + "', N'', 2)");
+        }
+
         /// <summary>Two projects of client C1 (P-1 "First", P-2 "Second"), and ann's rights to run and view reports.</summary>
         private void AddProjects()
         {
