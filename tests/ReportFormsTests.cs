@@ -163,6 +163,37 @@ namespace Reports.Tests
             Assert.True(System.Threading.Tasks.Task.Run(() => { GC.Collect(); GC.WaitForPendingFinalizers(); }).Wait(TimeSpan.FromSeconds(20)));
         }
 
+        [Fact]
+        public void The_user_log_report_lists_the_sessions_up_to_the_To_date_and_after_Clear_todays_open_ones()
+        {
+            db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann')", "INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC) VALUES (N'1', N'All')",
+                       "INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (N'1', N'ann')",
+                       "INSERT INTO USER_LOG (LOGIN_NAME, LOGIN_ON, LOGOUT_ON) VALUES (N'ann', '2024-03-05 09:00:00', '2024-03-05 10:00:00')",
+                       "INSERT INTO USER_LOG (LOGIN_NAME, LOGIN_ON, LOGOUT_ON) VALUES (N'ann', '2024-03-06 09:00:00', '2024-03-06 10:00:00')",
+                       "INSERT INTO USER_LOG (LOGIN_NAME, LOGIN_ON) VALUES (N'ann', '" + DateTime.Today.ToString("yyyy-MM-dd") + " 00:01:00')");
+            Shared.Tools oTools = db.Tools;
+            string sRange = null, sToday = null;
+            FormDriver.Run(d =>
+            {
+                frmUserLogReport oForm = new frmUserLogReport(ref oTools);
+                oForm.Show();
+                FormDriver.Pump();
+                FormDriver.Find<DateTimePicker>(oForm, "dateTimePicker1").Value = new DateTime(2024, 3, 4);
+                FormDriver.Find<DateTimePicker>(oForm, "dateTimePicker2").Value = new DateTime(2024, 3, 5, 23, 59, 0);
+                Func<string> oGenerate = () =>
+                {
+                    FormDriver.Call(oForm, "tsbtnGenerate_Click", null, EventArgs.Empty);
+                    System.Data.DataView oLog = (System.Data.DataView)FormDriver.Find<DevExpress.XtraGrid.GridControl>(oForm, "grdLog").DataSource;
+                    return oLog == null ? "none" : string.Join(",", oLog.Cast<System.Data.DataRowView>().Select(r => ((DateTime)r["LOGIN_ON"]).ToString("dd HH:mm")));
+                };
+                sRange = oGenerate();
+                FormDriver.Call(oForm, "tsbtnClear_Click", null, EventArgs.Empty);
+                sToday = oGenerate();
+            });
+            Assert.Equal("05 09:00", sRange);
+            Assert.Equal(DateTime.Today.ToString("dd") + " 00:01", sToday);
+        }
+
         /// <summary>Two projects of client C1 (P-1 "First", P-2 "Second"), and ann's rights to run and view reports.</summary>
         private void AddProjects()
         {

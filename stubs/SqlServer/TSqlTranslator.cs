@@ -223,15 +223,82 @@ namespace SqlServerStandIn
                 else if (i + 2 < t.Count && Comparisons.Contains(t[i + 1].Text)) iColumn = i + 2 + (i + 4 < t.Count && t[i + 3].Is(".") ? 2 : 0);
                 Token oColumn = iColumn >= 0 ? t[iColumn] : InsertedColumn(t, i);
                 string sQualifier = iColumn >= 2 && t[iColumn - 1].Is(".") ? Unquoted(t[iColumn - 2]) : null;
-                bool bDate = InDateFunction(t, i);
-                if (!bDate && oColumn != null && IsColumn(oColumn))
+                Func<Token, string, bool> oDateColumn = (oName, sTableOf) =>
                 {
                     string sTable;
-                    if (sQualifier != null) bDate = oTables.TryGetValue(sQualifier, out sTable) && oIsDateColumn(sTable, Unquoted(oColumn));
-                    else bDate = oTables.Values.Distinct(StringComparer.OrdinalIgnoreCase).Any(x => oIsDateColumn(x, Unquoted(oColumn)));
-                }
+                    if (sTableOf != null) return oTables.TryGetValue(sTableOf, out sTable) && oIsDateColumn(sTable, Unquoted(oName));
+                    return oTables.Values.Distinct(StringComparer.OrdinalIgnoreCase).Any(x => oIsDateColumn(x, Unquoted(oName)));
+                };
+                bool bDate = InDateFunction(t, i);
+                if (!bDate && oColumn != null && IsColumn(oColumn)) bDate = oDateColumn(oColumn, sQualifier);
+                // compared with a datetime expression (GETDATE(), DATEADD, CONVERT / CAST to a date type, a CASE of such results)
+                int iFirst = iColumn < 0 || iColumn > i ? iColumn : OperandStart(t, iColumn), iLast = iColumn < i ? iColumn : OperandEnd(t, iColumn);
+                if (!bDate && iLast > iFirst && !t[iFirst + 1].Is(".")) bDate = DateExpression(t, iFirst, iLast, oDateColumn);
                 if (bDate) t[i] = oDate;
             }
+        }
+
+        private static readonly string[] DateValueFunctions = { "GETDATE", "GETUTCDATE", "DATEADD" };
+
+        /// <summary>Whether the tokens s..e are an expression of a date type: a date column, a date-valued function, CONVERT or CAST to a date type, or a CASE with such a result.</summary>
+        private static bool DateExpression(List<Token> t, int s, int e, Func<Token, string, bool> oDateColumn)
+        {
+            if (s == e || (e == s + 2 && t[s + 1].Is("."))) return IsColumn(t[e]) && oDateColumn(t[e], s == e ? null : Unquoted(t[s]));
+            if (t[s].Is("(") && Matching(t, s) == e) return DateExpression(t, s + 1, e - 1, oDateColumn);
+            if (t[s].Is("CASE") && t[e].Is("END"))
+            {
+                for (int k = s + 1, iDepth = 0, iCase = 0; k < e; k++)
+                {
+                    if (t[k].Is("(")) iDepth++;
+                    else if (t[k].Is(")")) iDepth--;
+                    else if (t[k].Is("CASE")) iCase++;
+                    else if (t[k].Is("END")) iCase--;
+                    else if (iDepth == 0 && iCase == 0 && (t[k].Is("THEN") || t[k].Is("ELSE")))
+                    {
+                        int iEnd = k + 1;
+                        for (int d = 0, c = 0; iEnd < e && !(d == 0 && c == 0 && (t[iEnd].Is("WHEN") || t[iEnd].Is("ELSE"))); iEnd++)
+                        {
+                            if (t[iEnd].Is("(")) d++; else if (t[iEnd].Is(")")) d--; else if (t[iEnd].Is("CASE")) c++; else if (t[iEnd].Is("END")) c--;
+                        }
+                        if (iEnd > k + 1 && DateExpression(t, k + 1, iEnd - 1, oDateColumn)) return true;
+                    }
+                }
+                return false;
+            }
+            if (t[s].Kind != TokenKind.Word || s + 1 >= e || !t[s + 1].Is("(") || Matching(t, s + 1) != e) return false;
+            string sType = t[s].Is("CONVERT") ? t[s + 2].Text : t[s].Is("CAST") ? t[e - 1].Text : "";
+            if (t[s].Is("CAST") && t[e - 1].Is(")")) sType = t[t.FindLastIndex(e - 2, x => x.Is("(")) - 1].Text;
+            return DateValueFunctions.Contains(t[s].Text.ToUpperInvariant()) || sType.ToUpperInvariant().Contains("DATE") || sType.ToUpperInvariant().Contains("TIME");
+        }
+
+        /// <summary>The first token of the operand that ends at iEnd (a column, a call, a bracketed expression or a CASE).</summary>
+        private static int OperandStart(List<Token> t, int iEnd)
+        {
+            int k = iEnd;
+            for (int iDepth = 0, iCase = 0; k > 0; k--)
+            {
+                if (t[k].Is(")")) iDepth++;
+                else if (t[k].Is("(")) iDepth--;
+                else if (t[k].Is("END")) iCase++;
+                else if (t[k].Is("CASE")) iCase--;
+                if (iDepth == 0 && iCase == 0) break;
+            }
+            return k > 0 && t[k].Is("(") && t[k - 1].Kind == TokenKind.Word && !Keywords.Contains(t[k - 1].Text) ? k - 1 : k;
+        }
+
+        /// <summary>The last token of the operand that starts at iStart.</summary>
+        private static int OperandEnd(List<Token> t, int iStart)
+        {
+            if (t[iStart].Is("(")) return Matching(t, iStart);
+            if (iStart + 1 < t.Count && t[iStart + 1].Is("(") && t[iStart].Kind == TokenKind.Word) return Matching(t, iStart + 1);
+            if (!t[iStart].Is("CASE")) return iStart;
+            int k = iStart + 1;
+            for (int iCase = 1; k < t.Count; k++)
+            {
+                if (t[k].Is("CASE")) iCase++;
+                else if (t[k].Is("END") && --iCase == 0) break;
+            }
+            return k;
         }
 
         private static string Unquoted(Token x) { return x.Kind == TokenKind.Quoted ? x.Text.Substring(1, x.Text.Length - 2) : x.Text; }
