@@ -973,6 +973,7 @@ CREATE TABLE WBS_OBJECTS (
     TASK_ID INT
 );
 CREATE TABLE WBS_TASK_RESOURCE_DUR (
+    DURATION DECIMAL(18,2),  -- budgeted hours of the user on the task
     LOGIN_NAME NVARCHAR(100),
     TASK_ID INT
 );

@@ -164,6 +164,51 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void Open_of_a_project_timesheet_lists_each_log_once_with_its_budget_and_the_assigned_user_without_logs()
+        {
+            AddTimeLogs();
+            string sResult = ShowReport("Hours");
+            // ann's two logs, the task's budget on the first; bob's log is of another discipline; cy has no log
+            Assert.Equal(2, sResult.Split(new[] { "|Submitted|" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("|Design|||||8|||r1|", sResult);
+            Assert.Contains("|Design|||||0|||r2|", sResult);
+            Assert.Contains("|cy|Cy|", sResult);
+            Assert.DoesNotContain("bob", sResult);
+        }
+
+        [Fact]
+        public void Open_of_a_timesheet_without_a_project_lists_the_logs_of_the_chosen_users_activity_and_discipline()
+        {
+            AddTimeLogs();
+            db.Execute("DELETE FROM REPORT_PARAMETERS WHERE PARM_ID = 1",
+                       "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, FIELD_ID) VALUES (1, 8, N' N''ann'', N''bob''', N'Ann,Bob', 5, 143)",
+                       "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, FIELD_ID) VALUES (1, 44, N'1', N'DES', 5, 148)");
+            string sResult = ShowReport("Hours");
+            Assert.Equal(2, sResult.Split(new[] { "|Submitted|" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("|r1|Submitted|09:00|", sResult);
+            Assert.Contains("|r2|Submitted|13:00|", sResult);
+            // a time converted to a date is that time on 1 January 1900
+            Assert.Contains("|01/01/1900 13:00:00|", sResult);
+        }
+
+        /// <summary>The timesheet report "Hours" of project P-1 and discipline MEC, as Configure New saves it; task Design of P-1 budgets ann (MEC) 8 h,
+        /// bob (ELE) 5 h and cy (MEC) 3 h; logs r1, r2 of ann and r3 of bob on it (activity 1), r4 of ann on no project (activity 2).</summary>
+        private void AddTimeLogs()
+        {
+            AddNativeReport(1, "Hours", 0);
+            AddProjects();
+            db.Execute("UPDATE REPORT_PARAMETERS SET REPORT_TYPE = 5",
+                       "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, FIELD_ID) VALUES (1, 38, N' N''MEC''', N'Mechanical', 5, 147)",
+                       "INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (10, 1)", "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, TASK_NAME) VALUES (100, 10, N'Design')",
+                       "INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME) VALUES (N'MEC', N'Mechanical')", "INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME) VALUES (N'ELE', N'Electrical')",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, DISPLN_CODE) VALUES (N'ann', N'Ann', N'MEC'), (N'bob', N'Bob', N'ELE'), (N'cy', N'Cy', N'MEC')",
+                       "INSERT INTO WBS_TASK_RESOURCE_DUR (TASK_ID, LOGIN_NAME, DURATION) VALUES (100, N'ann', 8), (100, N'bob', 5), (100, N'cy', 3)",
+                       "INSERT INTO TSHT_TIME_LOGS (TL_ID, ORDER_ID, TASK_ID, LOGIN_NAME, ACTIVITY_ID, START_TIME, END_TIME, DURATION, TL_DATE, STATUS, REMARKS) VALUES " +
+                       "(1, 1, 100, N'ann', 1, N'09:00', N'12:00', N'3.00', '2024-03-04', 1, N'r1'), (2, 1, 100, N'ann', 1, N'13:00', N'15:00', N'2.00', '2024-03-05', 1, N'r2'), " +
+                       "(3, 1, 100, N'bob', 1, N'09:00', N'10:00', N'1.00', '2024-03-06', 1, N'r3'), (4, 0, 0, N'ann', 2, N'09:00', N'10:00', N'1.00', '2024-04-02', 1, N'r4')");
+        }
+
+        [Fact]
         public void The_user_log_report_lists_the_sessions_up_to_the_To_date_and_after_Clear_todays_open_ones()
         {
             db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann')", "INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC) VALUES (N'1', N'All')",

@@ -388,7 +388,7 @@ namespace Reports.CustomReports
                         if (!szDisciplines.Equals("NULL") && !szDisciplines.Equals(string.Empty))
                         {
                             oDsHeader = oDs1.Clone();
-                            _oDr = oDs1.Tables[0].Select("DISPLN_CODE in (" + ' ' + szDisciplines + ")");
+                            _oDr = oDs1.Tables[0].Select("DISPLN_CODE in (" + ' ' + System.Text.RegularExpressions.Regex.Replace(szDisciplines, @"(?<![\w'])N'", "'") + ")");
                             if (_oDr.Length != 0)
                             {
                                 foreach (DataRow _ZdRow in _oDr)

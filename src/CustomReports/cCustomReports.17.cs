@@ -208,7 +208,7 @@ namespace Reports.CustomReports
                                 "   LEFT OUTER JOIN " +
                                 " WBS_TASK_RESOURCE_DUR WTRD ON " +
                                 " WTRD.TASK_ID=WD.TASK_ID " +
-                                " INNER\u00A0JOIN\u00A0TSHT_TIME_LOGS\u00A0TTL ON\u00A0TTL.LOGIN_NAME\u00A0=\u00A0WTRD.LOGIN_NAME AND TTL.ORDER_ID=OM.ORDER_ID AND\u00A0TTL.TASK_ID\u00A0=\u00A0WD.TASK_ID " +
+                                " LEFT\u00A0JOIN\u00A0TSHT_TIME_LOGS\u00A0TTL ON\u00A0TTL.LOGIN_NAME\u00A0=\u00A0WTRD.LOGIN_NAME AND TTL.ORDER_ID=OM.ORDER_ID AND\u00A0TTL.TASK_ID\u00A0=\u00A0WD.TASK_ID " +
                                 "  LEFT OUTER JOIN TSHT_ACTIVITY_MASTER TAM ON " +
                                 " TAM.ACTIVITY_ID=TTL.ACTIVITY_ID " +
                                 " LEFT OUTER JOIN TSHT_ACTIVITY_DETAILS TTD ON " +
@@ -510,7 +510,7 @@ namespace Reports.CustomReports
                             if (!sDisciplines.Equals("NULL") && !sDisciplines.Equals(string.Empty))
                             {
                                 oBasicColumn = oTimetDs.Clone();
-                                dr = oTimetDs.Tables[0].Select("DISPLN_CODE in (" + sDisciplines + ")");
+                                dr = oTimetDs.Tables[0].Select("DISPLN_CODE in (" + System.Text.RegularExpressions.Regex.Replace(sDisciplines, @"(?<![\w'])N'", "'") + ")");
                                 if (dr.Length != 0)
                                 {
                                     foreach (DataRow row in dr)

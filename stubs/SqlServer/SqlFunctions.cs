@@ -27,7 +27,10 @@ namespace SqlServerStandIn
             if (o is DateTime) { d = (DateTime)o; return true; }
             string s = o as string;
             if (string.IsNullOrWhiteSpace(s)) return false;
-            return DateTime.TryParse(s.Trim(), Invariant, DateTimeStyles.AllowWhiteSpaces, out d);
+            if (!DateTime.TryParse(s.Trim(), Invariant, DateTimeStyles.AllowWhiteSpaces | DateTimeStyles.NoCurrentDateDefault, out d)) return false;
+            // a time without a date is that time on 1 January 1900
+            if (d.Date == DateTime.MinValue.Date) d = new DateTime(1900, 1, 1).Add(d.TimeOfDay);
+            return true;
         }
 
         /// <summary>A value that is a date as the stand-in stores one: ISO text (yyyy-MM-dd ...).</summary>

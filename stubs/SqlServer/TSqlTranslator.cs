@@ -533,7 +533,7 @@ namespace SqlServerStandIn
 
         private static bool IsSetOperator(Token x) { return x != null && (x.Is("UNION") || x.Is("ALL") || x.Is("EXCEPT") || x.Is("INTERSECT")); }
 
-        /// <summary>(SELECT ...) UNION (SELECT ...): SQLite takes no parenthesized member, so each becomes SELECT * FROM (SELECT ...).</summary>
+        /// <summary>(SELECT ...) UNION (SELECT ...), or a statement (SELECT ...) [ORDER BY ...]: SQLite takes no parenthesized member, so each becomes SELECT * FROM (SELECT ...).</summary>
         private static void ParenthesizedUnionMembers(List<Token> t)
         {
             for (int i = 0; i + 1 < t.Count; i++)
@@ -548,7 +548,8 @@ namespace SqlServerStandIn
                     else if (t[iClose].Is(")") && --iDepth == 0) break;
                 }
                 Token oAfter = iClose + 1 < t.Count ? t[iClose + 1] : null;
-                if (!(IsSetOperator(oBefore) || (oAfter != null && (oAfter.Is("UNION") || oAfter.Is("EXCEPT") || oAfter.Is("INTERSECT"))))) continue;
+                if (!(IsSetOperator(oBefore) || (oAfter != null && (oAfter.Is("UNION") || oAfter.Is("EXCEPT") || oAfter.Is("INTERSECT")))
+                    || (oBefore == null && (oAfter == null || oAfter.Is("ORDER"))))) continue;
                 t.InsertRange(i, TokenizeWords("SELECT * FROM"));
                 i += 3;
             }
