@@ -70,36 +70,17 @@ namespace Reports.Tests
                        "INSERT INTO SECURITY_OPERATION_LOG (OBJECT_TYPE, GENO_KEY, OPERATION, DESCRIPTION, LOGIN_NAME, LOG_TIME)" +
                        " VALUES (0, 7, N'Genealogy Security Settings', N'Engineers may read', N'ann', '2025-03-04 09:15:00')");
             db.Tools.WebAPIURL = "http://127.0.0.1:" + FreePort() + "/api/";
-            Shared.Tools oTools = db.Tools;
             string[] sShown = null;
             using (Process oApi = StartStandIn("WebApi", db.Tools.WebAPIURL + " \"Data Source=" + db.FilePath + ";\""))
             {
                 try
                 {
-                    FormDriver.Run(d =>
+                    // The object "Genealogy" chosen before the operations are picked.
+                    sShown = GenerateLog((oForm, oCriteria) =>
                     {
-                        frmOperationLogReport oForm = new frmOperationLogReport(ref oTools);
-                        oForm.Show();
-                        FormDriver.Pump();
-                        // The object "Genealogy" chosen, then the operation picker opened on the Operation row.
-                        GridControl grdCriteria = FormDriver.Find<GridControl>(oForm, "GrdCriteria");
-                        ((DataView)grdCriteria.DataSource).Table.Select("FIELD = 'OBJECTS'")[0]["DISPLAY"] = "Genealogy";
+                        oCriteria.Select("FIELD = 'OBJECTS'")[0]["DISPLAY"] = "Genealogy";
                         FormDriver.Call(oForm, "RICEObjects_SelectedIndexChanged", null, EventArgs.Empty);
-                        DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit RIBEOperation = (DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)
-                            typeof(frmOperationLogReport).GetField("RIBEOperation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm);
-                        RIBEOperation.Buttons[0].Tag = ((DataView)grdCriteria.DataSource).Cast<DataRowView>().ToList().FindIndex(r => r["FIELD"].ToString() == "OPERATION");
-                        FormDriver.Call(oForm, "RIBEOperation_ButtonClick", RIBEOperation, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(RIBEOperation.Buttons[0]));
-                        FormDriver.Call(oForm, "tsbtnGenerate_Click", null, EventArgs.Empty);
-                        DataView oLog = (DataView)FormDriver.Find<GridControl>(oForm, "grdLog").DataSource;
-                        sShown = oLog.Cast<DataRowView>().Select(r => r["Object type"] + " " + r["Operation"] + " " + r["Genealogy"] + ": " + r["Operation Description"]).ToArray();
-                    }, f =>
-                    {
-                        // The picker lists the genealogy operations; all are ticked.
-                        if (!(f is frmOperation)) return DialogResult.Cancel;
-                        FormDriver.Find<CheckBox>(f, "chkSelect").Checked = true;
-                        FormDriver.Call(f, "btnOk_Click", null, EventArgs.Empty);
-                        return DialogResult.OK;
-                    });
+                    }, r => r["Object type"] + " " + r["Operation"] + " " + r["Genealogy"] + ": " + r["Operation Description"]);
                 }
                 finally
                 {
@@ -108,6 +89,31 @@ namespace Reports.Tests
                 }
             }
             Assert.Equal(new[] { "Document Genealogy Security Settings PLANT/AREA-1: Engineers may read" }, sShown);
+        }
+
+        [Fact]
+        public void The_operation_log_lists_the_document_operations_that_the_criteria_pick()
+        {
+            string sLog = "INSERT INTO DOC_OPERATION_LOG (IDOC_ID, INT_REV_NO, LOGIN_NAME, OPERATION_TYPE, LOG_TIME, DESCRIPTION) VALUES (";
+            db.Execute("INSERT INTO OBJECT_OPERATION (DESCRIPTION, OBJECT_TYPE, OPERATION) VALUES (N'View', 0, 10)",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann Lee')",
+                       "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO) VALUES (10, N'P1')",
+                       "INSERT INTO DOC_INFO (IDOC_ID, INT_REV_NO, DOC_NO, ORDER_ID, REV_NO_VALUE) VALUES (1, 0, N'D1', 10, N'A'), (2, 0, N'D2', 10, N'A')",
+                       sLog + "1, 0, N'ann', 10, '2025-03-04 09:15:00', N'Viewed')", sLog + "1, 0, N'ann', 4, '2025-03-04 09:20:00', N'Checked in')",
+                       sLog + "1, 0, N'bob', 10, '2025-03-04 09:25:00', N'By bob')", sLog + "1, 0, N'ann', 10, '2023-03-04 09:15:00', N'Too early')",
+                       sLog + "2, 0, N'ann', 10, '2025-03-04 09:30:00', N'Other document')");
+
+            // The document, login and dates as their editors write them.
+            string[] sShown = GenerateLog((oForm, oCriteria) =>
+            {
+                foreach (string[] sSet in new[] { new[] { "OBJECT_NO", " N'D1'", "D1" }, new[] { "LOGIN_NAME", " N'ann'", "ann" }, new[] { "DT_FROM", "", "01-Jan-2025" }, new[] { "DT_TO", "", "31-Dec-2025" } })
+                {
+                    oCriteria.Select("FIELD = '" + sSet[0] + "'")[0]["VALUE"] = sSet[1];
+                    oCriteria.Select("FIELD = '" + sSet[0] + "'")[0]["DISPLAY"] = sSet[2];
+                }
+            }, r => r["Document Number"] + " " + r["Operations"] + " " + r["Login Name"] + ": " + r["Operation Description"]);
+
+            Assert.Equal(new[] { "D1 View ann: Viewed" }, sShown);
         }
 
         [Fact]
@@ -303,6 +309,35 @@ namespace Reports.Tests
         {
             FieldInfo oText = oForm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
             return oText == null ? null : (string)oText.GetValue(oForm);
+        }
+
+        // The operation log with the criteria that oCriteria sets and every operation of the object ticked in the operation
+        // picker, generated; its rows as oShow writes them.
+        private string[] GenerateLog(Action<frmOperationLogReport, DataTable> oCriteria, Func<DataRowView, string> oShow)
+        {
+            string[] sShown = null;
+            Shared.Tools oTools = db.Tools;
+            FormDriver.Run(d =>
+            {
+                frmOperationLogReport oForm = new frmOperationLogReport(ref oTools);
+                oForm.Show();
+                FormDriver.Pump();
+                GridControl grdCriteria = FormDriver.Find<GridControl>(oForm, "GrdCriteria");
+                oCriteria(oForm, ((DataView)grdCriteria.DataSource).Table);
+                DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit RIBEOperation = (DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)
+                    typeof(frmOperationLogReport).GetField("RIBEOperation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm);
+                RIBEOperation.Buttons[0].Tag = ((DataView)grdCriteria.DataSource).Cast<DataRowView>().ToList().FindIndex(r => r["FIELD"].ToString() == "OPERATION");
+                FormDriver.Call(oForm, "RIBEOperation_ButtonClick", RIBEOperation, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(RIBEOperation.Buttons[0]));
+                FormDriver.Call(oForm, "tsbtnGenerate_Click", null, EventArgs.Empty);
+                sShown = ((DataView)FormDriver.Find<GridControl>(oForm, "grdLog").DataSource).Cast<DataRowView>().Select(oShow).ToArray();
+            }, f =>
+            {
+                if (!(f is frmOperation)) return DialogResult.Cancel;
+                FormDriver.Find<CheckBox>(f, "chkSelect").Checked = true;
+                FormDriver.Call(f, "btnOk_Click", null, EventArgs.Empty);
+                return DialogResult.OK;
+            });
+            return sShown;
         }
 
         // Answers the export's Save dialog as a user typing the path and pressing Save; other windows are closed.

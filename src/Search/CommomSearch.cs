@@ -227,13 +227,13 @@ namespace Search
                 new[] { "MOM_REF_NO" }, new[] { "MOM No" }, !bMultiSelect, false, null, ref oDs, ref sErr);
         }
 
-        /// <summary>Transmittals (TRANS_ID, TRANS_REF_NO, TRANS_DESC); oProjectIds, when a list, keeps those of the projects.</summary>
+        /// <summary>Transmittals (TRANS_ID, TRANS_REF_NO, TRANS_DESC, ORDER_ID their project); oProjectIds, when a list, keeps those of the projects.</summary>
         public int Get_Transmittal(ref DataSet oDs, object oProjectIds, ref string sErr)
         {
             Dictionary<string, object> oParameters = new Dictionary<string, object>();
             string sWhere = oProjectIds == null || oProjectIds.ToString().Trim().Length == 0 ? ""
                 : " WHERE PROJECT_ID IN (" + SelectionList.InList(oProjectIds.ToString(), "project", oParameters) + ")";
-            return Run("Select Transmittal", "SELECT TRANS_ID, TRANS_REF_NO, TRANS_DESC FROM TRANSMITTAL_MST" + sWhere + " ORDER BY TRANS_REF_NO", "TRANS_ID",
+            return Run("Select Transmittal", "SELECT TRANS_ID, TRANS_REF_NO, TRANS_DESC, PROJECT_ID AS ORDER_ID FROM TRANSMITTAL_MST" + sWhere + " ORDER BY TRANS_REF_NO", "TRANS_ID",
                 new[] { "TRANS_REF_NO", "TRANS_DESC" }, new[] { "Transmittal No", "Description" }, false, false, null, ref oDs, ref sErr, oParameters);
         }
 
