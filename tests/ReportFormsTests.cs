@@ -163,6 +163,29 @@ namespace Reports.Tests
             Assert.True(System.Threading.Tasks.Task.Run(() => { GC.Collect(); GC.WaitForPendingFinalizers(); }).Wait(TimeSpan.FromSeconds(20)));
         }
 
+        [Fact]
+        public void Show_Report_of_a_document_deliverables_register_lists_the_projects_vendor_documents_with_their_transmittal()
+        {
+            AddNativeReport(1, "Register", 0);
+            AddProjects();
+            string sParm = "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, IS_VARIABLE, IS_SINGLE, IS_SELECT_ALL, REPORT_TYPE, FIELD_ID) VALUES (1, ";
+            db.Execute("UPDATE REPORT_PARAMETERS SET REPORT_TYPE = 1, FIELD_ID = 18", "UPDATE REPORT_CONFIG_VIEW SET REPORT_CAT_ID = 1",
+                       sParm + "119, N'0', N'Document Deliverables Register', 0, 0, 0, 1, 1)", sParm + "22, N'''V''', N'Vendor', 0, 0, 0, 1, 29)",
+                       sParm + "20, N'', N'', 0, 0, 0, 1, 27)", "INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (1, 1), (2, 2)",
+                       "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, STATUS, DOC_ORGIN_CODE, FORECAST_START_DATE) VALUES (11, 1, 1, N'1', '2026-03-02'), (12, 1, 1, N'0', NULL), (21, 2, 1, N'1', NULL)",
+                       "INSERT INTO WBS_OBJECTS (TASK_ID, OBJECT_ID, OBJECT_TYPE, LINK_TYPE) VALUES (11, 101, 0, 0), (12, 102, 0, 0), (21, 201, 0, 0)",
+                       "INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, INT_REV_NO, STATUS) VALUES (101, N'V-101', 0, 1), (102, N'C-102', 0, 0), (201, N'V-201', 0, 1)",
+                       "INSERT INTO TRANSMITTAL_MST (TRANS_ID, TRANS_REF_NO, TRANS_CATEGORY, TRANS_STATUS, RELEASED_ON) VALUES (1, N'TR-1', 2, 1, '2026-03-10 09:30:00')",
+                       "INSERT INTO TRANS_DOC_DET (TRANS_ID, IDOC_ID, INT_REV_NO) VALUES (1, 101, 0)");
+            string sResult = ShowReport("Register");
+            Assert.Contains("|V-101|", sResult);
+            Assert.Contains("|TR-1|", sResult);
+            Assert.Contains("|02 Mar 2026 00:00:00|", sResult);
+            Assert.Contains("|10 Mar 2026 09:30:00|", sResult);
+            Assert.DoesNotContain("C-102", sResult);
+            Assert.DoesNotContain("V-201", sResult);
+        }
+
         /// <summary>Two projects of client C1 (P-1 "First", P-2 "Second"), and ann's rights to run and view reports.</summary>
         private void AddProjects()
         {
