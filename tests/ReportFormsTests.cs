@@ -163,6 +163,47 @@ namespace Reports.Tests
             Assert.True(System.Threading.Tasks.Task.Run(() => { GC.Collect(); GC.WaitForPendingFinalizers(); }).Wait(TimeSpan.FromSeconds(20)));
         }
 
+        [Fact]
+        public void Open_of_an_additional_count_report_shows_the_counts_per_stage_of_each_project()
+        {
+            AddAdditionalReport("Counts", 1);
+            Assert.Equal("Counts: 1|P-1|1|0|0|||1|||1|1|0|0|2|P-2|1|1|1|||0|||0|0|0|0", ShowReport("Counts"));
+        }
+
+        [Fact]
+        public void Open_of_an_additional_date_report_lists_the_tasks_with_their_stage_and_transmittal_dates()
+        {
+            AddAdditionalReport("Dates", 0);
+            string sResult = ShowReport("Dates");
+            Assert.StartsWith("Dates: 111|T-1||D-111|||TR-8|A|C-5|01/05/2026 00:00:00||||02/01/2026 00:00:00|02/01/2026 00:00:00|02/03/2026 00:00:00|", sResult);
+            Assert.Contains("|211|T-2|", sResult);
+        }
+
+        /// <summary>
+        /// An additional report of the projects P-1 and P-2 of type Count (1) or Date (0), the task and document levels, and on each
+        /// project a task with the stage IFR of its rule of credit (project 1: planned 2026-02-01, done 2026-02-03; the task's document went
+        /// out in transmittals 7 and 8 (TR-8 the latest)).
+        /// </summary>
+        private void AddAdditionalReport(string sName, int iType)
+        {
+            AddProjects();
+            db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN) VALUES (1, N'" + sName + "', 1, N'bob', 4, 0)",
+                       "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, FIELD_ID) VALUES (1, 1, N'1,2', N'P-1,P-2', 4, 10), (1, 43, N'" + iType + "', N'x', 4, 4)",
+                       "INSERT INTO LEVEL_MASTER (LEVEL_NUMBER, OBJECT, LEVEL_FIELD_NAME, LEVEL_NAME) VALUES (1, 0, N'DOC_TYPE_CODE', N'Type'), (1, 1, N'TASK_CODE', N'Code')",
+                       "INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (10, 1), (20, 2)",
+                       "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, TASK_CODE, WF_TEAM_ID, DOC_NO, PLAN_START_DATE, PLAN_FINISH_DATE) VALUES (111, 10, N'T-1', 1, N'D-111', '2026-01-05', '2026-02-01')",
+                       "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, TASK_CODE, WF_TEAM_ID, PLAN_START_DATE, FORECAST_START_DATE, ACT_START_DATE) VALUES (211, 20, N'T-2', 1, '2026-01-05', '2026-01-06', '2026-01-07')",
+                       "INSERT INTO WF_TEAM_STAGE_DET (STAGE_ID, WF_TEAM_ID, STAGE_NAME, STAGE_TYPE) VALUES (1, 1, N'REVIEW', 1)",
+                       "INSERT INTO ORDER_RULE_SET_MSTR (RULE_SET_ID, ORDER_ID) VALUES (4, 1), (5, 2)",
+                       "INSERT INTO ORDER_RULE (RULE_ID, RULE_SET_ID, RULE_DESCRIPTION, SL_NO, COMPLETION_PERCENTAGE_RULE) VALUES (41, 4, N'IFR', 1, 50), (51, 5, N'IFR', 1, 50)",
+                       "INSERT INTO ORDER_RULE_DTLS (RULE_ID, ATTRIBUTE_ID, ATTRIBUTE_VALUE) VALUES (41, 2, N'REVIEW'), (51, 2, N'REVIEW')",
+                       "INSERT INTO WBS_TASK_RULE_SET (TASK_ID, RULE_SET_ID) VALUES (111, 4), (211, 5)",
+                       "INSERT INTO WBS_TASK_RULES (TASK_ID, TASK_REV_NO, SL_NO, RULE_DESCRIPTION, FORECAST_FINISH_DATE, ACT_FINISH_DATE) VALUES (111, 0, 1, N'IFR', '2026-02-01', '2026-02-03')",
+                       "INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, APP_STAT_CODE, CLIENT_REF) VALUES (5, N'D-111', N'A', N'C-5')",
+                       "INSERT INTO TRANSMITTAL_MST (TRANS_ID, TRANS_REF_NO, RELEASED_ON) VALUES (7, N'TR-7', '2026-01-10'), (8, N'TR-8', '2026-02-10')",
+                       "INSERT INTO TRANS_DOC_DET (TRANS_ID, IDOC_ID) VALUES (7, 5), (8, 5)");
+        }
+
         /// <summary>Two projects of client C1 (P-1 "First", P-2 "Second"), and ann's rights to run and view reports.</summary>
         private void AddProjects()
         {

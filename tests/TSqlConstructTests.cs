@@ -58,17 +58,19 @@ namespace Reports.Tests
         }
 
         [Fact]
-        public void APPLY_picks_each_outer_rows_own_rows_and_unturnable_forms_fail_naming_it()
+        public void APPLY_picks_each_outer_rows_own_rows_also_with_outer_items_and_unturnable_forms_fail_naming_it()
         {
             db.Execute("INSERT INTO WBS_DETAILS (TASK_ID, PARENT_ID) VALUES (1, 0)", "INSERT INTO WBS_DETAILS (TASK_ID, PARENT_ID) VALUES (2, 0)",
                        "INSERT INTO REPORT_HIDDEN (REPORT_ID, LOGIN_NAME) VALUES (1, N'ann')", "INSERT INTO REPORT_HIDDEN (REPORT_ID, LOGIN_NAME) VALUES (1, N'bob')");
             DataTable t = db.Query("SELECT W.TASK_ID, H.LOGIN_NAME FROM WBS_DETAILS W OUTER APPLY (SELECT TOP 1 RH.LOGIN_NAME FROM REPORT_HIDDEN RH " +
                                    "WHERE RH.REPORT_ID = W.TASK_ID ORDER BY RH.LOGIN_NAME DESC) H ORDER BY W.TASK_ID");
             Assert.Equal(new object[] { "bob", DBNull.Value }, Column(t, 1));
-            Assert.Single(db.Query("SELECT W.TASK_ID FROM WBS_DETAILS W CROSS APPLY (SELECT TOP 1 RH.LOGIN_NAME FROM REPORT_HIDDEN RH WHERE RH.REPORT_ID = W.TASK_ID) H").Rows);
+            t = db.Query("SELECT D.* FROM (SELECT TASK_ID, PARENT_ID FROM WBS_DETAILS) W CROSS APPLY (SELECT TOP 1 W.TASK_ID, RH.LOGIN_NAME, W.PARENT_ID + 5 P " +
+                         "FROM REPORT_HIDDEN RH WHERE RH.REPORT_ID = W.TASK_ID ORDER BY RH.LOGIN_NAME) D");
+            Assert.Equal(new object[] { 1, "ann", 5 }, new[] { "TASK_ID", "LOGIN_NAME", "P" }.Select(c => t.Rows.Cast<DataRow>().Single()[c]).ToArray());
             DataSet oDs = null;
             string sErr = string.Empty;
-            Assert.Equal(-1, db.Tools.GetData(db.Tools.Native, new[] { "*,SELECT D.* FROM WBS_DETAILS W CROSS APPLY (SELECT TOP 1 W.TASK_ID, RH.LOGIN_NAME FROM REPORT_HIDDEN RH WHERE RH.REPORT_ID = W.TASK_ID) D" }, ref oDs, ref sErr));
+            Assert.Equal(-1, db.Tools.GetData(db.Tools.Native, new[] { "*,SELECT D.* FROM WBS_DETAILS W CROSS APPLY (SELECT TOP 1 X.REPORT_ID FROM (SELECT REPORT_ID FROM REPORT_HIDDEN) X) D" }, ref oDs, ref sErr));
             Assert.Contains("APPLY", sErr);
         }
     }

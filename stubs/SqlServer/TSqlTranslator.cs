@@ -174,6 +174,7 @@ namespace SqlServerStandIn
                 o.Add(x);
             }
             SelectAliases(o);
+            OrderByNames(o);
             ApplyTop(o);
             return Join(o);
         }
@@ -337,8 +338,9 @@ namespace SqlServerStandIn
         /// <summary>
         /// CROSS / OUTER APPLY (SELECT [TOP n] list FROM tables [WHERE w] [ORDER BY o]) X, which SQLite lacks, becomes
         /// [LEFT] JOIN (SELECT list, the rows' rowids FROM tables) X ON X's rowids IN (SELECT rowids FROM tables WHERE w ORDER BY o LIMIT n):
-        /// the correlated WHERE picks the same rows for each outer row. A subquery of UNIONs reads no outer row and is
-        /// joined as it is. Other forms fail naming the construct.
+        /// the correlated WHERE picks the same rows for each outer row. An item of the list that reads the outer query is
+        /// taken out of the subquery: X.name becomes that item and X.* gets it added. A subquery of UNIONs reads no outer
+        /// row and is joined as it is. Other forms fail naming the construct.
         /// </summary>
         private static void Apply(List<Token> t)
         {
@@ -353,6 +355,7 @@ namespace SqlServerStandIn
                 int iAlias = iClose + 1 < t.Count && t[iClose + 1].Is("AS") ? iClose + 2 : iClose + 1;
                 Token oAlias = t[iAlias];
                 List<Token> oJoin;
+                List<KeyValuePair<Token, List<Token>>> oOuterItems = new List<KeyValuePair<Token, List<Token>>>();
                 if (TopLevel(oInner, "UNION") >= 0)
                 {
                     oJoin = TokenizeWords(bOuter ? "LEFT JOIN (" : "CROSS JOIN (");
@@ -363,14 +366,42 @@ namespace SqlServerStandIn
                 }
                 else
                 {
-                    oJoin = ApplyJoin(oInner, oAlias, bOuter);
+                    oJoin = ApplyJoin(oInner, oAlias, bOuter, oOuterItems);
                 }
                 t.RemoveRange(i - 1, iAlias - i + 2);
                 t.InsertRange(i - 1, oJoin);
+                if (oOuterItems.Count > 0) OuterItems(t, i - 1, oJoin.Count, oAlias, oOuterItems);
             }
         }
 
-        private static List<Token> ApplyJoin(List<Token> oInner, Token oAlias, bool bOuter)
+        /// <summary>Outside the join at [iJoin, iJoin + iCount): X.* gets the APPLY's items that read the outer query added, X.name becomes its item.</summary>
+        private static void OuterItems(List<Token> t, int iJoin, int iCount, Token oAlias, List<KeyValuePair<Token, List<Token>>> oItems)
+        {
+            List<Token> o = new List<Token>();
+            for (int k = 0; k < t.Count; k++)
+            {
+                bool bRef = (k < iJoin || k >= iJoin + iCount) && k + 2 < t.Count && t[k + 1].Is(".") && string.Equals(t[k].Text, oAlias.Text, StringComparison.OrdinalIgnoreCase);
+                List<Token> oItem = bRef ? oItems.Where(x => string.Equals(Unquoted(x.Key), Unquoted(t[k + 2]), StringComparison.OrdinalIgnoreCase)).Select(x => x.Value).FirstOrDefault() : null;
+                if (bRef && t[k + 2].Is("*"))
+                {
+                    o.AddRange(t.GetRange(k, 3));
+                    foreach (KeyValuePair<Token, List<Token>> x in oItems)
+                    {
+                        o.Add(new Token(TokenKind.Symbol, ","));
+                        o.AddRange(x.Value);
+                        o.Add(new Token(TokenKind.Word, "AS"));
+                        o.Add(x.Key);
+                    }
+                }
+                else if (oItem != null) o.AddRange(oItem.Count > 3 ? TokenizeWords("(").Concat(oItem).Concat(TokenizeWords(")")) : oItem);
+                else { o.Add(t[k]); continue; }
+                k += 2;
+            }
+            t.Clear();
+            t.AddRange(o);
+        }
+
+        private static List<Token> ApplyJoin(List<Token> oInner, Token oAlias, bool bOuter, List<KeyValuePair<Token, List<Token>>> oOuterItems)
         {
             string sForm = "The SQL Server stand-in cannot turn this " + (bOuter ? "OUTER" : "CROSS") + " APPLY into SQLite: ";
             if (oInner.Count == 0 || !oInner[0].Is("SELECT")) throw new StandInException(sForm + "its subquery is no SELECT.");
@@ -402,16 +433,29 @@ namespace SqlServerStandIn
                 if (a < oTables.Count && oTables[a].Is("AS")) a++;
                 oAliases.Add(a < oTables.Count && (oTables[a].Kind == TokenKind.Word || oTables[a].Kind == TokenKind.Quoted) && !JoinWords.Contains(oTables[a].Text) ? oTables[a].Text : oTables[a - 1].Text);
             }
-            List<Token> oList = oInner.GetRange(iList, iFrom - iList);
-            for (int k = 0; k + 1 < oList.Count; k++)
-                if (oList[k + 1].Is(".") && (oList[k].Kind == TokenKind.Word || oList[k].Kind == TokenKind.Quoted) && !oAliases.Contains(oList[k].Text, StringComparer.OrdinalIgnoreCase))
-                    throw new StandInException(sForm + "its select list reads the outer query.");
+            // the select list, each item followed by a comma, less the items that read the outer query (kept with their names)
+            List<Token> oList = new List<Token>(), oItem = new List<Token>();
+            for (int k = iList, iDepth = 0; k <= iFrom; k++)
+            {
+                if (oInner[k].Is("(")) iDepth++;
+                if (oInner[k].Is(")")) iDepth--;
+                if (k < iFrom && !(iDepth == 0 && oInner[k].Is(","))) { oItem.Add(oInner[k]); continue; }
+                int n = oItem.Count;
+                bool bReadsOuter = Enumerable.Range(0, Math.Max(0, n - 1)).Any(a => oItem[a + 1].Is(".") && (oItem[a].Kind == TokenKind.Word || oItem[a].Kind == TokenKind.Quoted)
+                    && !oAliases.Contains(oItem[a].Text, StringComparer.OrdinalIgnoreCase));
+                bool bAlias = n > 2 && IsColumn(oItem[n - 1]) && (oItem[n - 2].Is("AS") || !(oItem[n - 2].Kind == TokenKind.Symbol && !oItem[n - 2].Is(")")));
+                if (!bReadsOuter) oList.AddRange(oItem.Concat(TokenizeWords(",")));
+                else if (bAlias) oOuterItems.Add(new KeyValuePair<Token, List<Token>>(oItem[n - 1], oItem.GetRange(0, oItem[n - 2].Is("AS") ? n - 2 : n - 1)));
+                else if (n > 2 && oItem[n - 2].Is(".")) oOuterItems.Add(new KeyValuePair<Token, List<Token>>(oItem[n - 1], oItem));
+                else throw new StandInException(sForm + "an item of its select list reads the outer query and has no name.");
+                oItem = new List<Token>();
+            }
             StringBuilder sbKeys = new StringBuilder(), sbNamed = new StringBuilder(), sbOuter = new StringBuilder();
             for (int k = 0; k < oAliases.Count; k++)
             {
                 string sSep = k == 0 ? "" : ", ";
                 sbKeys.Append(sSep).Append(oAliases[k]).Append(".rowid");
-                sbNamed.Append(", ").Append(oAliases[k]).Append(".rowid AS TSQL_R").Append(k);
+                sbNamed.Append(sSep).Append(oAliases[k]).Append(".rowid AS TSQL_R").Append(k);
                 sbOuter.Append(sSep).Append(oAlias.Text).Append(".TSQL_R").Append(k);
             }
             List<Token> oJoin = TokenizeWords(bOuter ? "LEFT JOIN ( SELECT" : "JOIN ( SELECT");
@@ -511,6 +555,59 @@ namespace SqlServerStandIn
                 o.Insert(iEnd - 2, new Token(TokenKind.Word, "AS"));
                 o.Insert(iEnd - 1, oName);
             }
+        }
+
+        /// <summary>
+        /// ORDER BY name: SQL Server takes it as the select-list item Q.name, SQLite only as an AS name (else as a column of the
+        /// tables, which may be ambiguous), so an item Q.name without AS that ORDER BY names gets AS name.
+        /// </summary>
+        private static void OrderByNames(List<Token> o)
+        {
+            for (int i = 1; i + 2 < o.Count; i++)
+            {
+                if (!o[i].Is("ORDER") || !o[i + 1].Is("BY")) continue;
+                int iSelect = i - 1, iFrom = -1;
+                for (int iDepth = 0; iSelect >= 0 && iDepth >= 0 && !(iDepth == 0 && o[iSelect].Is("SELECT")); iSelect--)
+                {
+                    if (o[iSelect].Is(")")) iDepth++;
+                    else if (o[iSelect].Is("(")) iDepth--;
+                    else if (iDepth == 0 && o[iSelect].Is("FROM")) iFrom = iSelect;
+                }
+                if (iSelect < 0 || !o[iSelect].Is("SELECT") || iFrom < 0) continue;
+                for (int k = i + 2; k < o.Count; k++)
+                {
+                    int iEnd = k;
+                    for (int iDepth = 0; iEnd < o.Count; iEnd++)
+                    {
+                        if (o[iEnd].Is("(")) iDepth++;
+                        else if (o[iEnd].Is(")") && --iDepth < 0) break;
+                        else if (iDepth == 0 && (o[iEnd].Is(",") || o[iEnd].Is("LIMIT"))) break;
+                    }
+                    int n = iEnd - k - (o[iEnd - 1].Is("ASC") || o[iEnd - 1].Is("DESC") ? 1 : 0);
+                    if (n == 1 && IsColumn(o[k]) && NameItem(o, iSelect, iFrom, o[k])) { iEnd += 2; iFrom += 2; }
+                    if (iEnd >= o.Count || !o[iEnd].Is(",")) break;
+                    k = iEnd;
+                }
+            }
+        }
+
+        /// <summary>Gives the item Q.name of the select list at (iSelect, iFrom) the name AS name, unless an item has that name already.</summary>
+        private static bool NameItem(List<Token> o, int iSelect, int iFrom, Token oName)
+        {
+            Func<Token, bool> bSame = x => string.Equals(Unquoted(x), Unquoted(oName), StringComparison.OrdinalIgnoreCase);
+            int iItem = -1;
+            for (int a = iSelect + 1, iDepth = 0; a < iFrom; a++)
+            {
+                if (o[a].Is("(")) iDepth++;
+                else if (o[a].Is(")")) iDepth--;
+                else if (iDepth == 0 && bSame(o[a]) && !o[a - 1].Is(".")) return false;
+                else if (iItem < 0 && iDepth == 0 && a + 3 <= iFrom && (o[a - 1].Is(",") || o[a - 1].Is("SELECT") || o[a - 1].Is("DISTINCT")) && IsColumn(o[a])
+                         && o[a + 1].Is(".") && bSame(o[a + 2]) && (a + 3 == iFrom || o[a + 3].Is(",")))
+                    iItem = a + 3;
+            }
+            if (iItem < 0) return false;
+            o.InsertRange(iItem, new[] { new Token(TokenKind.Word, "AS"), oName });
+            return true;
         }
 
         /// <summary>Whether the comma at i separates items of a SELECT list (at the same depth, after SELECT, before FROM).</summary>
