@@ -192,12 +192,9 @@ namespace Reports.CustomReports
             else
             {
                 List<string> sNames = new List<string>();
-                foreach (string sPart in sValue.Split(','))
+                foreach (string sItem in global::Search.SelectionList.ParseList(sValue))
                 {
-                    string sItem = sPart.Trim().Trim('\'');
                     long lId;
-                    if (sItem.Length == 0)
-                        continue;
                     sNames.Add(sName + "_" + sNames.Count);
                     oParameters.Add(sNames[sNames.Count - 1], long.TryParse(sItem, NumberStyles.Integer, CultureInfo.InvariantCulture, out lId) ? (object)lId : sItem);
                 }

@@ -248,21 +248,19 @@ namespace SqlServerStandIn
             if (t[s].Is("(") && Matching(t, s) == e) return DateExpression(t, s + 1, e - 1, oDateColumn);
             if (t[s].Is("CASE") && t[e].Is("END"))
             {
-                for (int k = s + 1, iDepth = 0, iCase = 0; k < e; k++)
+                // each result (after THEN or ELSE, up to the next WHEN, ELSE or the END) at the CASE's own level
+                for (int k = s + 1, iDepth = 0, iCase = 0, iResult = -1; k <= e; k++)
                 {
-                    if (t[k].Is("(")) iDepth++;
+                    if (iDepth == 0 && iCase == 0 && (t[k].Is("WHEN") || t[k].Is("ELSE") || k == e))
+                    {
+                        if (iResult >= 0 && k > iResult && DateExpression(t, iResult, k - 1, oDateColumn)) return true;
+                        iResult = t[k].Is("ELSE") ? k + 1 : -1;
+                    }
+                    else if (iDepth == 0 && iCase == 0 && t[k].Is("THEN")) iResult = k + 1;
+                    else if (t[k].Is("(")) iDepth++;
                     else if (t[k].Is(")")) iDepth--;
                     else if (t[k].Is("CASE")) iCase++;
                     else if (t[k].Is("END")) iCase--;
-                    else if (iDepth == 0 && iCase == 0 && (t[k].Is("THEN") || t[k].Is("ELSE")))
-                    {
-                        int iEnd = k + 1;
-                        for (int d = 0, c = 0; iEnd < e && !(d == 0 && c == 0 && (t[iEnd].Is("WHEN") || t[iEnd].Is("ELSE"))); iEnd++)
-                        {
-                            if (t[iEnd].Is("(")) d++; else if (t[iEnd].Is(")")) d--; else if (t[iEnd].Is("CASE")) c++; else if (t[iEnd].Is("END")) c--;
-                        }
-                        if (iEnd > k + 1 && DateExpression(t, k + 1, iEnd - 1, oDateColumn)) return true;
-                    }
                 }
                 return false;
             }
