@@ -392,11 +392,11 @@ namespace Reports.CustomReports
                     }
                     if (!strStageColumns.Equals(string.Empty))
                     {
-                        strStageColumns = strStageColumns.Substring(0, strStageColumns.Length - 1);
+                        strStageColumns = strStageColumns.TrimEnd(',');
                     }
                     if (!test2.Equals(string.Empty))
                     {
-                        test2 = test2.Substring(0, test2.Length - 1);
+                        test2 = test2.TrimEnd(',');
                     }
 
                     DateReport(ref oDs, iTemplate_ID, strStageColumns, test2, lblCountryID, FlagYellowMark, FlagO, FlagRedMark, lblToDate, lsWFTeamId,
