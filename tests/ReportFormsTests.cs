@@ -233,6 +233,30 @@ namespace Reports.Tests
             Assert.Contains("|01/01/1900 13:00:00|", sResult);
         }
 
+        [Fact]
+        public void A_resources_report_without_a_report_name_lists_a_login_with_an_apostrophe_and_its_dates_without_milliseconds()
+        {
+            AddResources();
+            db.Tools.LoginName = "ann";
+            Shared.Tools oTools = db.Tools;
+            System.Data.DataSet oDs = db.Query("SELECT RP.*, V.VIEW_NAME FROM REPORT_PARAMETERS RP INNER JOIN REPORT_CONFIG_VIEW V ON V.VIEW_ID = RP.VIEW_ID").DataSet;
+            string sResult = null;
+            FormDriver oDriver = FormDriver.Run(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1), f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            Assert.Contains("|o'neil|", sResult);
+            Assert.Contains("|05 Jan 2026 00:00:00|", sResult);
+            Assert.DoesNotContain(":000|", sResult);
+        }
+
+        /// <summary>The resources report "Team" of project P-1, whose resource o'neil (valid from 2026-01-05) has no group on it.</summary>
+        private void AddResources()
+        {
+            AddNativeReport(1, "Team", 0);
+            AddProjects();
+            db.Execute("UPDATE REPORT_PARAMETERS SET REPORT_TYPE = 3", "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, VALID_FROM) VALUES (N'o''neil', N'O''Neil', '2026-01-05')",
+                       "INSERT INTO ORDER_RESOURCES (ORDER_ID, LOGIN_NAME, BUDGETED_DURATION) VALUES (1, N'o''neil', 8)");
+        }
+
         /// <summary>The timesheet report "Hours" of project P-1 and discipline MEC, as Configure New saves it; task Design of P-1 budgets ann (MEC) 8 h,
         /// bob (ELE) 5 h and cy (MEC) 3 h; logs r1, r2 of ann and r3 of bob on it (activity 1), r4 of ann on no project (activity 2).</summary>
         private void AddTimeLogs()

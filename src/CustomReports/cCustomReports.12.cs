@@ -183,7 +183,7 @@ namespace Reports.CustomReports
 
                                     slogin_name = oSubRow["LOGIN_NAME"].ToString();
                                     oResultDS.Tables[0].ImportRow(oSubRow);
-                                    oResDs.Tables[0].DefaultView.RowFilter = "LOGIN_NAME='" + slogin_name + "' and ORDER_ID= " + Convert.ToInt32(oSubRow["ORDER_ID"].ToString());
+                                    oResDs.Tables[0].DefaultView.RowFilter = "LOGIN_NAME='" + oTools.CompileSQL(slogin_name) + "' and ORDER_ID= " + Convert.ToInt32(oSubRow["ORDER_ID"].ToString());
                                     DataTable dtdisp = oResDs.Tables[0].DefaultView.ToTable();
                                     dtdisp.DefaultView.Sort = "GROUP_DESC";
                                     dtRole = dtdisp.DefaultView.ToTable();
@@ -209,7 +209,7 @@ namespace Reports.CustomReports
                                             }
                                         }
                                     }
-                                    DataRow[] dRowsdisp = oResultDS.Tables[0].Select("LOGIN_NAME='" + slogin_name + "'");
+                                    DataRow[] dRowsdisp = oResultDS.Tables[0].Select("LOGIN_NAME='" + oTools.CompileSQL(slogin_name) + "'");
                                     dRowsdisp[0]["GROUP_DESC"] = sgroup_name;
                                     dRowsdisp[0]["DISPLN_NAME"] = sdispname;
 
@@ -226,7 +226,7 @@ namespace Reports.CustomReports
                                     {
                                         oResultDS.Tables[0].ImportRow(oSubRow);
                                         i_ORDER_ID = Convert.ToInt32(oSubRow["ORDER_ID"].ToString());
-                                        oResDs.Tables[0].DefaultView.RowFilter = "LOGIN_NAME='" + oSubRow["LOGIN_NAME"].ToString() + "' and ORDER_ID= " + Convert.ToInt32(oSubRow["ORDER_ID"].ToString());
+                                        oResDs.Tables[0].DefaultView.RowFilter = "LOGIN_NAME='" + oTools.CompileSQL(oSubRow["LOGIN_NAME"].ToString()) + "' and ORDER_ID= " + Convert.ToInt32(oSubRow["ORDER_ID"].ToString());
                                         DataTable dtdisp = oResDs.Tables[0].DefaultView.ToTable();
                                         dtdisp.DefaultView.Sort = "GROUP_DESC";
                                         dtRole = dtdisp.DefaultView.ToTable();
@@ -252,7 +252,7 @@ namespace Reports.CustomReports
                                                 }
                                             }
                                         }
-                                        DataRow[] dRowsdisp = oResultDS.Tables[0].Select("LOGIN_NAME='" + oSubRow["LOGIN_NAME"].ToString() + "' and ORDER_ID=" + i_ORDER_ID);
+                                        DataRow[] dRowsdisp = oResultDS.Tables[0].Select("LOGIN_NAME='" + oTools.CompileSQL(oSubRow["LOGIN_NAME"].ToString()) + "' and ORDER_ID=" + i_ORDER_ID);
                                         dRowsdisp[0]["GROUP_DESC"] = sgroup_name;
                                         dRowsdisp[0]["DISPLN_NAME"] = sdispname;
 
@@ -275,11 +275,11 @@ namespace Reports.CustomReports
                             string sGrpDes = string.Empty;
                             string sLogin = string.Empty;
                             string sOrder_id = string.Empty;
-                            if (oResDs.Tables.Count > 1 && oResDs.Tables[1].Rows.Count > 0)
+                            if (oResultDS.Tables[0].Rows.Count > 0)
                             {
                                 foreach (DataRow oRow in oResultDS.Tables[0].Rows)
                                 {
-                                    if (!sLogin.Equals(oRow["LOGIN_NAME"].ToString()) || !sOrderId.Equals(oRow["ORDER_ID"].ToString()))
+                                    if (oResDs.Tables.Count > 1 && (!sLogin.Equals(oRow["LOGIN_NAME"].ToString()) || !sOrderId.Equals(oRow["ORDER_ID"].ToString())))
                                     {
                                         DataRow[] dRows = oResDs.Tables[1].Select("LOGIN_NAME='" + oTools.CompileSQL(oRow["LOGIN_NAME"].ToString()) + "' AND ORDER_ID='" + oRow["ORDER_ID"].ToString() + "'");
                                         if (dRows != null)
@@ -399,6 +399,10 @@ namespace Reports.CustomReports
                                      " USER_MSTR ON USER_MSTR.LOGIN_NAME = ORDER_RES_GROUP.LOGIN_NAME " +
                                      " WHERE USER_MSTR.LOGIN_NAME IN (" + sUser + ")";
                         iRslt = oTools.GetData(oTools.Native, sTables, ref oResDs, ref sMsg);
+                        if (iRslt != 1)
+                        {
+                            MessageBox.Show(sMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
                         if (iRslt == 1)
                         {
                             if (!(oResDs.Tables[0].Rows.Count > 0))
@@ -439,7 +443,7 @@ namespace Reports.CustomReports
                                     sLogin = oSubRow["LOGIN_NAME"].ToString();
                                     oResultDs.Tables[0].DefaultView.Sort = "GROUP_CODE";
                                     dt = oResultDs.Tables[0].DefaultView.ToTable();
-                                    DataRow[] dRows = dt.Select("LOGIN_NAME='" + sLogin + "'");
+                                    DataRow[] dRows = dt.Select("LOGIN_NAME='" + oTools.CompileSQL(sLogin) + "'");
 
                                     foreach (DataRow dr in dRows)
                                     {
@@ -465,7 +469,7 @@ namespace Reports.CustomReports
                                     dRows = null;
                                     oResultDs.Tables[0].DefaultView.Sort = "ORDER_NO";
                                     dt = oResultDs.Tables[0].DefaultView.ToTable();
-                                    dRows = dt.Select("LOGIN_NAME='" + sLogin + "'");
+                                    dRows = dt.Select("LOGIN_NAME='" + oTools.CompileSQL(sLogin) + "'");
                                     if (dRows.Length > 0)
                                     {
                                         dRow = oSubResultDs.Tables[0].NewRow();
@@ -587,6 +591,14 @@ namespace Reports.CustomReports
                                 }
                             }
 
+                            //To dispaly data in the selected order
+                            if (sColumn.Length > 0)
+                            {
+                                oSubResultDs.Tables[0].DefaultView.Sort = sColumn.ToString();
+                                DataTable dt1 = oSubResultDs.Tables[0].DefaultView.ToTable();
+                                oSubResultDs = new DataSet();
+                                oSubResultDs.Tables.Add(dt1);
+                            }
                             if (oSubResultDs != null && oSubResultDs.Tables.Count > 0 && oSubResultDs.Tables[0].Rows.Count > 0)
                             {
                                 oSubResultDs.Tables[0].Columns.Add(new DataColumn("REPORT_AS_ON", typeof(DateTime)));
@@ -597,14 +609,6 @@ namespace Reports.CustomReports
                             #endregion "step3"
                             if (oSubResultDs != null && oSubResultDs.Tables.Count > 0)
                             {
-                                //To dispaly data in the selected order
-                                if (sColumn.Length > 0)
-                                {
-                                    oSubResultDs.Tables[0].DefaultView.Sort = sColumn.ToString();
-                                    DataTable dt1 = oSubResultDs.Tables[0].DefaultView.ToTable();
-                                    oSubResultDs = new DataSet();
-                                    oSubResultDs.Tables.Add(dt1);
-                                }
                                 oSubResultDs.Tables[0].Columns.Add(new DataColumn("VIEW_NAME", typeof(string)));
                                 oSubResultDs.Tables[0].Columns.Add(new DataColumn("REPORT_TYPE", typeof(int)));
                                 if (oDs.Tables[0].Columns.Contains("VIEW_NAME"))
