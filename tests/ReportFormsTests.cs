@@ -234,6 +234,16 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void Show_Report_of_a_resources_report_lists_a_login_with_an_apostrophe_and_its_dates_without_milliseconds()
+        {
+            AddResources();
+            string sResult = ShowReport("Team");
+            Assert.Contains("|o'neil|", sResult);
+            Assert.Contains("|05 Jan 2026 00:00:00|", sResult);
+            Assert.DoesNotContain(":000|", sResult);
+        }
+
+        [Fact]
         public void A_resources_report_without_a_report_name_lists_a_login_with_an_apostrophe_and_its_dates_without_milliseconds()
         {
             AddResources();

@@ -171,7 +171,7 @@ namespace Reports.CustomReports
                                     strLoginName = oRow["LOGIN_NAME"].ToString();
                                     oFilteredDataSet.Tables[0].ImportRow(oRow);
 
-                                    oRetDs.Tables[0].DefaultView.RowFilter = "LOGIN_NAME='" + strLoginName + "' and ORDER_ID= " + Convert.ToInt32(oRow["ORDER_ID"].ToString());
+                                    oRetDs.Tables[0].DefaultView.RowFilter = "LOGIN_NAME='" + oTools.CompileSQL(strLoginName) + "' and ORDER_ID= " + Convert.ToInt32(oRow["ORDER_ID"].ToString());
                                     DataTable dtTemp1 = oRetDs.Tables[0].DefaultView.ToTable();
                                     dtTemp1.DefaultView.Sort = "GROUP_DESC";
                                     dtTempUnique = dtTemp1.DefaultView.ToTable();
@@ -208,7 +208,7 @@ namespace Reports.CustomReports
                                         }
                                     }
 
-                                    DataRow[] oRowUp = oFilteredDataSet.Tables[0].Select("LOGIN_NAME='" + strLoginName + "'");
+                                    DataRow[] oRowUp = oFilteredDataSet.Tables[0].Select("LOGIN_NAME='" + oTools.CompileSQL(strLoginName) + "'");
                                     oRowUp[0]["GROUP_DESC"] = strUser_ID;
                                     oRowUp[0]["DISPLN_NAME"] = strDisciplines; //For DISCIPLINE
                                     strDisciplines = string.Empty;//For DISCIPLINE
@@ -224,7 +224,7 @@ namespace Reports.CustomReports
                                     {
                                         oFilteredDataSet.Tables[0].ImportRow(oRow);
                                         iOrder_ID = Convert.ToInt32(oRow["ORDER_ID"].ToString());
-                                        oRetDs.Tables[0].DefaultView.RowFilter = "LOGIN_NAME='" + oRow["LOGIN_NAME"].ToString() + "' and ORDER_ID= " + Convert.ToInt32(oRow["ORDER_ID"].ToString());
+                                        oRetDs.Tables[0].DefaultView.RowFilter = "LOGIN_NAME='" + oTools.CompileSQL(oRow["LOGIN_NAME"].ToString()) + "' and ORDER_ID= " + Convert.ToInt32(oRow["ORDER_ID"].ToString());
                                         DataTable dtTemp1 = oRetDs.Tables[0].DefaultView.ToTable();
                                         dtTemp1.DefaultView.Sort = "GROUP_DESC";
                                         dtTempUnique = dtTemp1.DefaultView.ToTable();
@@ -262,7 +262,7 @@ namespace Reports.CustomReports
                                         }
 
 
-                                        DataRow[] oRowUp = oFilteredDataSet.Tables[0].Select("LOGIN_NAME='" + oRow["LOGIN_NAME"].ToString() + "' and ORDER_ID=" + iOrder_ID);
+                                        DataRow[] oRowUp = oFilteredDataSet.Tables[0].Select("LOGIN_NAME='" + oTools.CompileSQL(oRow["LOGIN_NAME"].ToString()) + "' and ORDER_ID=" + iOrder_ID);
                                         oRowUp[0]["GROUP_DESC"] = strUser_ID;
                                         oRowUp[0]["DISPLN_NAME"] = strDisciplines;//For DISCIPLINE
                                         strDisciplines = string.Empty;//For DISCIPLINE
@@ -287,12 +287,12 @@ namespace Reports.CustomReports
                             string strOrderIdTemp = string.Empty;
 
                             // to incorporate the date format
-                            if (oRetDs.Tables.Count > 1 && oRetDs.Tables[1].Rows.Count > 0)
+                            if (oFilteredDataSet.Tables[0].Rows.Count > 0)
                             {
                                 //for Roles
                                 foreach (DataRow oRow in oFilteredDataSet.Tables[0].Rows)
                                 {
-                                    if (strLoginNameTemp != oRow["LOGIN_NAME"].ToString() || strOrderIdTemp != oRow["ORDER_ID"].ToString())
+                                    if (oRetDs.Tables.Count > 1 && (strLoginNameTemp != oRow["LOGIN_NAME"].ToString() || strOrderIdTemp != oRow["ORDER_ID"].ToString()))
                                     {
                                         DataRow[] dr = oRetDs.Tables[1].Select("LOGIN_NAME='" + oTools.CompileSQL(oRow["LOGIN_NAME"].ToString()) + "' AND " +
                                                                                 "ORDER_ID='" + oRow["ORDER_ID"].ToString() + "'");
@@ -410,6 +410,10 @@ namespace Reports.CustomReports
                                                 " WHERE USER_MSTR.LOGIN_NAME IN (" + sUsers + ")";
 
                             iRetValue = oTools.GetData(oTools.Native, sParameterName, ref oRetDs, ref sMessage);
+                            if (iRetValue != 1)
+                            {
+                                MessageBox.Show(sMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            }
 
                             if (iRetValue == 1)
                             {
@@ -455,7 +459,7 @@ namespace Reports.CustomReports
                                         oFilteredDataSetTemp.Tables[0].DefaultView.Sort = "GROUP_CODE";
                                         dtTempUnique = oFilteredDataSetTemp.Tables[0].DefaultView.ToTable();
 
-                                        DataRow[] dr = dtTempUnique.Select("LOGIN_NAME='" + strLoginName + "'");
+                                        DataRow[] dr = dtTempUnique.Select("LOGIN_NAME='" + oTools.CompileSQL(strLoginName) + "'");
                                         foreach (DataRow orw in dr)
                                         {
                                             if (!orw["GP_DESC"].ToString().Equals(strGroup.ToString()))
@@ -483,7 +487,7 @@ namespace Reports.CustomReports
                                         oFilteredDataSetTemp.Tables[0].DefaultView.Sort = "ORDER_NO";
                                         dtTempUnique = oFilteredDataSetTemp.Tables[0].DefaultView.ToTable();
 
-                                        dr= dtTempUnique.Select("LOGIN_NAME='" + strLoginName + "'");
+                                        dr= dtTempUnique.Select("LOGIN_NAME='" + oTools.CompileSQL(strLoginName) + "'");
 
                                         if (dr.Length != 0)
                                         {
@@ -607,6 +611,14 @@ namespace Reports.CustomReports
                                     }
                                 }
 
+                                if (strViewName.Length > 0)
+                                {
+                                    oFilteredDataSet.Tables[0].DefaultView.Sort = strViewName.ToString();
+                                    DataTable dt = oFilteredDataSet.Tables[0].DefaultView.ToTable();
+                                    oFilteredDataSet = new DataSet();
+                                    oFilteredDataSet.Tables.Add(dt);
+                                }
+
                                 if (null != oFilteredDataSet && oFilteredDataSet.Tables.Count > 0
                                     && oFilteredDataSet.Tables[0].Rows.Count > 0)
                                 {
@@ -618,14 +630,6 @@ namespace Reports.CustomReports
 
                                 if (null != oFilteredDataSet && oFilteredDataSet.Tables.Count > 0)
                                 {
-                                    if (strViewName.Length > 0)
-                                    {
-                                        oFilteredDataSet.Tables[0].DefaultView.Sort = strViewName.ToString();
-                                        DataTable dt = oFilteredDataSet.Tables[0].DefaultView.ToTable();
-                                        oFilteredDataSet = new DataSet();
-                                        oFilteredDataSet.Tables.Add(dt);
-                                    }
-
                                     // to save view name
                                     oFilteredDataSet.Tables[0].Columns.Add(new DataColumn("VIEW_NAME", typeof(string)));
                                     oFilteredDataSet.Tables[0].Columns.Add(new DataColumn("REPORT_TYPE", typeof(int)));
