@@ -134,6 +134,36 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void A_project_report_without_a_report_name_lists_its_project_and_order_item_characteristics()
+        {
+            AddNativeReport(1, "Projects", 0);
+            AddCharacteristics();
+            db.Tools.LoginName = "ann";
+            Shared.Tools oTools = db.Tools;
+            System.Data.DataSet oDs = db.Query("SELECT RP.*, V.VIEW_NAME FROM REPORT_PARAMETERS RP INNER JOIN REPORT_CONFIG_VIEW V ON V.VIEW_ID = RP.VIEW_ID").DataSet;
+            string sResult = null;
+            FormDriver oDriver = FormDriver.Run(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1), f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            foreach (string sValue in new[] { "|North|", "|Z9|", "|Plant A|" }) Assert.Contains(sValue, sResult);
+        }
+
+        /// <summary>The projects; P-1 (geno key 5) has the characteristics Area (CHAR_10) North and Zone (CHAR_1) Z9, and its order item 11
+        /// (order type 1) the characteristic Site (CHAR_2) Plant A.</summary>
+        private void AddCharacteristics()
+        {
+            AddProjects();
+            db.Execute("INSERT INTO ORDER_TYPE_MSTR (ORDER_TYPE_ID, ORDER_TYPE_DESC) VALUES (1, N'EPC')", "INSERT INTO ORDER_TYPE (ORD_ITEM_ID, ORDER_ID, ORDER_TYPE_ID) VALUES (11, 1, 1)",
+                       "INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, TABLE_ID) VALUES (1, N'Area', 1), (2, N'Zone', 1), (3, N'Site', 1)",
+                       "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CHAR_ID, CLASS_ID) VALUES (1, 1), (2, 1), (3, 2)",
+                       "INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (CLASS_ID, FIELD_OBJECT_TYPE, OBJ_TYPE, OBJ_TYPE_ID) VALUES (1, 5, 5, 5), (2, 11, 33, 1)",
+                       "INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, FIELD_NAME, OBJECT_TYPE) VALUES (1, N'CHAR_10', 5), (2, N'CHAR_1', 5), (3, N'CHAR_2', 11)",
+                       "ALTER TABLE CUSTOM_PROJECT_CHAR_DETAILS ADD CHAR_10 NVARCHAR(50)", "ALTER TABLE CUSTOM_PROJECT_CHAR_DETAILS ADD CHAR_1 NVARCHAR(50)",
+                       "ALTER TABLE CUSTOM_OBJECT_CHAR_DETAILS ADD CHAR_2 NVARCHAR(50)",
+                       "INSERT INTO CUSTOM_PROJECT_CHAR_DETAILS (OBJECT_ID, OBJECT_TYPE, CHAR_10, CHAR_1) VALUES (1, 5, N'North', N'Z9')",
+                       "INSERT INTO CUSTOM_OBJECT_CHAR_DETAILS (OBJECT_ID, OBJECT_TYPE, CHAR_2) VALUES (11, 11, N'Plant A')");
+        }
+
+        [Fact]
         public void Show_Report_of_an_all_projects_report_lists_every_project()
         {
             AddNativeReport(1, "All projects", 0);

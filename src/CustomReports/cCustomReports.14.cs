@@ -317,7 +317,7 @@ namespace Reports.CustomReports
                                     {
                                         if (System.Convert.ToInt32(drCharMapped["TABLE_ID"]) == 1)
                                         {
-                                            if (!sProjCn.Contains(drCharMapped["FIELD_NAME"].ToString()))
+                                            if (!("," + sProjCn).Contains("," + drCharMapped["FIELD_NAME"].ToString() + ","))
                                             {
                                                 sProjCn = sProjCn + drCharMapped["FIELD_NAME"] + ",";
                                             }
@@ -328,7 +328,7 @@ namespace Reports.CustomReports
                                         }
                                         else if (System.Convert.ToInt32(drCharMapped["TABLE_ID"]) == 2)
                                         {
-                                            if (!sProjCc.Contains(drCharMapped["FIELD_NAME"].ToString()))
+                                            if (!("," + sProjCc).Contains("," + drCharMapped["FIELD_NAME"].ToString() + ","))
                                             {
                                                 sProjCc = sProjCc + drCharMapped["FIELD_NAME"] + ",";
                                             }
@@ -361,7 +361,7 @@ namespace Reports.CustomReports
                             }
                             if (!sProjTypeIds.Equals(string.Empty))
                             {
-                                DataRow[] drCharactersMappedToObject = oProjCharMappedDs.Tables[0].Select("OBJ_TYPE_ID in(" + sProjTypeIds + ") AND OBJ_TYPE=500");
+                                DataRow[] drCharactersMappedToObject = oProjCharMappedDs.Tables[0].Select("OBJ_TYPE_ID in(" + sProjTypeIds + ") AND OBJ_TYPE=33");
                                 if (drCharactersMappedToObject.Length != 0)
                                 {
 
@@ -369,7 +369,7 @@ namespace Reports.CustomReports
                                     {
                                         if (System.Convert.ToInt32(drCharMapped["TABLE_ID"]) == 1)
                                         {
-                                            if (!sOrdCn.Contains(drCharMapped["FIELD_NAME"].ToString()))
+                                            if (!("," + sOrdCn).Contains("," + drCharMapped["FIELD_NAME"].ToString() + ","))
                                             {
                                                 sOrdCn = sOrdCn + drCharMapped["FIELD_NAME"] + ",";
                                             }
@@ -380,7 +380,7 @@ namespace Reports.CustomReports
                                         }
                                         if (System.Convert.ToInt32(drCharMapped["TABLE_ID"]) == 2)
                                         {
-                                            if (!sOrdCc.Contains(drCharMapped["FIELD_NAME"].ToString()))
+                                            if (!("," + sOrdCc).Contains("," + drCharMapped["FIELD_NAME"].ToString() + ","))
                                             {
                                                 sOrdCc = sOrdCc + drCharMapped["FIELD_NAME"] + ",";
                                             }
@@ -494,6 +494,7 @@ namespace Reports.CustomReports
 
                             if ((!sOrdCn.Equals(string.Empty) || !sOrdCc.Equals(string.Empty)) && !sProjTypeIds.Equals(string.Empty))
                             {
+                                strArrSqlPdx = new string[2];
                                 if (!sOrdCn.Equals(string.Empty))
                                 {
                                     strArrSqlPdx[0] = "*,Select OBJECT_ID, " + sOrdCn + " from CUSTOM_OBJECT_CHAR_DETAILS where " +
