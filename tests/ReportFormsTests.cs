@@ -134,6 +134,15 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void Show_Report_of_a_project_report_lists_its_project_and_order_item_characteristics()
+        {
+            AddNativeReport(1, "Projects", 0);
+            AddCharacteristics();
+            string sResult = ShowReport("Projects");
+            foreach (string sValue in new[] { "|North|", "|Z9|", "|Plant A|" }) Assert.Contains(sValue, sResult);
+        }
+
+        [Fact]
         public void A_project_report_without_a_report_name_lists_its_project_and_order_item_characteristics()
         {
             AddNativeReport(1, "Projects", 0);

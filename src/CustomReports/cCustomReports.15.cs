@@ -413,7 +413,7 @@ namespace Reports.CustomReports
                                     {
                                         if (System.Convert.ToInt32(row2["TABLE_ID"]) == 1)
                                         {
-                                            if (!oMandatory_P_Cols.Contains(row2["FIELD_NAME"].ToString()))
+                                            if (!("," + oMandatory_P_Cols).Contains("," + row2["FIELD_NAME"].ToString() + ","))
                                             {
                                                 oMandatory_P_Cols = oMandatory_P_Cols + row2["FIELD_NAME"] + ",";
                                             }
@@ -424,7 +424,7 @@ namespace Reports.CustomReports
                                         }
                                         else if (System.Convert.ToInt32(row2["TABLE_ID"]) == 2)
                                         {
-                                            if (!oChar_P_Cols.Contains(row2["FIELD_NAME"].ToString()))
+                                            if (!("," + oChar_P_Cols).Contains("," + row2["FIELD_NAME"].ToString() + ","))
                                             {
                                                 oChar_P_Cols = oChar_P_Cols + row2["FIELD_NAME"] + ",";
                                             }
@@ -468,14 +468,14 @@ namespace Reports.CustomReports
                             if (!oOrderTypeIds.Equals(string.Empty))
                             {
 
-                                DataRow[] drCharMst = oDsCharMst.Tables[0].Select("OBJ_TYPE_ID in(" + oOrderTypeIds + ") AND OBJ_TYPE=500");
+                                DataRow[] drCharMst = oDsCharMst.Tables[0].Select("OBJ_TYPE_ID in(" + oOrderTypeIds + ") AND OBJ_TYPE=33");
                                 if (drCharMst.Length != 0)
                                 {
                                     foreach (DataRow row2 in drCharMst)
                                     {
                                         if (System.Convert.ToInt32(row2["TABLE_ID"]) == 1)
                                         {
-                                            if (!oMandatory_AS_P_Cols.Contains(row2["FIELD_NAME"].ToString()))
+                                            if (!("," + oMandatory_AS_P_Cols).Contains("," + row2["FIELD_NAME"].ToString() + ","))
                                             {
                                                 oMandatory_AS_P_Cols = oMandatory_AS_P_Cols + row2["FIELD_NAME"] + ",";
                                             }
@@ -490,7 +490,7 @@ namespace Reports.CustomReports
                                         if (System.Convert.ToInt32(row2["TABLE_ID"]) == 2)
                                         {
 
-                                            if (!oChar_AS_P_Cols.Contains(row2["FIELD_NAME"].ToString()))
+                                            if (!("," + oChar_AS_P_Cols).Contains("," + row2["FIELD_NAME"].ToString() + ","))
                                             {
                                                 oChar_AS_P_Cols = oChar_AS_P_Cols + row2["FIELD_NAME"] + ",";
                                             }
@@ -621,6 +621,7 @@ namespace Reports.CustomReports
 
                             if ((!oMandatory_AS_P_Cols.Equals(string.Empty) || !oChar_AS_P_Cols.Equals(string.Empty)) && !oOrderTypeIds.Equals(string.Empty))
                             {
+                                sOrToSQL = new string[2];
 
 
                                 if (!oMandatory_AS_P_Cols.Equals(string.Empty))
