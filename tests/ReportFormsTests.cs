@@ -306,6 +306,22 @@ namespace Reports.Tests
                        "INSERT INTO ORDER_RESOURCES (ORDER_ID, LOGIN_NAME, BUDGETED_DURATION) VALUES (1, N'o''neil', 8)");
         }
 
+        [Fact]
+        public void A_timesheet_without_a_report_name_lists_each_log_with_its_own_date_and_the_period_on_its_first_row()
+        {
+            AddTimeLogs();
+            db.Execute("INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, FIELD_ID) VALUES (1, 36, N'2024-03-01', N'', 5, 0), (1, 120, N'REMARKS DESC', N'', 5, 0)");
+            db.Tools.LoginName = "ann";
+            Shared.Tools oTools = db.Tools;
+            System.Data.DataSet oDs = db.Query("SELECT RP.*, V.VIEW_NAME FROM REPORT_PARAMETERS RP INNER JOIN REPORT_CONFIG_VIEW V ON V.VIEW_ID = RP.VIEW_ID").DataSet;
+            string sResult = null;
+            FormDriver oDriver = FormDriver.Run(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1), f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            // newest remark first; the period's start on that first row
+            Assert.StartsWith("03/05/2024 00:00:00|05 Mar 2024 |2|13:00|", sResult);
+            Assert.Matches(@"\|r2\|.*\|03/01/2024 00:00\|.*\|r1\|", sResult);
+        }
+
         /// <summary>The timesheet report "Hours" of project P-1 and discipline MEC, as Configure New saves it; task Design of P-1 budgets ann (MEC) 8 h,
         /// bob (ELE) 5 h and cy (MEC) 3 h; logs r1, r2 of ann and r3 of bob on it (activity 1), r4 of ann on no project (activity 2).</summary>
         private void AddTimeLogs()

@@ -162,7 +162,7 @@ namespace Reports.CustomReports
                                   + " (SELECT TSHT_TIME_LOGS.LOGIN_NAME FROM TSHT_TIME_LOGS where TSHT_TIME_LOGS.TASK_ID=WD.TASK_ID) "
                                   + " AND OM.ORDER_ID" + " in" + "(" + szOrder + ")";
 
-                        string szSql_QC_WF = "(SELECT  TTL.TL_ID,TTL.TL_DATE,CONVERT(VARCHAR,TTL.TL_DATE,113) as TL_DATE_DF,"
+                        string szSql_QC_WF = "(SELECT  TTL.TL_DATE,CONVERT(VARCHAR,TTL.TL_DATE,113) as TL_DATE_DF,TTL.TL_ID,"
                             + " CASE WHEN ISNULL(TTL.IS_OVERTIME,0) = 0 THEN TTL.START_TIME ELSE NULL END AS START_TIME_NORMAL,"
                             + " CASE WHEN ISNULL(TTL.IS_OVERTIME,0) = 0 THEN convert(datetime,TTL.START_TIME) ELSE NULL END AS START_TIME_NORMAL_DT,"
                             + " CASE WHEN ISNULL(TTL.IS_OVERTIME,0) = 1 THEN TTL.START_TIME ELSE NULL END AS START_TIME_OVT,"
@@ -200,7 +200,7 @@ namespace Reports.CustomReports
                                   + " LEFT OUTER JOIN DOC_INFO ON TTL.IDOC_ID = DOC_INFO.IDOC_ID "
                                   + " WHERE OM.ORDER_ID" + " in" + "(" + szOrder + ")";
 
-                        string szSql_Quality = "(SELECT  TTL.TL_ID,TTL.TL_DATE,CONVERT(VARCHAR,TTL.TL_DATE,113) as TL_DATE_DF,"
+                        string szSql_Quality = "(SELECT  TTL.TL_DATE,CONVERT(VARCHAR,TTL.TL_DATE,113) as TL_DATE_DF,TTL.TL_ID,"
                             + " CASE WHEN ISNULL(TTL.IS_OVERTIME,0) = 0 THEN TTL.START_TIME ELSE NULL END AS START_TIME_NORMAL,"
                             + " CASE WHEN ISNULL(TTL.IS_OVERTIME,0) = 0 THEN convert(datetime,TTL.START_TIME) ELSE NULL END AS START_TIME_NORMAL_DT,"
                             + " CASE WHEN ISNULL(TTL.IS_OVERTIME,0) = 1 THEN TTL.START_TIME ELSE NULL END AS START_TIME_OVT,"
@@ -412,6 +412,14 @@ namespace Reports.CustomReports
                             oDsHeader.Tables[0].Columns.Add(new DataColumn("TIME_ST_REPORT_FROM_DF", typeof(string)));
                             oDsHeader.Tables[0].Columns.Add(new DataColumn("TIME_ST_REPORT_TO_DF", typeof(string)));
 
+                            if (szOrderBy.Length > 0)
+                            {
+                                oDsHeader.Tables[0].DefaultView.Sort = szOrderBy.ToString();
+                                DataTable dtData = oDsHeader.Tables[0].DefaultView.ToTable();
+                                oDsHeader = new DataSet();
+                                oDsHeader.Tables.Add(dtData);
+                            }
+
 
                             if (!szStart_Date.Equals("NULL") && !szStart_Date.Equals(string.Empty))
                             {
@@ -422,14 +430,6 @@ namespace Reports.CustomReports
                                 oDsHeader.Tables[0].Rows[0]["TIME_ST_REPORT_TO_DF"] = Convert.ToDateTime(szEnd_Date.ToString()).ToString(oTools.sLocalDateTimeFormat, CultureInfo.CreateSpecificCulture("en-US"));
                             }
                             oDsHeader.AcceptChanges();
-
-                            if (szOrderBy.Length > 0)
-                            {
-                                oDsHeader.Tables[0].DefaultView.Sort = szOrderBy.ToString();
-                                DataTable dtData = oDsHeader.Tables[0].DefaultView.ToTable();
-                                oDsHeader = new DataSet();
-                                oDsHeader.Tables.Add(dtData);
-                            }
 
                             oDsHeader.Tables[0].Columns.Add(new DataColumn("VIEW_NAME", typeof(string)));
                             oDsHeader.Tables[0].Columns.Add(new DataColumn("REPORT_TYPE", typeof(int)));
