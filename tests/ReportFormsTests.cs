@@ -273,6 +273,18 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void Open_of_a_timesheet_without_a_project_keeps_only_the_logs_of_the_chosen_sub_activity()
+        {
+            AddTimeLogs();
+            db.Execute("DELETE FROM REPORT_PARAMETERS WHERE PARM_ID = 1", "INSERT INTO TSHT_ACTIVITY_DETAILS (SUB_ACTIVITY_ID, ACTIVITY_ID, SUB_ACTIVITY_DESCRIPTION) VALUES (7, 1, N'Drafting')",
+                       "UPDATE TSHT_TIME_LOGS SET SUB_ACTIVITY_ID = 7 WHERE TL_ID = 1",
+                       "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, FIELD_ID) VALUES (1, 142, N'7', N'Drafting', 5, 154)");
+            string sResult = ShowReport("Hours");
+            Assert.Contains("|r1|", sResult);
+            foreach (string sLeftOut in new[] { "|r2|", "|r4|" }) Assert.DoesNotContain(sLeftOut, sResult);
+        }
+
+        [Fact]
         public void Show_Report_of_a_resources_report_lists_a_login_with_an_apostrophe_and_its_dates_without_milliseconds()
         {
             AddResources();
@@ -320,6 +332,14 @@ namespace Reports.Tests
             // newest remark first; the period's start on that first row
             Assert.StartsWith("03/05/2024 00:00:00|05 Mar 2024 |2|13:00|", sResult);
             Assert.Matches(@"\|r2\|.*\|03/01/2024 00:00\|.*\|r1\|", sResult);
+        }
+
+        [Fact]
+        public void Open_of_a_sorted_timesheet_shows_the_period_on_its_first_row()
+        {
+            AddTimeLogs();
+            db.Execute("INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, FIELD_ID) VALUES (1, 36, N'2024-03-01', N'', 5, 0), (1, 120, N'REMARKS DESC', N'', 5, 0)");
+            Assert.Matches(@"\|r2\|.*\|03/01/2024 00:00\|.*\|r1\|", ShowReport("Hours"));
         }
 
         /// <summary>The timesheet report "Hours" of project P-1 and discipline MEC, as Configure New saves it; task Design of P-1 budgets ann (MEC) 8 h,

@@ -418,7 +418,7 @@ namespace Reports.CustomReports
                             }
 
                             if (sTask_IDs.Length > 0 || sDoc_IDs.Length > 0 || sLoginNames.Length > 0 || sActivityIDs.Length > 0 ||
-                            sDatefromto.Length > 0 || Status.Length > 0)
+                            sSubActivityIDs.Length > 0 || sDatefromto.Length > 0 || Status.Length > 0)
                             {
                                 sOtherLogsSQL += " WHERE isnull(TTL.ORDER_ID,0) <> -1 ";
                                 if (!sTask_IDs.Equals("NULL") && !sTask_IDs.Equals(string.Empty))
@@ -532,6 +532,14 @@ namespace Reports.CustomReports
                                 oBasicColumn.Tables[0].Columns.Add(new DataColumn("TIME_ST_REPORT_FROM_DF", typeof(string)));
                                 oBasicColumn.Tables[0].Columns.Add(new DataColumn("TIME_ST_REPORT_TO_DF", typeof(string)));
 
+                                if (sOrderBy.Length > 0)
+                                {
+                                    oBasicColumn.Tables[0].DefaultView.Sort = sOrderBy.ToString();
+                                    DataTable tblSorted = oBasicColumn.Tables[0].DefaultView.ToTable();
+                                    oBasicColumn = new DataSet();
+                                    oBasicColumn.Tables.Add(tblSorted);
+                                }
+
                                 if (!sFromTStamp.Equals("NULL") && !sFromTStamp.Equals(string.Empty))
                                 {
                                     oBasicColumn.Tables[0].Rows[0]["TIME_ST_REPORT_FROM_DF"] = Convert.ToDateTime(sFromTStamp.ToString()).ToString(oTools.sLocalDateTimeFormat, CultureInfo.CreateSpecificCulture("en-US"));
@@ -541,14 +549,6 @@ namespace Reports.CustomReports
                                     oBasicColumn.Tables[0].Rows[0]["TIME_ST_REPORT_TO_DF"] = Convert.ToDateTime(sToTStamp.ToString()).ToString(oTools.sLocalDateTimeFormat, CultureInfo.CreateSpecificCulture("en-US"));
                                 }
                                 oBasicColumn.AcceptChanges();
-
-                                if (sOrderBy.Length > 0)
-                                {
-                                    oBasicColumn.Tables[0].DefaultView.Sort = sOrderBy.ToString();
-                                    DataTable tblSorted = oBasicColumn.Tables[0].DefaultView.ToTable();
-                                    oBasicColumn = new DataSet();
-                                    oBasicColumn.Tables.Add(tblSorted);
-                                }
 
                                 oBasicColumn.Tables[0].Columns.Add(new DataColumn("VIEW_NAME", typeof(string)));
 
