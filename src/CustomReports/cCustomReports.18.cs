@@ -345,7 +345,7 @@ namespace Reports.CustomReports
                 string silleg = string.Empty;
                 if (sViewNAME.Length >=256)
                 {
-                     silleg=sViewNAME.Substring(0,sViewNAME.Length-100);
+                     silleg=sViewNAME.Substring(0,100);
                 }
                 if (silleg==string.Empty)
                 {
@@ -453,7 +453,8 @@ namespace Reports.CustomReports
                 }
 
 
-                    sViewNAME = oDs.Tables[0].Rows[0]["VIEW_NAME"].ToString();
+                    if (oDs != null && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0)
+                        sViewNAME = oDs.Tables[0].Rows[0]["VIEW_NAME"].ToString();
                     if (sViewNAME.Equals(string.Empty))
                     {
 
@@ -489,7 +490,7 @@ namespace Reports.CustomReports
                 string sill = string.Empty;
                 if (sViewNAME.Length >= 256)
                 {
-                    sill = sViewNAME.Substring(0, sViewNAME.Length - 100);
+                    sill = sViewNAME.Substring(0, 100);
                 }
                 if (sill == string.Empty)
                 {
@@ -600,7 +601,7 @@ namespace Reports.CustomReports
                     
                 }
             }
-            catch { };
+            catch (Exception objException) { sErr = objException.Message; };
             return;
         }
         private void DocGenealogyLevelUpdation(ref DataSet oDs, ref string sErr)
@@ -650,7 +651,7 @@ namespace Reports.CustomReports
 
                 }
             }
-            catch { };
+            catch (Exception objException) { sErr = objException.Message; };
             return;
         }
 
