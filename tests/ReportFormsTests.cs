@@ -234,6 +234,26 @@ namespace Reports.Tests
             foreach (string sLeftOut in new[] { "D-3", "D-4", "D-5" }) Assert.DoesNotContain(sLeftOut, sResult);
         }
 
+        [Fact]
+        public void The_custom_properties_of_a_document_give_each_list_characteristic_its_own_column_and_value()
+        {
+            db.Execute("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, TABLE_ID) VALUES (1, N'Grade', 1), (2, N'Colour', 1)",
+                       "INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CHAR_ID, CLASS_ID) VALUES (1, 1), (2, 1)",
+                       "INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (CLASS_ID, FIELD_OBJECT_TYPE, OBJ_TYPE, OBJ_TYPE_ID) VALUES (1, 0, 0, 20)",
+                       "INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, FIELD_NAME, OBJECT_TYPE) VALUES (1, N'C_GRADE', 0), (2, N'C_COLOUR', 0)",
+                       "ALTER TABLE CUSTOM_DOC_CHAR_DETAILS ADD C_GRADE NVARCHAR(50)", "ALTER TABLE CUSTOM_DOC_CHAR_DETAILS ADD C_COLOUR NVARCHAR(50)",
+                       "ALTER TABLE CUSTOM_DOC_CHAR_DETAILS_REV ADD C_GRADE NVARCHAR(50)", "ALTER TABLE CUSTOM_DOC_CHAR_DETAILS_REV ADD C_COLOUR NVARCHAR(50)",
+                       "INSERT INTO CUSTOM_DOC_CHAR_DETAILS (OBJECT_ID, OBJECT_REV_NO, OBJECT_TYPE) VALUES (300, 0, 0)", "INSERT INTO REPORT_TEMP_IDS (ID, LOGIN_ID) VALUES (300, 0)",
+                       "INSERT INTO CUSTOM_LOV_MSTR (LOV_ID, CHAR_ID, CLASS_ID, LOV_VALUE) VALUES (1, 1, 1, N'A'), (2, 2, 1, N'Red')",
+                       "INSERT INTO CUSTOM_OBJECT_CHAR_LOV_VALUES (CHAR_ID, LOV_ID, OBJECT_ID, OBJECT_REV_NO, OBJECT_TYPE) VALUES (1, 1, 300, 0, 0), (2, 2, 300, 0, 0)");
+            Shared.Tools oTools = db.Tools;
+            object[] oArgs = { 0, new System.Data.DataSet(), "20", null, null };
+            FormDriver.Run(d => Assert.Equal(1, FormDriver.Call(new cCustomReports(ref oTools), "CollectCustomProperty", oArgs)));
+            System.Data.DataTable oProperties = ((System.Data.DataSet)oArgs[1]).Tables[0];
+            Assert.Equal("A", oProperties.Rows[0]["CHAR_1"]);
+            Assert.Equal("Red", oProperties.Rows[0]["CHAR_2"]);
+        }
+
         /// <summary>The projects and a public document report (category 2) with the saved criteria "PARM_ID=SELECTED_ID"; five DOC_ORG_MSTR rows (ID 1..5) to make the sample rows from.</summary>
         private void AddDocumentReport(string sName, params string[] sCriteria)
         {

@@ -191,14 +191,14 @@ namespace Reports.CustomReports
                                                         Int32 CHARID = -1;
                                                         foreach (DataRow drCharRow in tempDataRow1)
                                                         {
-                                                            if (!oDsCustProperty.Tables[0].Columns.Contains("CHAR_" + drRow["CHAR_ID"].ToString()))
+                                                            if (!oDsCustProperty.Tables[0].Columns.Contains("CHAR_" + drCharRow["CHAR_ID"].ToString()))
                                                             {
-                                                                oDsCustProperty.Tables[0].Columns.Add(new DataColumn("CHAR_" + drRow["CHAR_ID"].ToString(), typeof(string)));
+                                                                oDsCustProperty.Tables[0].Columns.Add(new DataColumn("CHAR_" + drCharRow["CHAR_ID"].ToString(), typeof(string)));
                                                             }
 
                                                             if (CHARID != Convert.ToInt32(drCharRow["CHAR_ID"].ToString()))
                                                             {
-                                                                DataRow[] tempDataRow = oDsLOVData.Tables[0].Select("OBJECT_ID=" + Convert.ToInt32(drRow["OBJECT_ID"].ToString()) + "AND OBJECT_REV_NO = " + Convert.ToInt32(drCharRow["OBJECT_REV_NO"].ToString()) + " AND CHAR_ID=" + Convert.ToInt32(drRow["CHAR_ID"].ToString()));
+                                                                DataRow[] tempDataRow = oDsLOVData.Tables[0].Select("OBJECT_ID=" + Convert.ToInt32(drRow["OBJECT_ID"].ToString()) + "AND OBJECT_REV_NO = " + Convert.ToInt32(drCharRow["OBJECT_REV_NO"].ToString()) + " AND CHAR_ID=" + Convert.ToInt32(drCharRow["CHAR_ID"].ToString()));
                                                                 if (tempDataRow != null && tempDataRow.Length > 0)
                                                                 {
                                                                     string sLOVValue = string.Empty;
@@ -216,11 +216,11 @@ namespace Reports.CustomReports
                                                                     DataRow[] drow = oDsCustProperty.Tables[0].Select("OBJECT_ID=" + iObjectID + " AND OBJECT_REV_NO=" + iObjeceRevision_NO);
                                                                     if (drow != null && drow.Length > 0)
                                                                     {
-                                                                        drow[0]["CHAR_" + drRow["CHAR_ID"].ToString()] = sLOVValue;
+                                                                        drow[0]["CHAR_" + drCharRow["CHAR_ID"].ToString()] = sLOVValue;
                                                                     }
                                                                 }
                                                             }
-                                                            CHARID = Convert.ToInt32(drRow["CHAR_ID"].ToString());
+                                                            CHARID = Convert.ToInt32(drCharRow["CHAR_ID"].ToString());
                                                         }
                                                     }
                                                 }
