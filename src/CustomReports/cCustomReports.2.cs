@@ -261,7 +261,7 @@ namespace Reports.CustomReports
                     throw new System.Exception(sErrorMsg);
                 }
 
-                if (oDSCP == null || (oDSCP.Tables.Count == 0 && oDSCP.Tables[0].Rows.Count == 0))
+                if (oDSCP == null || oDSCP.Tables.Count == 0)
                 {
                     throw new System.Exception("Mapping details not available.");
                 }
@@ -637,7 +637,7 @@ namespace Reports.CustomReports
                                                         iLevel--;
                                                         System.Data.DataRow[] drTemp1 = oDs.Tables[3].Select("IDOC_ID=" + Convert.ToInt32(dr["IDOC_ID"].ToString()) + " AND INT_REV_NO=" + iLevel);
 
-                                                        if (sSubmission[2].Equals("1"))
+                                                        if (sSubmission.Length > 2 && sSubmission[2].Equals("1"))
                                                         {
                                                             if (oDs.Tables[0].Columns.Contains("PERCENT_COMPLETED"))
                                                             {
@@ -1552,7 +1552,7 @@ namespace Reports.CustomReports
                 {
                     oDs.Tables[0].Columns.Add(new System.Data.DataColumn("TRANS_REV_NO", typeof(string)));
                     oDs.Tables[0].Columns.Add(new System.Data.DataColumn("TASK_STATUS", typeof(string)));
-                    oDs.Tables[0].Columns.Add(new System.Data.DataColumn("RESPONSE_DUE_DF", typeof(DateTime)));
+                    oDs.Tables[0].Columns.Add(new System.Data.DataColumn("RESPONSE_DUE_DF", typeof(string)));
                     oDs.Tables[0].Columns.Add(new System.Data.DataColumn("RESPONSE_DUE", typeof(DateTime)));
                     oDs.Tables[0].Columns.Add(new System.Data.DataColumn("DOC_LINK_TYPE", typeof(string)));
                     oDs.Tables[0].Columns.Add(new System.Data.DataColumn("SUB_DATE_CUST_LATEST_REV_DF", typeof(string)));
@@ -1780,7 +1780,7 @@ namespace Reports.CustomReports
                                     sSortCols = sSortCols + str1 + ",";
                             }
 
-                            sSortCols = sSortCols.Substring(0, sSortCols.Length - 1);
+                            sSortCols = sSortCols.TrimEnd(',');
                             oDs.Tables[0].DefaultView.Sort = sSortCols.ToString();
                             DataTable dtSorted = oDs.Tables[0].DefaultView.ToTable();
 
@@ -1856,14 +1856,14 @@ namespace Reports.CustomReports
                 {
                     System.Windows.Forms.MessageBox.Show("System is out of memory.Please try again.", oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     i = -1;
-                    sErrorMsg = "System is out of memory.Please try again.";
+                    sErrorMsg = string.Empty;
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 }
                 else
                 {
                     System.Windows.Forms.MessageBox.Show(ex.Message, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     i = -1;
-                    sErrorMsg = ex.Message;
+                    sErrorMsg = string.Empty;
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 }
             }
