@@ -449,6 +449,18 @@ namespace Reports.Tests
             Assert.Contains("|211|T-2|", sResult);
         }
 
+        [Fact]
+        public void Open_of_an_additional_date_report_on_the_forecast_final_issue_lists_the_tasks_issued_after_the_report_date()
+        {
+            AddAdditionalReport("Dates", 0);
+            db.Execute("UPDATE ORDER_RULE SET RULE_DESCRIPTION = N'IFC/IFU'", "UPDATE WBS_TASK_RULES SET RULE_DESCRIPTION = N'IFC/IFU', ACT_FINISH_DATE = '2026-12-30'",
+                       "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE, FIELD_ID) VALUES (1, 133, N'PLANNED FINAL ISSUE', N'x', 4, 0), (1, 134, N'FORECAST', N'x', 4, 0), (1, 15, N'2026-06-30', N'x', 4, 0)");
+            // T-1 issues after the report date; T-2 has no forecast
+            string sResult = ShowReport("Dates");
+            Assert.StartsWith("Dates: 111|T-1|", sResult);
+            Assert.DoesNotContain("|T-2|", sResult);
+        }
+
         /// <summary>
         /// An additional report of the projects P-1 and P-2 of type Count (1) or Date (0), the task and document levels, and on each
         /// project a task with the stage IFR of its rule of credit (project 1: planned 2026-02-01, done 2026-02-03; the task's document went

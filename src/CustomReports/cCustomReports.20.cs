@@ -113,6 +113,7 @@ namespace Reports.CustomReports
                                 " DI.IDOC_ID = TDD.IDOC_ID " +
                                 " ORDER BY TM.TRANS_ID DESC ) AS D ";
                 iRetValue = oTools.GetData(oTools.Native , sSQL1 , ref oDs3 , ref sMessage1);
+                if (iRetValue < 0) throw new Exception(sMessage1);
 
                 foreach (DataRow dr in oDsRepQuery.Tables[0].Rows)
                 {
@@ -853,6 +854,8 @@ namespace Reports.CustomReports
                         dIFCIFUPLANNED = new DateTime();
 
                     }
+
+                    oDsRepQuery.Tables[0].AcceptChanges();
 
                     int iRowCount = 0;
                     int iRowIndex1 = oDsRepQuery.Tables[0].Rows.Count;
