@@ -26,6 +26,7 @@ namespace Reports.CustomReports
                 sFieldDesc = frmSortingOrder.sFieldDesc;
                 sFieldName = frmSortingOrder.sFieldName;
                 frmSortingOrder.Close();
+                frmSortingOrder.Dispose();
                 return 1;
             }
             catch (Exception Ex)
@@ -49,10 +50,12 @@ namespace Reports.CustomReports
                 rsActCodes = frmActivity.sActCodes;
                 rsActivityCode = frmActivity.sActivityCode;
                 frmActivity.Close();
+                frmActivity.Dispose();
                 return 1;
             }
             catch (Exception Ex)
             {
+                sErr = Ex.Message;
                 return -1;
             }
             finally
@@ -78,10 +81,12 @@ namespace Reports.CustomReports
                 rsSubActivityID = frmActivity.sSubActivityID;
                 rsSubActivityDescr = frmActivity.sSubActivityDescr;
                 frmActivity.Close();
+                frmActivity.Dispose();
                 return 1;
             }
             catch (Exception Ex)
             {
+                sErr = Ex.Message;
                 return -1;
             }
             finally
@@ -152,6 +157,7 @@ namespace Reports.CustomReports
                 rsOriginCode = comments.sOriginCode;
                 rsOriginNames = comments.sOriginNames;
                 comments.Close();
+                comments.Dispose();
                 return 1;
             }
             catch (Exception Ex)
@@ -176,6 +182,7 @@ namespace Reports.CustomReports
                 frmLcs.ShowDialog();
                 rsLCSCode = frmLcs.sStatusCode;
                 rsLCSDes = frmLcs.sStatusCodeDes;
+                frmLcs.Dispose();
                 iResult = 1;
             }
             catch (Exception Ex)
@@ -200,6 +207,7 @@ namespace Reports.CustomReports
                 frmLcs.ShowDialog();
                 rsCHAR_ID_LOV_ID = frmLcs.sCHAR_ID_LOV_ID;
                 rsLOV_Values = frmLcs.sLOV_Values;
+                frmLcs.Dispose();
                 return 1;
             }
             catch (Exception Ex)
@@ -493,7 +501,7 @@ namespace Reports.CustomReports
                     {
                         oDsReports.Tables[0].Columns["TOTAL_PERCENT"].ColumnName = "Total Percentage Of completion";
                     }
-                    if (oDsReports.Tables[0].Columns.Contains("PERCENTAGE_COMPLETED_ORDER"))
+                    if (oDsReports.Tables[0].Columns.Contains("PERCENTAGE_COMPLETED_ORDER") && !oDsReports.Tables[0].Columns.Contains("Total Percentage Of completion"))
                     {
                         oDsReports.Tables[0].Columns["PERCENTAGE_COMPLETED_ORDER"].ColumnName = "Total Percentage Of completion";
                     }
@@ -696,8 +704,8 @@ namespace Reports.CustomReports
                             if (oDs.Tables[0].Columns.Contains(scol))
                             {
                                 oDs.Tables[0].Columns[scol].SetOrdinal(ifieldCollection);
+                                ifieldCollection++;
                             }
-                            ifieldCollection++;
                         }
                     }
                     oDs.AcceptChanges();
@@ -729,7 +737,7 @@ namespace Reports.CustomReports
 
                 for (int i = 0; i < group_by_columns.Length; i++)
                 {
-                    filterStr.Add(string.Format("[{0}] = N'{1}'", group_by_columns[i], row[group_by_columns[i]].ToString().Replace("'", "''")));
+                    filterStr.Add(string.Format("[{0}] = '{1}'", group_by_columns[i], row[group_by_columns[i]].ToString().Replace("'", "''")));
                 }
 
                 string filter = string.Join(" AND ", filterStr.ToArray());
@@ -752,6 +760,7 @@ namespace Reports.CustomReports
                 sQuery[0] = "*,SELECT VIEW_NAME,REPORT_CAT_ID,OUTPUT_FORMAT FROM REPORT_CONFIG_VIEW WHERE VIEW_ID="+iViewId;
 
                 iResult = oTools.GetData(oTools.Native, sQuery, ref oReportDs, ref rsErr);
+                if (iResult != 1) return -1;
                 int iouttype = 0;
                 int.TryParse(oReportDs.Tables[0].Rows[0]["OUTPUT_FORMAT"].ToString(), out iouttype);
                 sViewName = oReportDs.Tables[0].Rows[0]["VIEW_NAME"].ToString();
