@@ -239,7 +239,7 @@ namespace Reports.CustomReports
                 if (iRetVal < 0)
                     throw new Exception(sMsg);
 
-                if (oDsTemp_Mapping == null || (oDsTemp_Mapping.Tables.Count == 0 && oDsTemp_Mapping.Tables[0].Rows.Count == 0))
+                if (oDsTemp_Mapping == null || oDsTemp_Mapping.Tables.Count == 0)
                     throw new Exception("Mapping details not available.");
                 else
                 {
@@ -721,7 +721,7 @@ namespace Reports.CustomReports
 
                         if (iDocLevelCount > 0)
                         {
-                            for (int iCnt1 = 0; iCnt1 < iTskLevelCount; iCnt1++)
+                            for (int iCnt1 = 0; iCnt1 < iDocLevelCount; iCnt1++)
                             {
                                 if (oDsReport.Tables.Count > 0)
                                 {
@@ -1518,7 +1518,7 @@ namespace Reports.CustomReports
                     #region Formatting/appending/masking fields/data
                     oDsReport.Tables[0].Columns.Add(new DataColumn("TRANS_REV_NO", typeof(string)));
                     oDsReport.Tables[0].Columns.Add(new DataColumn("TASK_STATUS", typeof(string)));
-                    oDsReport.Tables[0].Columns.Add(new DataColumn("RESPONSE_DUE_DF", typeof(DateTime)));
+                    oDsReport.Tables[0].Columns.Add(new DataColumn("RESPONSE_DUE_DF", typeof(string)));
                     oDsReport.Tables[0].Columns.Add(new DataColumn("RESPONSE_DUE", typeof(DateTime)));
                     oDsReport.Tables[0].Columns.Add(new DataColumn("DOC_LINK_TYPE", typeof(string)));
                     oDsReport.Tables[0].Columns.Add(new DataColumn("SUB_DATE_CUST_LATEST_REV_DF", typeof(string)));
@@ -1737,7 +1737,7 @@ namespace Reports.CustomReports
                                     if (oDsReport.Tables[0].Columns.Contains(sTempStr))
                                         sTempData = sTempData + sTempStr + ",";
                                 }
-                                sTempData = sTempData.Substring(0, sTempData.Length - 1);
+                                sTempData = sTempData.TrimEnd(',');
                                 oDsReport.Tables[0].DefaultView.Sort = sTempData.ToString();
 
                                 DataTable oDataSortTableResult = oDsReport.Tables[0].DefaultView.ToTable();
@@ -1812,6 +1812,7 @@ namespace Reports.CustomReports
                 if (oException.Message.Contains("System.OutOfMemory"))
                 {
                     MessageBox.Show("System is out of memory.Please try again.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    bMessageThrown = true;
                     iRetVal = -1;
                     sMsg = "System is out of memory.Please try again.";
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
