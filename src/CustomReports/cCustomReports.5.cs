@@ -56,7 +56,7 @@ namespace Reports.CustomReports
                     + "CASE ISNULL(WRT.RUN_ID,-1) WHEN -1 THEN CONVERT(VARCHAR, WRSD.PLAN_DATE ,113) ELSE CONVERT(VARCHAR, WRST.PLAN_DATE,113) END AS PLAN_DATE_DF, "
                     + "CASE ISNULL(WRT.RUN_ID,-1) WHEN -1 THEN DMD.DISPLN_NAME ELSE DMT.DISPLN_NAME END AS DISPLN_NAME, "
                     + "(SELECT TOP 1 DOC_NO  from DOC_INFO_ASSO DIA_D  LEFT JOIN DOC_INFO DDI on DDI.IDOC_ID=DIA_D.DOC_ID_ASSO and DDI.INT_REV_NO=DIA_D.LINK_OBJECT_INT_REV_NO  WHERE DIA_D.LINK_OBJECT_ID=DI.IDOC_ID  and ISNULL(DIA_D.LINK_OBJECT_TYPE,0) =0 and DIA_D.ASSOCIATION_TYPE=10 ORDER BY ddi.IDOC_ID DESC )AS SQA_DOC_NO, "
-                    + "(SELECT top 1 convert(varchar,LAST_EDITED_ON,113) FROM WF_RUN_ROUTING_HISTORY WRRHL WHERE (WRRHL.RUN_ID = WRD.RUN_ID OR WRRHL.RUN_ID = WRT.RUN_ID)  AND (WRRHL.ROUTING_ID = WRHD.ROUTING_ID OR WRRHL.ROUTING_ID = WRHT.ROUTING_ID)  AND (WRRHL.SEQUENCE = WRHD.SEQUENCE-1 OR WRRHL.SEQUENCE = WRHT.SEQUENCE -1  AND WRRHL.STATUS =1 ) order by WRRHL.SEQUENCE  ) WS_ACTIVE_DATE "
+                    + "(SELECT top 1 convert(varchar,LAST_EDITED_ON,113) FROM WF_RUN_ROUTING_HISTORY WRRHL WHERE (WRRHL.RUN_ID = WRD.RUN_ID OR WRRHL.RUN_ID = WRT.RUN_ID)  AND (WRRHL.ROUTING_ID = WRHD.ROUTING_ID OR WRRHL.ROUTING_ID = WRHT.ROUTING_ID)  AND (WRRHL.SEQUENCE = WRHD.SEQUENCE-1 OR WRRHL.SEQUENCE = WRHT.SEQUENCE -1)  AND WRRHL.STATUS =1  order by WRRHL.SEQUENCE  ) WS_ACTIVE_DATE "
                     + "FROM ORDER_MASTER OM RIGHT OUTER JOIN WBS_HEADER WH ON WH.ORDER_ID=OM.ORDER_ID RIGHT OUTER JOIN WBS_DETAILS WD ON WD.WBS_ID=WH.WBS_ID  "
                     + "LEFT OUTER JOIN WBS_OBJECTS WO ON WO.TASK_ID=WD.TASK_ID AND WO.OBJECT_TYPE = 0 "
                     + "LEFT OUTER JOIN DOC_INFO DI ON DI.IDOC_ID=WO.OBJECT_ID "
@@ -213,9 +213,11 @@ namespace Reports.CustomReports
                     {
                         // Saving recent documents list.
                         RecentItems(oDsWFRun, 5, 1);
-                        frmSearchresults oSearchResults = new frmSearchresults(oDsWFRun, ref oTools, 5, ref sReportNames);
-                        oSearchResults.StartPosition = FormStartPosition.CenterScreen;
-                        oSearchResults.ShowDialog();
+                        using (frmSearchresults oSearchResults = new frmSearchresults(oDsWFRun, ref oTools, 5, ref sReportNames))
+                        {
+                            oSearchResults.StartPosition = FormStartPosition.CenterScreen;
+                            oSearchResults.ShowDialog();
+                        }
                     }
                 }
                 else
