@@ -81,7 +81,7 @@ namespace Reports.CustomReports {
 					iReturnValue = oTools.GetData(oTools.Native, sTemplateSQLs, ref oDsReportTemplateDetails, ref sReturnValue);
 					if (iReturnValue < 0)
 						throw (new Exception(sReturnValue));
-					if ((oDsReportTemplateDetails == null) || (oDsReportTemplateDetails.Tables.Count == 0) && (oDsReportTemplateDetails.Tables[0].Rows.Count == 0))
+					if ((oDsReportTemplateDetails == null) || (oDsReportTemplateDetails.Tables.Count == 0))
 					{
 						throw (new Exception("Mapping details not available."));
 					}
@@ -664,6 +664,7 @@ namespace Reports.CustomReports {
 							frmSearchresults frmSearch = new frmSearchresults(oDsFinalRes, ref oTools, ref DiscIDOC, ref  selColRPTIDOC, ref DicFilePATTASK, ref selColRPTTask, 6);
 							frmSearch.StartPosition = FormStartPosition.CenterScreen;
 							frmSearch.ShowDialog();
+							frmSearch.Dispose();
 						}
 						else
 						{
