@@ -434,6 +434,21 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void Show_Report_of_a_document_deliverables_register_of_a_project_without_a_schedule_finds_no_data()
+        {
+            AddNativeReport(1, "Register", 0);
+            AddProjects();
+            string sParm = "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, IS_VARIABLE, IS_SINGLE, IS_SELECT_ALL, REPORT_TYPE, FIELD_ID) VALUES (1, ";
+            db.Execute("UPDATE REPORT_PARAMETERS SET REPORT_TYPE = 1, FIELD_ID = 18", "UPDATE REPORT_CONFIG_VIEW SET REPORT_CAT_ID = 1",
+                       sParm + "119, N'0', N'Document Deliverables Register', 0, 0, 0, 1, 1)", sParm + "22, N'''V''', N'Vendor', 0, 0, 0, 1, 29)",
+                       "INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (2, 2)", "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, STATUS, DOC_ORGIN_CODE) VALUES (21, 2, 1, N'1')",
+                       "INSERT INTO WBS_OBJECTS (TASK_ID, OBJECT_ID, OBJECT_TYPE, LINK_TYPE) VALUES (21, 201, 0, 0)", "INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, INT_REV_NO, STATUS) VALUES (201, N'V-201', 0, 1)");
+            System.Collections.Generic.List<string> oSaid = new System.Collections.Generic.List<string>();
+            Assert.Null(ShowReport("Register", oSaid));
+            Assert.Equal(new[] { "Such data does not exist." }, oSaid);
+        }
+
+        [Fact]
         public void Open_of_an_additional_count_report_shows_the_counts_per_stage_of_each_project()
         {
             AddAdditionalReport("Counts", 1);

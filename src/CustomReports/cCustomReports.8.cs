@@ -229,7 +229,8 @@ namespace Reports.CustomReports
                                             else if (item.ToString() == "'O'" || item.ToString() == "2")
                                                 lsDocOrigin += "2,";
                                         }
-                                        lsDocOrigin = lsDocOrigin.Substring(0, lsDocOrigin.Length - 1);
+                                        if (lsDocOrigin.Length > 0)
+                                            lsDocOrigin = lsDocOrigin.Substring(0, lsDocOrigin.Length - 1);
                                     }
                                 }
 
@@ -729,7 +730,7 @@ namespace Reports.CustomReports
                     {
                         bShowWorkflowDetails = true;
                         StageSelect = " RANK()OVER(PARTITION BY CUSTOMREPORTS_VIEW.IDOC_ID,WBS_DETAILS.TASK_ID ORDER BY WRSD.SEQUENCE,WRST.SEQUENCE) SEQCNT,  CASE ISNULL(WRD.STAGE_TYPE,-1)  WHEN -1 THEN CASE WRD_T.APPROVAL_OF_STAGE WHEN 0 THEN 'No'WHEN 1 THEN 'Yes'ELSE  'No' END  ELSE CASE WRD.STAGE_TYPE WHEN 0 THEN 'No'WHEN 1 THEN 'Yes'ELSE  'No' END END AS APPROVAL_OF_STAGE, CASE WHEN CUSTOMREPORTS_VIEW.LINK_TYPE =1 THEN(CASE  WHEN ((WRHT.SENT_TO<> '' OR WRHT.SENT_TO is not null)  AND (WRHT.SENT_TO <>'' or  WRHT.SENT_TO is not null))  THEN WRHT.SENT_TO END) ELSE (CASE ISNULL(WRHT.SENT_TO,'')  WHEN '' THEN WRHT.SENT_TO\tELSE WRHT.SENT_TO END ) END AS LOGIN_NAME,ISNULL(MCM.MESSAGE_CONTENT,WRHT.ROUTING_COMMENTS) ROUTING_COMMENTS,WRHT.REQUEST, CASE WHEN CUSTOMREPORTS_VIEW.LINK_TYPE =1 THEN(CASE  WHEN ((WRHT.ROUTE_SUB_TYPE<> '' OR WRHT.ROUTE_SUB_TYPE is not null)  AND (WRHD.ROUTE_SUB_TYPE <>'' or  WRHD.ROUTE_SUB_TYPE is not null))  THEN DBO.TRANSELATOR(1,WRHT.ROUTE_SUB_TYPE) END) ELSE (CASE ISNULL(WRHD.ROUTE_SUB_TYPE,'')   WHEN '' THEN DBO.TRANSELATOR(1,WRHT.ROUTE_SUB_TYPE)\tELSE DBO.TRANSELATOR(1,WRHD.ROUTE_SUB_TYPE) END ) END AS OPERATION, CASE  WHEN CUSTOMREPORTS_VIEW.LINK_TYPE = 1 THEN  ( CASE  WHEN ( UMT.USER_NAME <> ''  OR UMT.USER_NAME IS  NOT NULL ) THEN UMT.USER_NAME  WHEN ( UMD.USER_NAME <> '' OR UMD.USER_NAME  IS NOT NULL ) THEN UMD.USER_NAME  END )  ELSE ( CASE ISNULL(UMD.USER_NAME, '') WHEN '' THEN UMT.USER_NAME ELSE UMD.USER_NAME END )  END  AS USER_NAME,  CASE WHEN CUSTOMREPORTS_VIEW.LINK_TYPE =1 THEN( CASE  WHEN ((UMD.USER_NAME<> '' or UMD.USER_NAME is not null)  and (UMT.USER_NAME <>'' or UMT.USER_NAME is not null) )  THEN UMT.USER_NAME END) ELSE (CASE ISNULL(UMD.USER_NAME,'')   WHEN '' THEN UMT.USER_NAME\tELSE UMD.USER_NAME\tEND )  END AS WF_RES , CASE ISNULL(UMD.INITIAL,'')   WHEN '' THEN UMT.INITIAL\tELSE UMD.INITIAL\tEND AS INITIAL,  CASE ISNULL(WR_T.RUN_ID,-1)\tWHEN -1 THEN WRSD.SEQUENCE\t\tELSE WRHT.SEQUENCE\t\tEND AS SEQUENCE, CASE ISNULL(WR_T.RUN_ID,-1)\tWHEN -1  THEN  WRHD.SENT_DATE\tELSE WRHT.SENT_DATE \tEND AS WF_RECEIVED_ON, CASE ISNULL(WR_T.RUN_ID,-1)\tWHEN -1  THEN  WRHD.PLAN_DATE\tELSE WRHT.PLAN_DATE \tEND AS PLAN_DATE, CASE ISNULL(WR_T.RUN_ID,-1)\tWHEN -1  THEN  CONVERT(VARCHAR, WRHD.SENT_DATE,113) ELSE  CONVERT(VARCHAR, WRHT.SENT_DATE,113 )\tEND AS  WF_RECEIVED_ON_DF ,  CASE ISNULL(WR_T.RUN_ID,-1)\tWHEN -1  THEN  WRHD.LAST_EDITED_ON\tELSE WRHT.LAST_EDITED_ON \tEND AS CLOSED_ON_DATE,  CASE ISNULL(WR_T.RUN_ID,-1)\tWHEN -1  THEN  WRHD.LAST_EDITED_BY\tELSE WRHT.LAST_EDITED_BY \tEND AS LAST_EDITED_BY,  CASE ISNULL(WR_T.RUN_ID,-1)\tWHEN -1  THEN  WRHD.STATUS\tELSE WRHT.STATUS \tEND AS WF_STATUS_SEQ, CASE ISNULL(WR_T.RUN_ID,-1)\tWHEN -1  THEN  CASE WRHD.STATUS\t    WHEN 0 THEN 'Open'WHEN 1 THEN 'Closed' ELSE  'Open' END ELSE CASE WRHT.STATUS WHEN 0 THEN 'Open'WHEN 1 THEN 'Closed'ELSE  'Open' END\tEND AS WF_STATUS,";
-                        StageSelect = StageSelect + @" (SELECT top 1 convert(varchar,LAST_EDITED_ON,113) FROM WF_RUN_ROUTING_HISTORY WRRHL WHERE  (WRRHL.RUN_ID = WR.RUN_ID OR WRRHL.RUN_ID = WR_T.RUN_ID)  AND (WRRHL.ROUTING_ID = WRHD.ROUTING_ID OR WRRHL.ROUTING_ID = WRHT.ROUTING_ID)  AND (WRRHL.SEQUENCE = WRHD.SEQUENCE - 1 OR WRRHL.SEQUENCE = WRHT.SEQUENCE - 1 AND WRRHL.STATUS =1)order by WRRHL.SEQUENCE ) WS_ACTIVE_DATE, ";
+                        StageSelect = StageSelect + @" (SELECT top 1 convert(varchar,LAST_EDITED_ON,113) FROM WF_RUN_ROUTING_HISTORY WRRHL WHERE  (WRRHL.RUN_ID = WR.RUN_ID OR WRRHL.RUN_ID = WR_T.RUN_ID)  AND (WRRHL.ROUTING_ID = WRHD.ROUTING_ID OR WRRHL.ROUTING_ID = WRHT.ROUTING_ID)  AND (WRRHL.SEQUENCE = WRHD.SEQUENCE - 1 OR WRRHL.SEQUENCE = WRHT.SEQUENCE - 1) AND WRRHL.STATUS =1 order by WRRHL.SEQUENCE ) WS_ACTIVE_DATE, ";
                         #region SQL JoinSelect
                         sJoin2 = " LEFT OUTER JOIN WF_RUN_STAGE_RES_LIST WRSD ON WRSD.RUN_ID=WR.RUN_ID AND WRD.STAGE_ID=WRSD.STAGE_ID LEFT OUTER JOIN WF_RUN_STAGE_RES_LIST WRST ON WRST.RUN_ID=WR_T.RUN_ID AND WRD_T.STAGE_ID=WRST.STAGE_ID lEFT OUTER JOIN wf_run_stage_cc_res_list CC ON CC.RUN_ID=WR_T.RUN_ID AND WRD_T.STAGE_ID=CC.STAGE_ID  LEFT OUTER JOIN WF_RUN_ROUTING_HISTORY WRHD ON WRHD.RUN_ID=WR.RUN_ID AND WRHD.SENT_TO_STAGE_ID=WRSD.STAGE_ID AND WRS.ROUTING_ID=WRHD.ROUTING_ID AND WRHD.SENT_TO=WRSD.LOGIN_NAME and WRHD.STATUS =0 LEFT OUTER JOIN WF_RUN_ROUTING_HISTORY WRHT ON WRHT.RUN_ID=WR_T.RUN_ID AND WRHT.sent_to_stage_id = WRST.stage_id  AND WRS_T.routing_id = WRHT.routing_id  AND WRHT.sent_to = WRST.login_name and WRHT.STATUS =0 OUTER APPLY(SELECT MESSAGE_CONTENT FROM MESSAGE_CONTENT_MASTER  WHERE MESSAGE_CONTENT_ID=WRHT.ROUTING_COMMENTS_ID\t)MCM  LEFT OUTER JOIN USER_MSTR UMD ON UMD.LOGIN_NAME=WRHD.SENT_TO  LEFT OUTER JOIN USER_MSTR UMT ON UMT.LOGIN_NAME =WRHT.SENT_TO ";
 
@@ -825,6 +826,7 @@ namespace Reports.CustomReports
                     {
                         if (WFDetails)
                         {
+                            sRevSelect = sRevSelect + " OUTER APPLY(SELECT TOP 1 WH.STATUS, WH.SEQUENCE FROM WF_RUN_ROUTING_HISTORY WH WHERE WH.RUN_ID=WR.RUN_ID AND WH.ROUTING_ID=WRS.ROUTING_ID AND WH.STATUS=0)WRHD OUTER APPLY(SELECT TOP 1 WH.STATUS, WH.SEQUENCE FROM WF_RUN_ROUTING_HISTORY WH WHERE WH.RUN_ID=WR_T.RUN_ID AND WH.ROUTING_ID=WRS_T.ROUTING_ID AND WH.STATUS=0)WRHT ";
                             if (lsSubmcater.Length > 0)
                             {
                                 sSql = sSql + " WHERE ( CUSTOMREPORTS_VIEW.WF_TEAM_ID IS NOT NULL OR WRHD.STATUS=0 or WRHT.STATUS=0 or WRHT.SEQUENCE is not null  ) and  (WRD.STAGE_NAME IN (" + lsSubmcater + ") or WRD_T.STAGE_NAME IN (" + lsSubmcater + ")) and  CUSTOMREPORTS_VIEW.WBS_ID IN (" + lsLoc1 + ")";
@@ -847,6 +849,15 @@ namespace Reports.CustomReports
                         sSql2 = sSql2 + " WHERE CUSTOMREPORTS_VIEW.WBS_ID IN (" + lsLoc1 + ")";
                         sExpSelect = sExpSelect + " AND ExpeditingView.WBS_ID IN (" + lsLoc1 + ")";
                         sQueryOldRevision = sQueryOldRevision + " AND EXPEDITING_VIEW_ALL.WBS_ID IN (" + lsLoc1 + ")";
+                    }
+                    else
+                    {
+                        sSql = sSql + " WHERE 1=0";
+                        sRevSelect = sRevSelect + " WHERE 1=0";
+                        sSql1 = sSql1 + " WHERE 1=0";
+                        sSql2 = sSql2 + " WHERE 1=0";
+                        sExpSelect = sExpSelect + " AND 1=0";
+                        sQueryOldRevision = sQueryOldRevision + " AND 1=0";
                     }
                     if ((!lsProjP.Equals("NULL") && !lsProjP.Equals(string.Empty)))
                     {
@@ -1111,7 +1122,7 @@ namespace Reports.CustomReports
                             lsSql2 += " OR (INT_REV_NO > 0 AND DOC_STATUS = 0 AND  IDOC_ID IN  (SELECT IDOC_ID FROM TRANS_DOC_DET TDD LEFT OUTER JOIN  TRANSMITTAL_MST TM ON TDD.TRANS_ID=TM.TRANS_ID WHERE TM.TRANS_CATEGORY >1  ))";
                         else
                         {
-                            lsSql2 = " INT_REV_NO > 0 AND DOC_STATUS = 0 AND  DI.IDOC_ID IN  (SELECT IDOC_ID FROM TRANS_DOC_DET TDD LEFT OUTER JOIN TRANSMITTAL_MST TM ON TDD.TRANS_ID=TM.TRANS_ID WHERE TM.TRANS_CATEGORY >1  )";
+                            lsSql2 = " INT_REV_NO > 0 AND DOC_STATUS = 0 AND  customreports_view.IDOC_ID IN  (SELECT IDOC_ID FROM TRANS_DOC_DET TDD LEFT OUTER JOIN TRANSMITTAL_MST TM ON TDD.TRANS_ID=TM.TRANS_ID WHERE TM.TRANS_CATEGORY >1  )";
                             lsSql2 = @" ExpeditingView.idoc_id in (select idoc_id from customreports_view where" + lsSql2;
                         }
                     }
@@ -1119,7 +1130,7 @@ namespace Reports.CustomReports
                     //aging days
                     if (AgeingDays)
                     {
-                        if (!lsAgingDoc.Equals("NULL") && !lsAgingDoc.Equals(string.Empty) && lsAgingDocTo.Equals("NULL") || lsAgingDocTo.Equals(string.Empty))
+                        if (!lsAgingDoc.Equals("NULL") && !lsAgingDoc.Equals(string.Empty) && (lsAgingDocTo.Equals("NULL") || lsAgingDocTo.Equals(string.Empty)))
                         {
                             if (lsSql3 != string.Empty)
                                 lsSql3 = lsSql3 + " AND (DOCUMENT_ALL_REV.DOC_STATUS = 1 AND RECIVE_BACK_ON_DOC IS NULL  AND (DOCUMENT_ALL_REV.RELEASED_ON_DOC >=  N'" + lsAgingDoc + "') )";
@@ -1137,7 +1148,7 @@ namespace Reports.CustomReports
                                 lsSql2 = @" ExpeditingView.idoc_id in (select idoc_id from customreports_view where" + lsSql2;
                             }
                         }
-                        else if (lsAgingDoc.Equals("NULL") || lsAgingDoc.Equals(string.Empty) && !lsAgingDocTo.Equals("NULL") && !lsAgingDocTo.Equals(string.Empty))
+                        else if ((lsAgingDoc.Equals("NULL") || lsAgingDoc.Equals(string.Empty)) && !lsAgingDocTo.Equals("NULL") && !lsAgingDocTo.Equals(string.Empty))
                         {
                             if (lsSql3 != string.Empty)
                                 lsSql3 = lsSql3 + " AND (DOCUMENT_ALL_REV.DOC_STATUS = 1 AND RECIVE_BACK_ON_DOC IS NULL  AND (DOCUMENT_ALL_REV.RELEASED_ON_DOC <=  N'" + lsAgingDocTo + "') )";
