@@ -235,7 +235,7 @@ namespace Reports.CustomReports
                                  " AND ORS.SL_NO = VP.SL_NO) STAGE_TYPE " +
                                  " FROM ORDER_RULE_SET_MSTR ORSM LEFT JOIN ORDER_RULE ORS ON ORSM .RULE_SET_ID =ORS.RULE_SET_ID " +
                                  " LEFT JOIN ORDER_RULE_DTLS ORD ON ORD.RULE_ID =ORS .RULE_ID " +
-                                 " WHERE ORSM.ORDER_ID in (" + sProjectID + ") AND ORD.ATTRIBUTE_ID =2 ";
+                                 " WHERE ORSM.ORDER_ID in (" + ToIdList(sProjectID) + ") AND ORD.ATTRIBUTE_ID =2 ";
 
                     if (!comp_uid_level.Equals(string.Empty))
                     {
