@@ -111,8 +111,10 @@ namespace Reports.CustomReports
         }
 
       }
-      catch (Exception)
+      catch (Exception ex)
       {
+        ires = -1;
+        sErr = ex.Message;
       }
       return ires;
     }
