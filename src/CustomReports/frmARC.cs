@@ -51,7 +51,7 @@ namespace Reports.CustomReports
             iRetval = FillARC(ref sErr);
             if (iRetval != 1)
             {
-                throw new Exception("Error while collecting data");
+                MessageBox.Show("Error while collecting data" + (sErr != string.Empty ? ": " + sErr : ""), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         #endregion
