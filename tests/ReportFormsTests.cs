@@ -585,5 +585,25 @@ namespace Reports.Tests
             FormDriver.Call(oGrid, "OnMouseClick", oMouse);
             FormDriver.Pump(100);
         }
+
+        [Fact]
+        public void The_approval_status_picker_hands_back_a_double_clicked_code_quoted()
+        {
+            db.Execute("INSERT INTO APPROV_STAT_MSTR (APP_STAT_CODE, DESCRIPTION) VALUES (N'A1', N'Approved'), (N'R2', N'Rejected')");
+            Shared.Tools oTools = db.Tools;
+            string sCode = null;
+            FormDriver.Run(d =>
+            {
+                string sCodes = string.Empty, sDes = string.Empty;
+                frmASC oPicker = new frmASC(ref oTools, ref sCodes, ref sDes, true);
+                oPicker.Show();
+                FormDriver.Pump();
+                DevExpress.XtraTreeList.TreeList xtlASC = FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oPicker, "xtlASC");
+                xtlASC.FocusedNode = xtlASC.FindNodeByFieldValue("APP_STAT_CODE", "R2");
+                FormDriver.Call(oPicker, "xtlASC_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                sCode = oPicker.sASCCode;
+            });
+            Assert.Equal("'R2'", sCode);
+        }
     }
 }

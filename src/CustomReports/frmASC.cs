@@ -326,7 +326,7 @@ namespace Reports.CustomReports
             {
                 if (this.xtlASC.Selection.Count > 0)
                 {
-                    this.sASCCode = this.xtlASC.Selection[0]["APP_STAT_CODE"].ToString();
+                    this.sASCCode = "'" + this.oTools.CompileSQL(this.xtlASC.Selection[0]["APP_STAT_CODE"].ToString()) + "'";
                     this.sASCDes = this.xtlASC.Selection[0]["DESCRIPTION"].ToString();
                 }
                 base.Close();
