@@ -246,7 +246,7 @@ namespace Reports.CustomReports
             {
                 if (xtlArea.Selection.Count > 0)
                 {
-                    sAreaCodeID = xtlArea.Selection[0]["AREACODE_ID"].ToString();
+                    sAreaCodeID = xtlArea.Selection[0]["ORD_AREA_ID"].ToString();
                     sAreaDes = xtlArea.Selection[0]["AREA_DESCRIPTION"].ToString();
                 }
             }
