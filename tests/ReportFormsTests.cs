@@ -605,5 +605,28 @@ namespace Reports.Tests
             });
             Assert.Equal("'R2'", sCode);
         }
+
+        [Fact]
+        public void The_correspondence_report_shows_the_letters_of_documents_without_custom_attributes()
+        {
+            db.Execute("INSERT INTO LEVEL_MASTER (LEVEL_NUMBER, OBJECT, LEVEL_FIELD_NAME, LEVEL_NAME) VALUES (1, 0, N'CLIENT_DOC_NO', N'Client no')",
+                       "INSERT INTO GENEALOGY (GENO_KEY, LEVEL_CODE, LEVEL_NUMBER, OBJECT, GENEALOGY_STRING) VALUES (1, N'F1', 0, 0, N'>F1')",
+                       "INSERT INTO DP_LEVEL_DOC (GENO_CORRES, GENO_KEY) VALUES (1, 1)",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann')",
+                       "INSERT INTO DOC_INFO (IDOC_ID, GENO_KEY, DOC_NO, DOC_DESCRIPTION) VALUES (7, 1, N'L-7', N'Letter')",
+                       "INSERT INTO DOC_CORRESPONDENCE (CORR_ID, IDOC_ID, MAIL_DIRECTION, MAIL_SUBJECT) VALUES (70, 7, 1, N'Drawings')",
+                       "INSERT INTO DOC_CORRESPONDENCE_DET (CORR_ID, OBJECT_ID, OBJECT_TYPE) VALUES (70, 1, 5)");
+            Shared.Tools oTools = db.Tools;
+            string sResult = null;
+            FormDriver oDriver = FormDriver.Run(d =>
+            {
+                frmCorrespondanceReport oForm = new frmCorrespondanceReport(ref oTools);
+                oForm.Show();
+                FormDriver.Pump();
+                FormDriver.Call(oForm, "tsbShowReport_Click", null, EventArgs.Empty);
+            }, f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            Assert.Contains("|L-7|", sResult);
+        }
     }
 }

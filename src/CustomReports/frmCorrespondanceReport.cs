@@ -153,9 +153,9 @@ namespace Reports.CustomReports
                 return 1;
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                sErr = ex.Message;
                 return -1;
             }
             finally
@@ -198,16 +198,18 @@ namespace Reports.CustomReports
                     if (sObjects != string.Empty)
                     {
                         
-                        SelectAllChild(ref sObjects, ref oDsDocLevels,ref bSelect,ref bObjects);
+                        sObjects = sObjects.TrimEnd(',');
+                        if (SelectAllChild(ref sObjects, ref oDsDocLevels,ref bSelect,ref bObjects) != 1)
+                            throw new Exception(bObjects);
                     }
 
                 }
                 return 1;
             }
 
-            catch (Exception )
+            catch (Exception ex)
             {
-
+                rsErr = ex.Message;
                 return -1;
 
             }
@@ -439,7 +441,7 @@ namespace Reports.CustomReports
                                 {
                                     foreach (DataRow dr in drIdoc)
                                     {
-                                        if (!iGenZoNo.Contains(oTools.CompileSQL(dr["IDOC_ID"].ToString())))
+                                        if (!("," + iGenZoNo).Contains("," + oTools.CompileSQL(dr["IDOC_ID"].ToString()) + ","))
                                         {
                                             iGenZoNo = iGenZoNo + oTools.CompileSQL(dr["IDOC_ID"].ToString()) + ",";
                                         }
@@ -451,7 +453,8 @@ namespace Reports.CustomReports
                                 }
 
                                 DataRow[] dr1 = null;
-                                int iTableID = Convert.ToInt32(oDsDocAttr.Tables[0].Compute("MAX(TABLE_ID)", "").ToString());
+                                object oMaxTableID = oDsDocAttr.Tables[0].Compute("MAX(TABLE_ID)", "");
+                                int iTableID = oMaxTableID == DBNull.Value ? 0 : Convert.ToInt32(oMaxTableID.ToString());
                                 DataSet oDsDocCusAttrib = new DataSet();
                                 // Get the data.
                                 if (!sIdocObjectIds.Equals(string.Empty))
@@ -464,7 +467,7 @@ namespace Reports.CustomReports
 
                                             if (dr["TABLE_ID"].ToString() == "1")// check to know whether char or val report
                                             {
-                                                if (!sDocAttribute.Contains(dr["FIELD_NAME"].ToString()))
+                                                if (!("," + sDocAttribute).Contains("," + dr["FIELD_NAME"].ToString() + ","))
                                                 {
                                                     sDocAttribute = sDocAttribute + dr["FIELD_NAME"] + ",";
                                                 }
@@ -472,12 +475,12 @@ namespace Reports.CustomReports
 
                                             else if (dr["TABLE_ID"].ToString() == "2")
                                             {
-                                                if (!sColAttribute.Contains(dr["FIELD_NAME"].ToString()))
+                                                if (!("," + sColAttribute).Contains("," + dr["FIELD_NAME"].ToString() + ","))
                                                 {
                                                     sColAttribute = sColAttribute + dr["FIELD_NAME"] + ",";
                                                 }
                                             }
-                                            if (!sCustAttribute.Contains(dr["CHAR_NAME"].ToString()))
+                                            if (!("," + sCustAttribute).Contains("," + dr["CHAR_NAME"].ToString() + ","))
                                             {
                                                 sCustAttribute = sCustAttribute + dr["CHAR_NAME"] + ",";
                                             }
@@ -647,8 +650,8 @@ namespace Reports.CustomReports
                                 int iDefaultView = 0;
 
 
-                                aSQL[0] = "*,SELECT VIEW_NAME,OUTPUT_FORMAT FROM REPORT_CONFIG_VIEW WHERE VIEW_ID=" + iDefaultView;
-                                if (oTools.GetData(oTools.Native, aSQL, ref oDsView, ref sErr) == 1)
+                                aSQL[0] = "*,SELECT VIEW_NAME,OUTPUT_FORMAT,REPORT_CAT_ID FROM REPORT_CONFIG_VIEW WHERE VIEW_ID=" + iDefaultView;
+                                if (oTools.GetData(oTools.Native, aSQL, ref oDsView, ref sErr) == 1 && oDsView.Tables[0].Rows.Count > 0)
                                 {
 
                                     int iDefDocCat = 0;
@@ -669,6 +672,7 @@ namespace Reports.CustomReports
                                     frm.StartPosition = FormStartPosition.CenterScreen;
 
                                     frm.ShowDialog();
+                                    frm.Dispose();
                                 }
                                 else
                                 {
@@ -949,6 +953,7 @@ namespace Reports.CustomReports
 
                     oSaveTmplt = new frmSaveTemplateView(sMode, ref oTools, ViewConfigFile,7);
                     oSaveTmplt.ShowDialog();
+                    oSaveTmplt.Dispose();
 
             }
             catch (Exception ex)
@@ -1026,7 +1031,8 @@ namespace Reports.CustomReports
                         if (y != null)
                         {
                             sParentgen = y.ToString();
-                            SelectAllChild(ref sParentgen, ref oDsDocLevels, ref Bselect, ref sgenokeys);
+                            if (SelectAllChild(ref sParentgen, ref oDsDocLevels, ref Bselect, ref sgenokeys) != 1)
+                                throw new Exception(sgenokeys);
                         }
                         oDsDocLevels.AcceptChanges();
                     }
@@ -1048,7 +1054,8 @@ namespace Reports.CustomReports
                     {
                         sParentgen = y.ToString();
                         Bselect = false;
-                        SelectAllChild(ref sParentgen, ref oDsDocLevels, ref Bselect, ref sgenokeys);
+                        if (SelectAllChild(ref sParentgen, ref oDsDocLevels, ref Bselect, ref sgenokeys) != 1)
+                            throw new Exception(sgenokeys);
                     }
                     oDsDocLevels.AcceptChanges();
                 }
