@@ -217,7 +217,7 @@ namespace Reports.CustomReports
             resources.ApplyResources(this.lblPDFGenerationDesc, "lblPDFGenerationDesc");
             this.lblPDFGenerationDesc.ForeColor = System.Drawing.SystemColors.ControlLightLight;
             this.lblPDFGenerationDesc.Name = "lblPDFGenerationDesc";
-            this.lblPDFGenerationDesc.DockChanged += new System.EventHandler(this.lblPDFGenerationDesc_Click);
+            this.lblPDFGenerationDesc.Click += new System.EventHandler(this.lblPDFGenerationDesc_Click);
             // 
             // pbPDFGeneration
             // 
