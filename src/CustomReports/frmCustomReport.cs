@@ -51,8 +51,7 @@ namespace Reports.CustomReports
         public frmSelectedReports ofrmSelectedTask = null;
         public frmSelectedReports ofrmSelectedTimeSheet= null;
         /// <summary>
-        /// Shared by lblNotificationLog_Click and lblPDFGenerationDesc_Click, so both handlers
-        /// reuse the same notification log window.
+        /// Used by lblNotificationLog_Click to reuse the same notification log window.
         /// </summary>
         public frmNotificationLog ofrmnoti_log_report = null;
         /// <summary>
@@ -1098,30 +1097,30 @@ namespace Reports.CustomReports
         }
 
         /// <summary>
-        /// Opens the notification log through the shared ofrmnoti_log_report field, so an open
-        /// notification log window is reused rather than a second one being created.
+        /// Opens the PDF generation report through the shared ofrmPDF_Generation_report field, so
+        /// an open PDF generation report window is reused rather than a second one being created.
         /// </summary>
         private void lblPDFGenerationDesc_Click(object sender, EventArgs e)
         {
             try
             {
-                if (this.ofrmnoti_log_report == null)
+                if (this.ofrmPDF_Generation_report == null)
                 {
-                    this.ofrmnoti_log_report = new frmNotificationLog(ref oTools);
+                    this.ofrmPDF_Generation_report = new frmPDFGenerationReport(ref oTools);
                 }
-                else if (this.ofrmnoti_log_report.IsDisposed)
+                else if (this.ofrmPDF_Generation_report.IsDisposed)
                 {
-                    this.ofrmnoti_log_report = new frmNotificationLog(ref oTools);
+                    this.ofrmPDF_Generation_report = new frmPDFGenerationReport(ref oTools);
                 }
                 bool bIsDataLoaded = true;
                 oTools.Msg("Initialising...");
                 Cursor.Current = Cursors.WaitCursor;
-                Shared.UIOperations.Load(this.ofrmnoti_log_report.Text, this.ofrmnoti_log_report, ref bIsDataLoaded);
-                this.ofrmnoti_log_report.WindowState = FormWindowState.Normal;
-                this.ofrmnoti_log_report.MdiParent = MdiParent;
-                this.ofrmnoti_log_report.TopMost = true;
-                this.ofrmnoti_log_report.Show();
-                this.ofrmnoti_log_report.BringToFront();
+                Shared.UIOperations.Load(this.ofrmPDF_Generation_report.Text, this.ofrmPDF_Generation_report, ref bIsDataLoaded);
+                this.ofrmPDF_Generation_report.WindowState = FormWindowState.Normal;
+                this.ofrmPDF_Generation_report.MdiParent = MdiParent;
+                this.ofrmPDF_Generation_report.TopMost = true;
+                this.ofrmPDF_Generation_report.Show();
+                this.ofrmPDF_Generation_report.BringToFront();
                 oTools.Msg();
                 Cursor.Current = Cursors.Default;
             }
