@@ -165,8 +165,9 @@ namespace Reports.CustomReports
                 return 1;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                sErr = ex.Message;
                 return -1;
             }
             finally
