@@ -72,6 +72,7 @@ namespace Reports.CustomReports{
 				try
 				{oTools.ErrorLog(excp.ToString(), excp.Message,"",(this.Name), "Reports");}
 				catch{}
+				throw;
 			}
 		}
 
@@ -219,6 +220,7 @@ namespace Reports.CustomReports{
 							sLevelDes = oTools.CompileSQL(oNode["LEVEL_DESCRIPTION"].ToString());
 							sLevelCode = oTools.CompileSQL(oNode["LEVEL_CODE"].ToString());
 							sGenokey = oTools.CompileSQL(oNode["GENO_KEY"].ToString());
+							sPNtGenoKey = string.Empty;
 							if(!oNode["PARENT_GENO_KEY"].ToString().Equals(string.Empty))
 							{
 								sPNtGenoKey = oTools.CompileSQL(oNode["PARENT_GENO_KEY"].ToString());
