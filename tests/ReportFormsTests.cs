@@ -63,6 +63,29 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void The_origin_picker_keeps_a_double_clicked_origin()
+        {
+            db.Execute("INSERT INTO DOC_ORG_MSTR (ID, CODE, DESCR) VALUES (1, N'C', N'Client'), (2, N'V', N'Vendor')");
+            Shared.Tools oTools = db.Tools;
+            bool bSelected = false;
+            string sCode = null;
+            FormDriver.Run(d =>
+            {
+                string sOrigin = string.Empty, sDes = string.Empty;
+                frmDocumentOrigin oPicker = new frmDocumentOrigin(ref oTools, ref sOrigin, ref sDes, false);
+                oPicker.Show();
+                FormDriver.Pump();
+                DevExpress.XtraTreeList.TreeList xtlOrigin = FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oPicker, "xtlOrigin");
+                xtlOrigin.FocusedNode = xtlOrigin.FindNodeByFieldValue("DESCR", "Vendor");
+                FormDriver.Call(oPicker, "xtlOrigin_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                bSelected = oPicker.bIsOriginSelect;
+                sCode = oPicker.sDocOriginCode;
+            });
+            Assert.True(bSelected);
+            Assert.Equal("2", sCode);
+        }
+
+        [Fact]
         public void A_form_takes_its_layout_and_texts_from_its_resx()
         {
             Shared.Tools oTools = db.Tools;

@@ -261,6 +261,7 @@ namespace Reports.CustomReports{
 					sDocOrigin = xtlOrigin.Selection[0]["ID"].ToString();
 					sDocOriginDes = xtlOrigin.Selection[0]["DESCR"].ToString();
 					sDocOriginCode = xtlOrigin.Selection[0]["ID"].ToString();
+					bOriginSelected = true;
 				}
 			}
 			catch(Exception)
