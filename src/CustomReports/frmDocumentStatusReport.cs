@@ -380,6 +380,7 @@ namespace Reports.CustomReports
                     oDsDocLevels.AcceptChanges();
                     if (sParentDocGenoKey != string.Empty)
                     {
+                        sParentDocGenoKey = sParentDocGenoKey.TrimEnd(',');
                         SelectAllChild(ref sParentDocGenoKey, ref oDsDocLevels, ref bSelect, ref sErr);
                     }
                 }
@@ -424,6 +425,7 @@ namespace Reports.CustomReports
                     oDsTaskLevels.AcceptChanges();
                     if (sParentDocGenoKey != string.Empty)
                     {
+                        sParentDocGenoKey = sParentDocGenoKey.TrimEnd(',');
                         SelectAllChildTSK(ref sParentDocGenoKey, ref oDsTaskLevels, ref bSelect, ref sErr);
                     }
                 }
@@ -859,7 +861,7 @@ namespace Reports.CustomReports
                                       sFilterThisTaskDoc = sFilterThisTaskDoc + " AND ( AREA_CODE IS NULL)";
                                   }
 
-                                sFilerThis = sFilerThis + " AND SCH_START_DATE<= '" + sReportOn.ToString() + "'";
+                                sFilerThis = sFilerThis + " AND FORECAST_START_DATE<= '" + sReportOn.ToString() + "'";
                                 oThis = oDsFinal.Tables[0].Select(sFilterThisTaskDoc);
                                 oResult.DefaultView.RowFilter = sFilerThis;
                                 oDtTasksSch = oResult.DefaultView.ToTable();
@@ -909,7 +911,7 @@ namespace Reports.CustomReports
                                     sFilterThisTaskDoc = sFilterThisTaskDoc + " AND ( AREA_CODE IS NULL)";
                                 }
 
-                                sFilerThis = sFilerThis + " AND SCH_FINISH_DATE<= '" + sReportOn.ToString() + "'";
+                                sFilerThis = sFilerThis + " AND FORECAST_FINISH_DATE<= '" + sReportOn.ToString() + "'";
                                 oThis = oDsFinal.Tables[0].Select(sFilterThisTaskDoc);
                                 oResult.DefaultView.RowFilter = sFilerThis;
                                 oDtTasksSch = oResult.DefaultView.ToTable();
@@ -1243,8 +1245,8 @@ namespace Reports.CustomReports
 
                         }
 
-                        oDsFinal.Tables["Final"].Columns.Remove(oDsFinal.Tables["Final"].Columns["SCH_START_DATE"]);
-                        oDsFinal.Tables["Final"].Columns.Remove(oDsFinal.Tables["Final"].Columns["SCH_FINISH_DATE"]);
+                        oDsFinal.Tables["Final"].Columns.Remove(oDsFinal.Tables["Final"].Columns["FORECAST_START_DATE"]);
+                        oDsFinal.Tables["Final"].Columns.Remove(oDsFinal.Tables["Final"].Columns["FORECAST_FINISH_DATE"]);
                         oDsFinal.Tables["Final"].Columns.Remove(oDsFinal.Tables["Final"].Columns["ACT_START_DATE"]);
                         oDsFinal.Tables["Final"].Columns.Remove(oDsFinal.Tables["Final"].Columns["ACT_FINISH_DATE"]);
                         oDsFinal.Tables["Final"].Columns.Remove(oDsFinal.Tables["Final"].Columns["CREATED_ON"]);
@@ -1275,7 +1277,8 @@ namespace Reports.CustomReports
                             }
                             else
                             {
-                                MappingToExecl(oDsFinal);
+                                if (MappingToExecl(oDsFinal) == -1)
+                                    throw new Exception("Unable to export the report.");
                             }
                         }
                     }
@@ -1500,8 +1503,14 @@ namespace Reports.CustomReports
                 FillViews();
                
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                try
+                {
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "tslOpenView_Click", this.Name, "Reports");
+                }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally { oSaveTmplt.Dispose(); }
         }
@@ -1557,7 +1566,7 @@ namespace Reports.CustomReports
                 oDsView.Tables.Add(oDtArea);
                 if (oDsAreaTemplate != null && oDsAreaTemplate.Tables.Count > 0)
                 {
-                    oDsView.Tables["Area"].Merge(oDsAreaTemplate.Tables["Area"]);
+                    oDsView.Tables["Area"].Merge(oDsAreaTemplate.Tables[0]);
                 }
                 oDsView.AcceptChanges();
 
@@ -1565,7 +1574,7 @@ namespace Reports.CustomReports
                 oDsView.Tables.Add(oDtPlanTemp);
                 if (oDsAreaTemplate != null && oDsAreaTemplate.Tables.Count > 0)
                 {
-                    oDsView.Tables["PlanningTmplt"].Merge(oDsAreaTemplate.Tables["PlanTemp"]);
+                    oDsView.Tables["PlanningTmplt"].Merge(oDsAreaTemplate.Tables[1]);
                 }
                 oDsView.AcceptChanges();
 
@@ -1591,7 +1600,7 @@ namespace Reports.CustomReports
                 catch { }
 
             }
-            finally { oSaveTmplt.Dispose(); }
+            finally { if (oSaveTmplt != null) oSaveTmplt.Dispose(); }
         }
 
         private void tslClear_Click(object sender, System.EventArgs e)
