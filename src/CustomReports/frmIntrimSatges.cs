@@ -111,7 +111,7 @@ namespace Reports.CustomReports
                     if (!sTempPlannedFrom.Equals(string.Empty))
                     {
                         sPlannedFrom = Convert.ToDateTime(sTempPlannedFrom).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")) + " 00:00:00:000";
-                        if (!sStageNameList.Contains(sStageName))
+                        if (!("," + sStageNameList + ",").Contains("," + sStageName + ","))
                         { sStageNameList += sStageName + ","; }
                     }
 
@@ -119,7 +119,7 @@ namespace Reports.CustomReports
                     if (!sTempPlannedTo.Equals(string.Empty))
                     {
                         sPlannedTo = Convert.ToDateTime(sTempPlannedTo).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")) + " 23:59:59:999";
-                        if (!sStageNameList.Contains(sStageName))
+                        if (!("," + sStageNameList + ",").Contains("," + sStageName + ","))
                         { sStageNameList += sStageName + ","; }
                     }
 
@@ -127,7 +127,7 @@ namespace Reports.CustomReports
                     if (!sTempActualFrom.Equals(string.Empty))
                     {
                         sActualFrom = Convert.ToDateTime(sTempActualFrom).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")) + " 00:00:00:000";
-                        if (!sStageNameList.Contains(sStageName))
+                        if (!("," + sStageNameList + ",").Contains("," + sStageName + ","))
                         { sStageNameList += sStageName + ","; }
                     }
 
@@ -135,7 +135,7 @@ namespace Reports.CustomReports
                     if (!sTempActualTo.Equals(string.Empty))
                     {
                         sActualTo = Convert.ToDateTime(sTempActualTo).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")) + " 23:59:59:999";
-                        if (!sStageNameList.Contains(sStageName))
+                        if (!("," + sStageNameList + ",").Contains("," + sStageName + ","))
                         { sStageNameList += sStageName + ","; }
                     }
 
@@ -281,6 +281,28 @@ namespace Reports.CustomReports
                     {
                         sQuery = " (vPlanningTemplate.COMP_DATE_DF BETWEEN  N'" + sActualFrom + "' AND  N'"
                                 + sActualTo + "' AND vPlanningTemplate.RULE_DESCRIPTION=  N'" + sStageName + "')";
+                        if (!sPTFinalQuery.Equals(string.Empty))
+                        {
+                            sPTFinalQuery = "(" + sPTFinalQuery + " OR " + sQuery + ")";
+                        }
+                        else
+                        {
+                            sPTFinalQuery = sQuery;
+                        }
+                    }
+                    else if ((!sPlannedFrom.Equals(string.Empty)) || (!sPlannedTo.Equals(string.Empty)) ||
+                      (!sActualFrom.Equals(string.Empty)) || (!sActualTo.Equals(string.Empty)))
+                    {
+                        sQuery = "(vPlanningTemplate.RULE_DESCRIPTION=  N'" + sStageName + "'";
+                        if (!sPlannedFrom.Equals(string.Empty))
+                        { sQuery += " AND vPlanningTemplate.FORECAST_FINISH_DATE >=  N'" + sPlannedFrom + "'"; }
+                        if (!sPlannedTo.Equals(string.Empty))
+                        { sQuery += " AND vPlanningTemplate.FORECAST_FINISH_DATE <=  N'" + sPlannedTo + "'"; }
+                        if (!sActualFrom.Equals(string.Empty))
+                        { sQuery += " AND vPlanningTemplate.COMP_DATE_DF >=  N'" + sActualFrom + "'"; }
+                        if (!sActualTo.Equals(string.Empty))
+                        { sQuery += " AND vPlanningTemplate.COMP_DATE_DF <=  N'" + sActualTo + "'"; }
+                        sQuery += ")";
                         if (!sPTFinalQuery.Equals(string.Empty))
                         {
                             sPTFinalQuery = "(" + sPTFinalQuery + " OR " + sQuery + ")";
