@@ -298,8 +298,9 @@ namespace Reports.CustomReports
                
                     if (xtlLCS.Selection.Count > 0)
                     {
-                        sStatusCode = xtlLCS.Selection[0]["STATUS_CODE"].ToString();
+                        sStatusCode = "'" + oTools.CompileSQL(xtlLCS.Selection[0]["STATUS_CODE"].ToString()) + "'";
                         sStatusCodeDes = xtlLCS.Selection[0]["STATUS_DESC"].ToString();
+                        bIsSelected = true;
                        
                     }
                     this.Close();
