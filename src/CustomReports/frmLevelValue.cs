@@ -155,6 +155,7 @@ namespace Reports.CustomReports
                             sLevelDes = oTools.CompileSQL(tln["LEVEL_DESCRIPTION"].ToString());
                             sLevelCode = oTools.CompileSQL(tln["LEVEL_CODE"].ToString());
                             sGenokey = oTools.CompileSQL(tln["GENO_KEY"].ToString());
+                            sParentgeno = string.Empty;
                             if (!tln["PARENT_GENO_KEY"].ToString().Equals(System.String.Empty))
                             {
                                 sParentgeno = oTools.CompileSQL(tln["PARENT_GENO_KEY"].ToString());
@@ -221,7 +222,7 @@ namespace Reports.CustomReports
                     oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "Reports");
                 }
                 catch { }
-                ex.Message.ToString();
+                throw;
             }
         }
 
