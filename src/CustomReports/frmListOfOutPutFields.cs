@@ -352,8 +352,14 @@ namespace Reports.CustomReports
 
                 }
             }
-            catch(Exception)
+            catch(Exception er)
             {
+                try
+                {
+                    oTools.ErrorLog(er.ToString(), er.Message, "AddLevels", this.Name, "Reports");
+                }
+                catch
+                { }
             }
             finally
             {
