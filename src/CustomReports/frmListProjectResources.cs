@@ -69,6 +69,7 @@ namespace Reports.CustomReports
                     oTools.ErrorLog(exc.ToString(), exc.Message, "", this.Name, "Reports");
                 }
                 catch { }
+                this.Cursor = Cursors.Arrow;
                 MessageBox.Show(oTools.GetMessage(exc.ToString(), 100127, true));
             }
             finally { sSQL = null; }
@@ -99,7 +100,7 @@ namespace Reports.CustomReports
                     if (oDsProject != null && oDsProject.Tables.Count > 0
                        && oDsProject.Tables[0].Rows.Count > 0)
                     {
-                        xtlProject.KeyFieldName = "ORDER_DESCRIPTIOn";
+                        xtlProject.KeyFieldName = "ORDER_Id";
                         xtlProject.DataSource = oDsProject.Tables[0].DefaultView;
                         xtlProject.FocusedNode = xtlProject.Nodes.FirstNode;
                     }
@@ -114,6 +115,7 @@ namespace Reports.CustomReports
                         oTools.ErrorLog(exc.ToString(), exc.Message, "", this.Name, "Reports");
                     }
                     catch { }
+                    this.Cursor = Cursors.Arrow;
                     MessageBox.Show(oTools.GetMessage(exc.ToString(), 100127, true));
                 }
             }
@@ -144,8 +146,15 @@ namespace Reports.CustomReports
                 }
                 this.Cursor = Cursors.Arrow;
             }
-            catch (System.Exception)
+            catch (System.Exception exc)
             {
+                try
+                {
+                    oTools.ErrorLog(exc.ToString(), exc.Message, "FillViews", this.Name, "Reports");
+                }
+                catch { }
+                this.Cursor = Cursors.Arrow;
+                MessageBox.Show(exc.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -162,9 +171,15 @@ namespace Reports.CustomReports
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                if (xtlProject.Selection[0].Nodes.Count >= 0)
+                if (xtlProject.Selection.Count > 0)
                 {
                     iProjId = Convert.ToInt32(oTools.CompileSQL(xtlProject.Selection[0]["ORDER_ID"].ToString()));
+                }
+                else
+                {
+                    this.Cursor = Cursors.Arrow;
+                    MessageBox.Show("Please select a project.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
                 }
                 sSql[0] = "*,SELECT OM.ORDER_NO,OM.ORDER_DESCRIPTION,UM.USER_NAME,"
                     + "UM.LOGIN_NAME,UM.VALID_FROM,UM.VALID_TO,UM.STAFF_CODE, "
@@ -467,10 +482,17 @@ namespace Reports.CustomReports
                 dsMain.WriteXml(path, XmlWriteMode.WriteSchema);
                 oSaveTmplt = new frmSaveTemplateView(sSaveOption, ref oTools, path, 2);
                 oSaveTmplt.ShowDialog();
+                oSaveTmplt.Dispose();
             }
 
-            catch (System.Exception)
+            catch (System.Exception exc)
             {
+                try
+                {
+                    oTools.ErrorLog(exc.ToString(), exc.Message, "tsbSaveView_Click", this.Name, "Reports");
+                }
+                catch { }
+                MessageBox.Show(exc.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
         }
@@ -506,6 +528,7 @@ namespace Reports.CustomReports
             frmSearchresults oSearch = new frmSearchresults(oDs, ref oTools, 2);
             oSearch.StartPosition = FormStartPosition.CenterScreen;
             oSearch.ShowDialog();
+            oSearch.Dispose();
         }
         /// <summary>
         /// This method fills the mapped Excel report template with the report data.
