@@ -651,5 +651,33 @@ namespace Reports.Tests
             Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
             Assert.Contains("|L-7|", sResult);
         }
+
+        [Fact]
+        public void The_resources_report_lists_each_users_groups_and_projects()
+        {
+            db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann Lee'), (N'bob', N'Bob Ray')",
+                       "INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC) VALUES (N'G1', N'Engineers')",
+                       "INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (N'G1', N'ann'), (N'G1', N'bob')",
+                       "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION) VALUES (1, N'P-1', N'First')",
+                       "INSERT INTO ORDER_RESOURCES (LOGIN_NAME, ORDER_ID) VALUES (N'ann', 1), (N'bob', 1)");
+            Shared.Tools oTools = db.Tools;
+            string sResult = null;
+            FormDriver oDriver = FormDriver.Run(d =>
+            {
+                frmListResourcesAssignedProjects oForm = new frmListResourcesAssignedProjects(ref oTools);
+                oForm.Show();
+                FormDriver.Pump();
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode oNode in FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oForm, "xtlUserList").Nodes)
+                    oNode["ICHK"] = 1;
+                FormDriver.Call(oForm, "tslShowReport_Click", null, EventArgs.Empty);
+            }, f =>
+            {
+                if (f is frmSearchresults) sResult = CellTexts(f);
+                return DialogResult.Cancel;
+            });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            Assert.StartsWith("Ann Lee|ann|||||G1|Engineers|1|P-1|||Engineers|First|", sResult);
+            Assert.EndsWith("|Bob Ray|bob|||||G1|Engineers|1|P-1|||Engineers|First|", sResult);
+        }
     }
 }

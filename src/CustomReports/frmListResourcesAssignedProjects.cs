@@ -621,6 +621,7 @@ namespace Reports.CustomReports
                     dsTable = oDsTemp.Copy();
 
                     oDsOutput = oDsTemp.Clone();
+                    oDsOutput.Tables[0].Columns.Add(new DataColumn("ORDER_NAME", typeof(string)));
 
                     DataRow objDRow = null;
 
@@ -641,6 +642,7 @@ namespace Reports.CustomReports
                         {
 
                             rsLogName = dr["LOGIN_NAME"].ToString();
+                            rsPrev = string.Empty;
 
 
                             dsTable.Tables[0].DefaultView.Sort = "GROUP_CODE";
@@ -851,6 +853,7 @@ namespace Reports.CustomReports
                oDsView.WriteXml (rsFileOut , XmlWriteMode.WriteSchema);
                 oSaveTmplt = new frmSaveTemplateView(sView, ref oTools, rsFileOut, 1);
                 oSaveTmplt.ShowDialog();
+                oSaveTmplt.Dispose();
             }
             catch (Exception ex)
             {
@@ -1087,6 +1090,7 @@ namespace Reports.CustomReports
             frmSearchresults oRes = new frmSearchresults(oDs, ref oTools,1);
             oRes.StartPosition = FormStartPosition.CenterScreen;
             oRes.ShowDialog();
+            oRes.Dispose();
 
 
 
