@@ -39,7 +39,9 @@ namespace Reports.CustomReports
             {
                 string sError = string.Empty;
 
-                oDsLocal = new System.Data.DataSet();
+                if (oDsLocal == null)
+                    oDsLocal = new System.Data.DataSet();
+                oDsLocal.Tables.Clear();
                 oDsLocal.Tables.Add();
                 
                 oDsLocal.Tables[0].Columns.Add("SELECTED", System.Type.GetType("System.Int32"));
@@ -100,7 +102,7 @@ namespace Reports.CustomReports
             try
             {
                 foreach (System.Data.DataRow drRow in oDsLocal.Tables[0].Rows)
-                    drRow["SELECTED"] = 1;
+                    drRow["SELECTED"] = chkSelect.Checked ? 1 : 0;
 
                 xtlObjects.RefreshDataSource();
 
@@ -123,6 +125,8 @@ namespace Reports.CustomReports
             {
                 xtlObjects.PostEditor();
                 oDsLocal.AcceptChanges();
+                DialogResult = DialogResult.OK;
+                Close();
             }
             catch (Exception Ex)
             {
