@@ -159,13 +159,13 @@ namespace Reports.CustomReports
             // treeListColumn7
             // 
             resources.ApplyResources(this.treeListColumn7, "treeListColumn7");
-            this.treeListColumn7.FieldName = "TEMPALTE_ID";
+            this.treeListColumn7.FieldName = "TEMPLATE_ID";
             this.treeListColumn7.Name = "treeListColumn7";
             // 
             // treeListColumn8
             // 
             resources.ApplyResources(this.treeListColumn8, "treeListColumn8");
-            this.treeListColumn8.FieldName = "CRITERIA_XML_ID ";
+            this.treeListColumn8.FieldName = "CRITERIA_XML_ID";
             this.treeListColumn8.Name = "treeListColumn8";
             // 
             // treeListColumn10
