@@ -68,8 +68,8 @@ namespace Reports.CustomReports
 
                 if (iViewID != -1)
                 {
-                    sSQLs[0] = sSQLs[0] + " AND RCV.VIEW_ID=" + iViewID;
-                    sSQLs[1] = sSQLs[1] + " AND RCV.VIEW_ID=" + iViewID;
+                    sSQLs[0] = sSQLs[0].Replace("RCV.FROM_QBR=0", "RCV.FROM_QBR=0 AND RCV.VIEW_ID=" + iViewID).Replace("RCV.FROM_QBR=1", "RCV.FROM_QBR=1 AND RCV.VIEW_ID=" + iViewID);
+                    sSQLs[1] = sSQLs[1].Replace("RCV.FROM_QBR=0", "RCV.FROM_QBR=0 AND RCV.VIEW_ID=" + iViewID).Replace("RCV.FROM_QBR=1", "RCV.FROM_QBR=1 AND RCV.VIEW_ID=" + iViewID);
                 }
                 iRecordsAffected = this.oTools.GetData(this.oTools.Native, sSQLs, ref oDs, ref sErrMsg);
                 if (iRecordsAffected != -1)
@@ -265,6 +265,7 @@ namespace Reports.CustomReports
                                 txtReport_Name.Text = oConfigReports.ReportName;
                             }
                         }
+                        oConfigReports.Dispose();
                     }
                 }
             }
