@@ -679,5 +679,27 @@ namespace Reports.Tests
             Assert.StartsWith("Ann Lee|ann|||||G1|Engineers|1|P-1|||Engineers|First|", sResult);
             Assert.EndsWith("|Bob Ray|bob|||||G1|Engineers|1|P-1|||Engineers|First|", sResult);
         }
+
+        [Fact]
+        public void The_operation_picker_neither_shows_nor_selects_the_operations_it_leaves_out()
+        {
+            System.Data.DataSet oDsOperations = new System.Data.DataSet();
+            oDsOperations.Tables.Add().Columns.AddRange(new[] { new System.Data.DataColumn("SELECTED", typeof(int)), new System.Data.DataColumn("DESCRIPTION"), new System.Data.DataColumn("OBJECT_TYPE", typeof(int)) });
+            oDsOperations.Tables[0].Rows.Add(0, "View", 5);
+            oDsOperations.Tables[0].Rows.Add(0, "Manage Line Items", 5);
+            oDsOperations.Tables[0].Rows.Add(0, "Genealogy Default Properties", 5);
+            Shared.Tools oTools = db.Tools;
+            string[] sShown = null;
+            FormDriver.Run(d =>
+            {
+                frmOperation oPicker = new frmOperation(ref oTools, oDsOperations, 5) { bIsDocument = false };
+                oPicker.Show();
+                FormDriver.Pump();
+                FormDriver.Find<CheckBox>(oPicker, "chkSelect").Checked = true;
+                sShown = ((System.Data.DataView)FormDriver.Find<DevExpress.XtraGrid.GridControl>(oPicker, "grdOperation").DataSource).Cast<System.Data.DataRowView>().Select(r => r["DESCRIPTION"].ToString()).ToArray();
+            });
+            Assert.Equal(new[] { "View" }, sShown);
+            Assert.Equal(new[] { 1, 0, 0 }, oDsOperations.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (int)r["SELECTED"]));
+        }
     }
 }

@@ -71,12 +71,12 @@ namespace Reports.CustomReports
                 }
                 if (oDsLocal != null && oDsLocal.Tables.Count > 0 && oDsLocal.Tables[0].Rows.Count > 0)
                 {
+                    string sFilter = "OBJECT_TYPE=" + iObjectType;
                     if(oTools.IntegratePart == 0)
-                    oDsLocal.Tables[0].DefaultView.RowFilter = "OBJECT_TYPE=" + iObjectType + " AND DESCRIPTION <> 'Manage Line Items'";
+                    sFilter += " AND DESCRIPTION <> 'Manage Line Items'";
                     if (!bIsDocument)
-					oDsLocal.Tables[0].DefaultView.RowFilter = "OBJECT_TYPE=" + iObjectType + " AND DESCRIPTION <> 'Genealogy Default Properties'";
-					else
-					oDsLocal.Tables[0].DefaultView.RowFilter = "OBJECT_TYPE=" + iObjectType;
+					sFilter += " AND DESCRIPTION <> 'Genealogy Default Properties'";
+					oDsLocal.Tables[0].DefaultView.RowFilter = sFilter;
                     grdOperation.DataSource = oDsLocal.Tables[0].DefaultView;
                 }
             }
@@ -99,7 +99,8 @@ namespace Reports.CustomReports
             {
                 int iValue = 0;
                 DataRow[] drCurrent = null;
-                drCurrent = oDsLocal.Tables[0].Select("OBJECT_TYPE=" + iObjectType);
+                string sFilter = oDsLocal.Tables[0].DefaultView.RowFilter;
+                drCurrent = oDsLocal.Tables[0].Select(sFilter);
                 if (drCurrent.Length == 0) return;
                 if (chkSelect.Checked) iValue = 1;
 
@@ -109,7 +110,7 @@ namespace Reports.CustomReports
                 }
                 oDsLocal.AcceptChanges();
                 grdOperation.DataSource = null;
-                oDsLocal.Tables[0].DefaultView.RowFilter = "OBJECT_TYPE=" + iObjectType;
+                oDsLocal.Tables[0].DefaultView.RowFilter = sFilter;
                 grdOperation.DataSource = oDsLocal.Tables[0].DefaultView;
 
             }
