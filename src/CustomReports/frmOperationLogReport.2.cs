@@ -161,6 +161,7 @@ namespace Reports.CustomReports
                     if (bOk)
                         oDsOperation = oFrm.oDsLocal.Copy();
                     oDsOperation.Dispose();
+                    oFrm.Dispose();
                     if (bOk == false) return;
                  
                     if (oDsOperation != null &&  oDsOperation.Tables.Count > 0 && oDsOperation.Tables[0].Rows.Count > 0)
@@ -501,14 +502,14 @@ namespace Reports.CustomReports
                         string sGroupId = string.Empty;
                         string sGroupDesc = string.Empty;
                         DataSet oDsSelectGroup = oDsGroup.Copy();                        
-                        // Both lists are built from GROUP_DESC, each item run through
-                        // oTools.CompileSQL. VALUE holds the items quoted for a query and DISPLAY
-                        // holds the same text unquoted, so groups A and B give VALUE "'A','B'" and
+                        // Both lists are built from GROUP_DESC. VALUE holds the items run through
+                        // oTools.CompileSQL and quoted for a query, and DISPLAY holds the plain
+                        // text unquoted, so groups A and B give VALUE "'A','B'" and
                         // DISPLAY "A,B".
                         foreach (DataRow dr1 in oDsGroup.Tables[0].Rows)
                         {
                             sGroupId = sGroupId + "'" + oTools.CompileSQL(dr1["GROUP_DESC"].ToString()) + "',";
-                            sGroupDesc = sGroupDesc + oTools.CompileSQL(dr1["GROUP_DESC"].ToString()) + ",";
+                            sGroupDesc = sGroupDesc + dr1["GROUP_DESC"].ToString() + ",";
 
                         }
                         if (!sGroupId.Equals(string.Empty))
