@@ -175,9 +175,13 @@ namespace Reports.CustomReports
                         // If the user closes the dialog without acting, -1 is returned and no row
                         // is added.
                         if (f.IsActionTaken == false)
+                        {
+                            f.Dispose();
                             return -1;
+                        }
                         dr["GENO_KEY"] = f.SelectedGenealogyID.ToString();
                         dr["GEN_STRING"] = f.sSelectedGenoString.ToString();
+                        f.Dispose();
                         // The new row is appended after any existing rows, so an earlier selection
                         // in row 0 stays first.
                         oDsObject.Tables[0].Rows.Add(dr);
