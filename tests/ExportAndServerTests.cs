@@ -117,6 +117,42 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void The_operation_log_lists_the_sign_operations_of_tasks()
+        {
+            string sLog = "INSERT INTO WBS_OPERATION_LOG (OBJECT_ID, OBJECT_TYPE, LOGIN_NAME, OPERATION_TYPE, LOG_TIME, DESCRIPTION) VALUES (31, 1, N'ann', ";
+            db.Execute("INSERT INTO OBJECT_OPERATION (DESCRIPTION, OBJECT_TYPE, OPERATION) VALUES (N'Sign', 1, 23)",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann Lee')",
+                       "INSERT INTO WBS_DETAILS (TASK_ID, TASK_NAME) VALUES (31, N'T-31')",
+                       sLog + "23, '2025-03-04 09:15:00', N'Signed')", sLog + "17, '2025-03-04 09:20:00', N'Completed')");
+
+            string[] sShown = GenerateLog((oForm, oCriteria) =>
+            {
+                oCriteria.Select("FIELD = 'OBJECTS'")[0]["DISPLAY"] = "Task";
+                FormDriver.Call(oForm, "RICEObjects_SelectedIndexChanged", null, EventArgs.Empty);
+            }, r => r["Task Name"] + " " + r["Operations"] + ": " + r["Operation Description"]);
+
+            Assert.Equal(new[] { "T-31 Sign: Signed" }, sShown);
+        }
+
+        [Fact]
+        public void The_operation_log_lists_the_genealogy_creation_of_projects()
+        {
+            db.Execute("INSERT INTO OBJECT_OPERATION (DESCRIPTION, OBJECT_TYPE, OPERATION) VALUES (N'Genealogy Creation', 5, 25)",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann Lee')",
+                       "INSERT INTO GENEALOGY (GENO_KEY, GENEALOGY_STRING, OBJECT) VALUES (5, N'PLANT', 5)",
+                       "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO, GENO_KEY, PROJECT_ENQUIRY) VALUES (1, N'P-1', 5, 0)",
+                       "INSERT INTO ORDER_OPERATION_LOG (OBJECT_ID, OBJECT_TYPE, LOGIN_NAME, OPERATION_TYPE, LOG_TIME, DESCRIPTION) VALUES (1, 5, N'ann', 25, '2025-03-04 09:15:00', N'Created')");
+
+            string[] sShown = GenerateLog((oForm, oCriteria) =>
+            {
+                oCriteria.Select("FIELD = 'OBJECTS'")[0]["DISPLAY"] = "Project";
+                FormDriver.Call(oForm, "RICEObjects_SelectedIndexChanged", null, EventArgs.Empty);
+            }, r => r["Project ID"] + ": " + r["Operation Description"]);
+
+            Assert.Contains("P-1: Created", sShown);
+        }
+
+        [Fact]
         public void A_hybrid_report_with_a_template_fills_a_copy_of_the_template()
         {
             // The template: a title row, the detail row at A3:D3 and a total row below it.

@@ -409,7 +409,7 @@ namespace Reports.CustomReports
 
                                     }
                                 }
-                                if (dataResponse.ProcessDetails[0].ProcessStatus == 1)
+                                if (dataResponse != null && dataResponse.ProcessDetails != null && dataResponse.ProcessDetails.Any() && dataResponse.ProcessDetails[0].ProcessStatus == 1)
                                 {
                                     dsSecurity = webAPI.ConvertDataListToDataSet(dataResponse.DataList);
                                     if (dsSecurity != null && dsSecurity.Tables.Count > 0 && dsSecurity.Tables[0].Rows.Count > 0)
@@ -513,6 +513,7 @@ namespace Reports.CustomReports
                         {
                             grdLog.DataSource = null;
                             this.gvDTDCM.Columns.Clear();
+                            throw new Exception(sMsg);
                         }
                     }
                     else
@@ -1048,7 +1049,7 @@ namespace Reports.CustomReports
 
                             if (sOperation.Contains("Sign"))
                             {
-                                iOperation = 17;
+                                iOperation = 23;
                                 if (sOperationType.Length > 0)
                                     sOperationType = sOperationType + "," + iOperation;
                                 else
@@ -1137,9 +1138,12 @@ namespace Reports.CustomReports
                             }
 
 
-                            FilterProjectOperation = FilterProjectOperation + sOperationType + ")";
-                            filter = filter + FilterProjectOperation;
-                            sFilterProject = sFilterProject + FilterProjectOperation;
+                            if (sOperationType.Length > 0)
+                            {
+                                FilterProjectOperation = FilterProjectOperation + sOperationType + ")";
+                                filter = filter + FilterProjectOperation;
+                                sFilterProject = sFilterProject + FilterProjectOperation;
+                            }
                         }
 
 
@@ -2309,11 +2313,15 @@ namespace Reports.CustomReports
                                       " INNER JOIN GENEALOGY GN ON OM.GENO_KEY = GN.GENO_KEY AND GN.OBJECT = 5" +
                                       " LEFT OUTER JOIN ORIGIN OU ON OU.ORIGIN_ID=UM.ORIGIN_ID "+
                                       " WHERE OL.OBJECT_TYPE =" + 5 + " " +
-                                      " AND OM.PROJECT_ENQUIRY<>1 " + filter + sProjectDayThree + " ORDER BY OL.LOG_TIME DESC ";
+                                      " AND OM.PROJECT_ENQUIRY<>1 " + filter + sProjectDayThree;
 
                         if (sOperation.Contains("Genealogy Creation"))
                         {
                             sTaskDayOne = sTaskDayOne.ToString() + " UNION ALL " + sProjectDayTwo.ToString();
+                        }
+                        else
+                        {
+                            sTaskDayOne = sTaskDayOne.ToString() + " ORDER BY OL.LOG_TIME DESC ";
                         }
 
                         argsDTDCM[0] = sTaskDayOne.ToString();
@@ -2364,7 +2372,7 @@ namespace Reports.CustomReports
                                       " CASE OPERATION_TYPE WHEN 9 THEN 'Add' WHEN 10 THEN 'Remove' WHEN 14 THEN 'Edit'WHEN  16 THEN 'Reopen'WHEN  18 THEN 'Schedule and Baseline ' WHEN  19 THEN 'Revise' WHEN  20 THEN 'Import'  WHEN  21 THEN 'Export'  WHEN  22 THEN 'Update'  WHEN 17 THEN 'Complete' When 26 then 'Update client comment'  WHEN 48 THEN 'Refresh WBS' END AS [Operation], OL.DESCRIPTION AS [Operation Description],OL.LOG_TIME AS [Log Date],OL.IP_ADDRESS as [IP Address] FROM  WBS_HEADER_DEL WHD" +
                                       " LEFT OUTER JOIN ORDER_MASTER OM ON WHD.ORDER_ID = OM.ORDER_ID AND OM.PROJECT_ENQUIRY<>1 " +
                                       " LEFT OUTER JOIN ORDER_MASTER_DEL OMD" +
-                                      " ON OMD.ORDER_ID = WHD.ORDER_ID AND OM.PROJECT_ENQUIRY<>1 " +
+                                      " ON OMD.ORDER_ID = WHD.ORDER_ID AND OMD.PROJECT_ENQUIRY<>1 " +
                                       " INNER JOIN WBS_OPERATION_LOG OL ON OL.OBJECT_ID = WHD.WBS_ID " +
                                       " INNER JOIN USER_MSTR UM ON UM.LOGIN_NAME = OL.LOGIN_NAME " + filter_UserGroup +
                                       " LEFT OUTER JOIN ORIGIN OU ON OU.ORIGIN_ID=UM.ORIGIN_ID " +
@@ -2696,9 +2704,9 @@ namespace Reports.CustomReports
                                         drow["Purpose"] = string.Empty;
                                     }
 
-                                    if (oDsQuery.Tables[0].Columns.Contains("Received Date"))
+                                    if (oDsQuery.Tables[0].Columns.Contains("Received On"))
                                     {
-                                        drow["Received Date"] = DBNull.Value;
+                                        drow["Received On"] = DBNull.Value;
                                     }
                                 }
                             }
