@@ -585,7 +585,7 @@ namespace Reports.CustomReports
                     if (e.Value.ToString() == "Project")
                     {
                         dr[0]["DISPLAY"] = "Project";
-                        dr[0]["VALUE"] = "1";
+                        dr[0]["VALUE"] = "5";
                         iObjectType = 5;
                     }
                     
