@@ -4,7 +4,7 @@
  * per filter and a numeric OBJECT_FILTER code, and binds a filtered view of it to GrdCriteria.
  * Each time the grid needs an editor for the display column, CustomRowCellEdit chooses one from
  * the row's FIELD value. Clear resets the same rows in place and also resets the SELECTED flags in
- * oDsOperation, so Load, and the CollectOperationDetails call inside it, must succeed first.
+ * oDsOperation when that list has been loaded by Load and its CollectOperationDetails call.
  * Export copies whatever view grdLog is bound to into a new workbook.
  */
 #region Namespaces
@@ -346,8 +346,7 @@ namespace Reports.CustomReports
                         if (dr["Name"].ToString().Trim().Equals("Document Number(s)"))
                         {
                             RIBEDocNo.ReadOnly = false;
-                            if (iObjectType != -1)
-                                RIBEDocNo.TextEditStyle = TextEditStyles.Standard;
+                            RIBEDocNo.TextEditStyle = TextEditStyles.Standard;
                         }
                         else
                         {
@@ -465,9 +464,9 @@ namespace Reports.CustomReports
                 aOpenDialog.CheckFileExists = false;
                 aOpenDialog.CheckPathExists = false;
                 // The default file name carries a timestamp to the second, e.g. "Operation Log
-                // Search Results - 05-Mar-2024 143015.xls", so repeated exports get different
+                // Search Results - 05-Mar-2024 143015.xlsx", so repeated exports get different
                 // names.
-                aOpenDialog.FileName = "Operation Log Search Results - " + DateTime.Now.ToString("dd-MMM-yyyy HHmmss") + ".xls";
+                aOpenDialog.FileName = "Operation Log Search Results - " + DateTime.Now.ToString("dd-MMM-yyyy HHmmss") + ".xlsx";
                 aOpenDialog.Filter = "Excel Files(*.xls*)|*.xls*";
                 if (aOpenDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
@@ -481,6 +480,7 @@ namespace Reports.CustomReports
                     // that same path.
                     IWorkbook imagesWorkbook = Factory.GetWorkbook();
                     imagesWorkbook.SaveAs(aOpenDialog.FileName, FileFormat.OpenXMLWorkbook);
+                    imagesWorkbook.Close();
 
                     IWorkbookSet workbookSet = Factory.GetWorkbookSet();
                     imagesWorkbook = workbookSet.Workbooks.Open(aOpenDialog.FileName);
@@ -507,14 +507,23 @@ namespace Reports.CustomReports
                         rng1.Interior.Color = SpreadsheetGear.Colors.Gray;
                     }
                     imagesWorkbook.Save();
+                    imagesWorkbook.Close();
 
                     // After saving, a confirmation dialog is shown with the saved file's path.
                     frmCopyComplete frmObj = new frmCopyComplete(ref oTools, 0, aOpenDialog.FileName.ToString());
                     frmObj.ShowDialog();
+                    frmObj.Dispose();
                 }
+                aOpenDialog.Dispose();
             }
-            catch
+            catch (Exception Ex)
             {
+                try
+                {
+                    oTools.ErrorLog(Ex.ToString(), Ex.Message, "btnExport_Click", this.Name, "Reports");
+                }
+                catch { }
+                System.Windows.Forms.MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -544,10 +553,10 @@ namespace Reports.CustomReports
                 // CollectObjectDetail runs after the Object row is back to "Document".
                 CollectObjectDetail();
 
-                // Requires oDsOperation to exist; if it is null, this throws, and the empty catch
-                // ends Clear before the grids are rebound.
-                foreach (DataRow drow in oDsOperation.Tables[0].Rows)
-                    drow["SELECTED"] = 0;
+                // The SELECTED flags are reset only when the operation list has been loaded.
+                if (oDsOperation != null)
+                    foreach (DataRow drow in oDsOperation.Tables[0].Rows)
+                        drow["SELECTED"] = 0;
 
                 // Restores the document-number row's caption to sObject, which makes it typeable
                 // again in the editor handler.
@@ -576,8 +585,14 @@ namespace Reports.CustomReports
                 grdLog.DataSource = null;
                 this.gvDTDCM.Columns.Clear();
             }
-            catch
+            catch (Exception Ex)
             {
+                try
+                {
+                    oTools.ErrorLog(Ex.ToString(), Ex.Message, "tsbtnClear_Click", this.Name, "Reports");
+                }
+                catch { }
+                System.Windows.Forms.MessageBox.Show(Ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
