@@ -701,5 +701,27 @@ namespace Reports.Tests
             Assert.Equal(new[] { "View" }, sShown);
             Assert.Equal(new[] { 1, 0, 0 }, oDsOperations.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (int)r["SELECTED"]));
         }
+
+        [Fact]
+        public void The_origin_picker_hands_back_every_checked_code_also_one_inside_another()
+        {
+            db.Execute("INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_NAME) VALUES (N'A1', N'Civil'), (N'A', N'Architecture')");
+            Shared.Tools oTools = db.Tools;
+            string sCodes = null, sNames = null;
+            FormDriver.Run(d =>
+            {
+                string sChosen = string.Empty;
+                frmOriginList oPicker = new frmOriginList(ref oTools, "I", ref sChosen, false);
+                oPicker.Show();
+                FormDriver.Pump();
+                foreach (System.Data.DataRowView oRow in (System.Data.DataView)FormDriver.Find<DevExpress.XtraGrid.GridControl>(oPicker, "gcOrigin").DataSource)
+                    oRow["ICHK"] = 1;
+                FormDriver.Call(oPicker, "btnOK_Click", null, EventArgs.Empty);
+                sCodes = oPicker.sOriginCode;
+                sNames = oPicker.sOriginNames;
+            });
+            Assert.Equal("A1,A", sCodes);
+            Assert.Equal("Civil,Architecture", sNames);
+        }
     }
 }

@@ -186,12 +186,14 @@ namespace Reports.CustomReports
                         gvOrigin.ExpandAllGroups();
                     }
                 }
+                else
+                    throw new Exception(sErrMsg);
                 // Runs even when no data came back, because the column itself comes from
                 // InitializeComponent.
                 gvOrigin.Columns["ICHK"].Caption = " ";
 
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             finally { rows = null; }
         }
 
@@ -245,7 +247,7 @@ namespace Reports.CustomReports
                             foreach (DataRow row in rows)
                             {
                                 // Skips a code already contained in the accumulated text.
-                                if (!sOriginCode.Contains(row["CODE"].ToString()))
+                                if (!("," + sOriginCode).Contains("," + row["CODE"].ToString() + ","))
                                 {
                                     if (IsSingle)
                                     {
