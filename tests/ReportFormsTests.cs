@@ -723,5 +723,32 @@ namespace Reports.Tests
             Assert.Equal("A1,A", sCodes);
             Assert.Equal("Civil,Architecture", sNames);
         }
+
+        [Fact]
+        public void The_overdue_documents_report_counts_the_days_past_the_forecast_start()
+        {
+            AddAdditionalReport("Dates", 0);
+            db.Execute("UPDATE ORDER_RULE SET STAGE_NAME = N'REVIEW'");
+            Shared.Tools oTools = db.Tools;
+            string sResult = null;
+            FormDriver oDriver = FormDriver.Run(d =>
+            {
+                frmOverDueDocDetails oForm = new frmOverDueDocDetails(ref oTools);
+                oForm.Show();
+                FormDriver.Pump();
+                TextBox txtProject = FormDriver.Find<TextBox>(oForm, "txtProject");
+                txtProject.Text = "P-2";
+                txtProject.Tag = "2";
+                FormDriver.Find<DateTimePicker>(oForm, "dtpReportOn").Value = new DateTime(2026, 1, 16);
+                FormDriver.Call(oForm, "tslShow_Click", null, EventArgs.Empty);
+            }, f =>
+            {
+                if (f is frmSearchresults) sResult = CellTexts(f);
+                return DialogResult.Cancel;
+            });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            // Forecast start 6 Jan, started 7 Jan: none late; no document created: 10 days late; no forecast finish: none late.
+            Assert.Contains("|01/06/2026 00:00:00|01/07/2026 00:00:00|0||10|||0|", sResult);
+        }
     }
 }

@@ -288,8 +288,16 @@ namespace Reports.CustomReports
                 }
                 Cursor.Current = Cursors.Default;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                try
+                {
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "Reports");
+                }
+                catch
+                { }
+                Cursor.Current = Cursors.Default;
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -653,9 +661,9 @@ namespace Reports.CustomReports
                             if (foundrows1.Length > 0)
                             {
                                 dt = default(TimeSpan);
-                                if (dr["SCH_START_DATE"] != DBNull.Value)
+                                if (dr["FORECAST_START_DATE"] != DBNull.Value)
                                 {
-                                    DateTime dSchStDt = Convert.ToDateTime(dr["SCH_START_DATE"].ToString());
+                                    DateTime dSchStDt = Convert.ToDateTime(dr["FORECAST_START_DATE"].ToString());
                                     if (dr["ACT_START_DATE"] != DBNull.Value)
                                     {
                                         DateTime StageDt = Convert.ToDateTime(dr["ACT_START_DATE"].ToString());
@@ -672,9 +680,9 @@ namespace Reports.CustomReports
 
                                 //Overdue document created date
                                 dt = default(TimeSpan);
-                                if (dr["SCH_START_DATE"] != DBNull.Value)
+                                if (dr["FORECAST_START_DATE"] != DBNull.Value)
                                 {
-                                    DateTime dSchStDt = Convert.ToDateTime(dr["SCH_START_DATE"].ToString());
+                                    DateTime dSchStDt = Convert.ToDateTime(dr["FORECAST_START_DATE"].ToString());
                                     if (dr["CREATED_ON"] != DBNull.Value)
                                     {
                                         DateTime StageDt = Convert.ToDateTime(dr["CREATED_ON"].ToString());
@@ -689,9 +697,10 @@ namespace Reports.CustomReports
                                 else
                                     foundrows1[0]["OVERDUE_DOC_CREATED_DATE"] = "0";
 
-                                if (dr["SCH_FINISH_DATE"] != DBNull.Value)
+                                dt = default(TimeSpan);
+                                if (dr["FORECAST_FINISH_DATE"] != DBNull.Value)
                                 {
-                                    DateTime dSchStDt = Convert.ToDateTime(dr["SCH_FINISH_DATE"].ToString());
+                                    DateTime dSchStDt = Convert.ToDateTime(dr["FORECAST_FINISH_DATE"].ToString());
                                     if (dr["ACT_FINISH_DATE"] != DBNull.Value)
                                     {
                                         DateTime StageDt = Convert.ToDateTime(dr["ACT_FINISH_DATE"].ToString());
@@ -717,6 +726,7 @@ namespace Reports.CustomReports
                                 frmSearchresults SearchResults = new frmSearchresults(oDSTaskExcel, ref oTools, 4, sStgListHeader);
                                 SearchResults.StartPosition = FormStartPosition.CenterScreen;
                                 SearchResults.ShowDialog();
+                                SearchResults.Dispose();
                             }
                             else
                             {
@@ -1248,6 +1258,7 @@ namespace Reports.CustomReports
                 dsRede.WriteXml(sFilePath, XmlWriteMode.WriteSchema);
                 oSaveTmplt = new frmSaveTemplateView(sOption, ref oTools, sFilePath, 4);
                 oSaveTmplt.ShowDialog();
+                oSaveTmplt.Dispose();
              }
             catch (Exception ex)
             {
@@ -1266,8 +1277,10 @@ namespace Reports.CustomReports
                 oSaveTmplt.ShowDialog();
                 iMappingFileID = oSaveTmplt.iMappingId; FillViews();
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
             finally { oSaveTmplt.Dispose(); }
         }
         #endregion Events
