@@ -16,6 +16,7 @@ namespace Reports.CustomReports
         public string sPlanStageName = string.Empty;
         public string sPlanStageNameList = string.Empty;
         bool IsSingle = false;
+        bool bLoadFailed = false;
 
         public frmPlaningTemplate()
         {
@@ -80,14 +81,15 @@ namespace Reports.CustomReports
             }
             catch (Exception ex)
             {
+                bLoadFailed = true;
                 try
                 {
                     oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "Reports");
                 }
                 catch
                 {
-                    MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -97,6 +99,11 @@ namespace Reports.CustomReports
 
         private void SelectRule()
         {
+            if (bLoadFailed)
+            {
+                Close();
+                return;
+            }
             sPlanStageName = string.Empty;
             sPlanStageNameList = string.Empty;
             try
