@@ -118,14 +118,14 @@ namespace Reports.CustomReports
             string sErr = string.Empty;
             int ret = -1;
             string[] strQuery = new string[1];
-            oDsProjectType = new DataSet();
-            int ifillType = -1;
+            int ifillType = (oDsProjectType == null) ? -1 : 1;
             try
             {
                 if (bFromOpen == false)
                 {
                     if (ifillType == -1)
                     {
+                        oDsProjectType = new DataSet();
                         strQuery[0] = "*,select 0 as ICHK, ORDER_TYPE_ID ,ORDER_TYPE_DESC from ORDER_TYPE_MSTR ORDER BY ORDER_TYPE_DESC";
                         ret = oTools.GetData(oTools.Native, strQuery, ref oDsProjectType, ref sErr);
                         if (ret < 0) throw (new Exception(sErr));
@@ -216,12 +216,13 @@ namespace Reports.CustomReports
                 if (bFromOpen == false)
                 {
                     dr = oDsTempProject.Tables[0].Select("ORDER_NO LIKE  '" + oTools.CompileSQL(txtProjectID.Text.ToString()) + "%'");
+                    oDsProject.Merge(oDsTempProject.Tables[0].Clone());
                     if (dr.Length != 0)
                     {
                         oDsProject.Merge(dr);
                         oDsProject.AcceptChanges();
                     }
-                    if (oDsProject != null && oDsProject.Tables.Count > 0 && oDsProject.Tables[0].Rows.Count > 0)
+                    if (oDsProject != null && oDsProject.Tables.Count > 0)
                     {
                         xtlProject.KeyFieldName = "ORDER_Id";
                         xtlProject.DataSource = oDsProject.Tables[0].DefaultView;
@@ -250,12 +251,13 @@ namespace Reports.CustomReports
                 if (bFromOpen == false)
                 {
                     dr = oDsTempProjectType.Tables[0].Select("ORDER_TYPE_DESC LIKE  '" + oTools.CompileSQL(txtProjectType.Text.ToString()) + "%'");
+                    oDsProjectType.Merge(oDsTempProjectType.Tables[0].Clone());
                     if (dr.Length != 0)
                     {
                         oDsProjectType.Merge(dr);
                         oDsProjectType.AcceptChanges();
                     }
-                    if (oDsProjectType != null && oDsProjectType.Tables.Count > 0 && oDsProjectType.Tables[0].Rows.Count > 0)
+                    if (oDsProjectType != null && oDsProjectType.Tables.Count > 0)
                     {
                         xtlProjectType.KeyFieldName = "ORDER_TYPE_Id";
                         xtlProjectType.DataSource = oDsProjectType.Tables[0].DefaultView;
@@ -317,7 +319,7 @@ namespace Reports.CustomReports
                   strprojectPropertyQuery[0] = "*,SELECT  COTCL.OBJ_TYPE_ID, COTCL.OBJ_TYPE,COTCL.CLASS_ID, CCM.CHAR_NAME, COT.FIELD_NAME,CCCM.CHAR_ID FROM  CUSTOM_CHAR_MSTR CCM " +
                                          " LEFT OUTER JOIN CUSTOM_CLASS_CHAR_MSTR CCCM ON CCM.CHAR_ID = CCCM.CHAR_ID LEFT OUTER JOIN CUSTOM_OBJ_TYPE_CLASS_LINK COTCL ON " +
                                          " CCCM.CLASS_ID = COTCL.CLASS_ID INNER JOIN CUSTOM_OBJECT_TYPE_CHAR_LINK COT ON CCM.CHAR_ID = COT.CHAR_ID AND COT.OBJECT_TYPE = " +
-                                         " COTCL.FIELD_OBJECT_TYPE WHERE (COTCL.OBJ_TYPE = 5)or COTCL.OBJ_TYPE = 33";
+                                         " COTCL.FIELD_OBJECT_TYPE WHERE (COTCL.OBJ_TYPE = 5)or COTCL.OBJ_TYPE = 33 or COTCL.OBJ_TYPE = 500";
                 
                 if (oTools.GetData(oTools.Native, strprojectPropertyQuery, ref oDsProjectProperty, ref sDesProperty) < 0)
                 {
@@ -485,11 +487,11 @@ namespace Reports.CustomReports
                             {
                                 foreach (DataRow dr in dRow)
                                 {
-                                    if (!scolumnHeading.Contains(dr["FIELD_NAME"].ToString()))
+                                    if (!("," + scolumnHeading).Contains("," + dr["FIELD_NAME"].ToString() + ","))
                                     {
                                         scolumnHeading += dr["FIELD_NAME"] + ",";
                                     }
-                                    if (!sCharName.Contains(dr["CHAR_NAME"].ToString()))
+                                    if (!("," + sCharName).Contains("," + dr["CHAR_NAME"].ToString() + ","))
                                     {
                                        
                                         sCharName += dr["CHAR_NAME"] + ",";
@@ -512,11 +514,11 @@ namespace Reports.CustomReports
                             {
                                 foreach (DataRow dr in dRow2)
                                 {
-                                    if (!scolumnHeading1.Contains(dr["FIELD_NAME"].ToString()))
+                                    if (!("," + scolumnHeading1).Contains("," + dr["FIELD_NAME"].ToString() + ","))
                                     {
                                         scolumnHeading1 += dr["FIELD_NAME"] + ",";
                                     }
-                                    if (!sprojectPropertyId.Contains(dr["CHAR_NAME"].ToString()))
+                                    if (!("," + sprojectPropertyId).Contains("," + dr["CHAR_NAME"].ToString() + ","))
                                     {
 
                                         sprojectPropertyId += dr["CHAR_NAME"] + ",";
@@ -661,6 +663,7 @@ namespace Reports.CustomReports
             frmSearchresults oFrmSearchresults1 = new frmSearchresults(oDs, ref oTools, ref sProjectColumn, ref sProTypeColumn, ref sPropertyProjectColum, ref sPropertyProTypeColum, 8, "");
             oFrmSearchresults1.StartPosition = FormStartPosition.CenterScreen;
             oFrmSearchresults1.ShowDialog();
+            oFrmSearchresults1.Dispose();
         }
         #endregion
 
@@ -733,9 +736,10 @@ namespace Reports.CustomReports
                 if (oDsView != null && oDsView.Tables.Count > 0 && oDsView.Tables[1].Rows.Count > 0)
                 {
 
-                    oDsProjectType = oDsView.Copy();
+                    oDsProjectType = new DataSet();
+                    oDsProjectType.Tables.Add(oDsView.Tables[1].Copy());
                     xtlProjectType.KeyFieldName = "ORDER_TYPE_Id";
-                    xtlProjectType.DataSource = oDsProjectType.Tables[1].DefaultView;
+                    xtlProjectType.DataSource = oDsProjectType.Tables[0].DefaultView;
                     oDsView.Tables[1].PrimaryKey = new DataColumn[1] { oDsView.Tables[1].Columns["ORDER_TYPE_ID"] };
 
                     this.xtlProjectType.EndCurrentEdit();
@@ -758,7 +762,7 @@ namespace Reports.CustomReports
                     if (Convert.ToInt32(oDsView.Tables["Extra"].Rows[0]["dtpPSFrom"].ToString()) == 1)
                     {
                         dtpPSFrom.Checked = true;
-                        dtpPSFrom.Value = Convert.ToDateTime(oDsView.Tables["Extra"].Rows[0]["dtpPSFrom_Value"]);
+                        dtpPSFrom.Value = DateTime.ParseExact(oDsView.Tables["Extra"].Rows[0]["dtpPSFrom_Value"].ToString(), "dd/MMM/yyyy", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 
                     }
                     else
@@ -769,7 +773,7 @@ namespace Reports.CustomReports
                     if (Convert.ToInt32(oDsView.Tables["Extra"].Rows[0]["dtpPSTo"].ToString()) == 1)
                     {
                         dtpPSTo.Checked = true;
-                        dtpPSTo.Value = Convert.ToDateTime(oDsView.Tables["Extra"].Rows[0]["dtpPSTo_Value"]);
+                        dtpPSTo.Value = DateTime.ParseExact(oDsView.Tables["Extra"].Rows[0]["dtpPSTo_Value"].ToString(), "dd/MMM/yyyy", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 
                     }
                     else
@@ -779,7 +783,7 @@ namespace Reports.CustomReports
                     if (Convert.ToInt32(oDsView.Tables["Extra"].Rows[0]["dtpPFFrom"].ToString()) == 1)
                     {
                         dtpPFFrom.Checked = true;
-                        dtpPFFrom.Value = Convert.ToDateTime(oDsView.Tables["Extra"].Rows[0]["dtpPFFrom_Value"]);
+                        dtpPFFrom.Value = DateTime.ParseExact(oDsView.Tables["Extra"].Rows[0]["dtpPFFrom_Value"].ToString(), "dd/MMM/yyyy", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 
                     }
                     else
@@ -789,7 +793,7 @@ namespace Reports.CustomReports
                     if (Convert.ToInt32(oDsView.Tables["Extra"].Rows[0]["dtpPFTo"].ToString()) == 1)
                     {
                         dtpPFTo.Checked = true;
-                        dtpPFTo.Value = Convert.ToDateTime(oDsView.Tables["Extra"].Rows[0]["dtpPFTo_Value"]);
+                        dtpPFTo.Value = DateTime.ParseExact(oDsView.Tables["Extra"].Rows[0]["dtpPFTo_Value"].ToString(), "dd/MMM/yyyy", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 
                     }
                     else
@@ -1026,6 +1030,7 @@ namespace Reports.CustomReports
 
                 oSaveTmplt = new frmSaveTemplateView(sSave, ref oTools, sPath,8);
                 oSaveTmplt.ShowDialog();
+                oSaveTmplt.Dispose();
 
             }
             catch (Exception err)
@@ -1070,6 +1075,7 @@ namespace Reports.CustomReports
             }
             finally
             {
+                bFromOpen = false;
                 oSaveTmplt.Dispose();
             }
         }
