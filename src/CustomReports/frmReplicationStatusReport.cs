@@ -281,7 +281,7 @@ namespace Reports.CustomReports
                     oForm.ShowDialog();
                     status = oForm.bOk;
                     if (status) oDsRepliStatus = oForm.oDsLocal.Copy();
-                    this.oDsRepliStatus.Dispose();
+                    oForm.Dispose();
                     if (!status)
                         return;
 
@@ -487,7 +487,7 @@ namespace Reports.CustomReports
         /// <summary>
         /// Exports the result grid. The suggested file name carries a timestamp and the .XLS
         /// extension. The extension of the chosen name, compared in upper case, picks Excel or PDF
-        /// output. Any other extension writes nothing. Exceptions are swallowed with no message.
+        /// output. Any other extension writes nothing. Exceptions are shown to the user in a message.
         /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
@@ -510,9 +510,9 @@ namespace Reports.CustomReports
                         gcResult.ExportToPdf(oSFD.FileName);
                 }
             }
-            catch
+            catch (Exception oExcep)
             {
-
+                MessageBox.Show(oExcep.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
             
@@ -576,7 +576,7 @@ namespace Reports.CustomReports
                         }
                         else if (oDR["FIELD"].ToString().Trim().Equals("DT_TO"))
                         {
-                            dtTo = Convert.ToDateTime(oDR["DISPLAY"].ToString().Trim()).ToString("yyyy/MM/dd HH:mm", CultureInfo.CreateSpecificCulture("en-US"));
+                            dtTo = Convert.ToDateTime(oDR["DISPLAY"].ToString().Trim()).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
                         }
                     }
                 }
@@ -748,7 +748,7 @@ namespace Reports.CustomReports
 
 
                 // Results are handled only when GetData returns a count above zero. Otherwise the
-                // grid keeps its previous contents and no message is shown.
+                // grid is cleared and the error message is shown.
                 if (oTools.GetData(oTools.Native, oMissingValue, ref result, ref sErrorMsg) > 0)
                 {
 
@@ -867,14 +867,22 @@ namespace Reports.CustomReports
 
                         }
                 }
+                else
+                {
+                    gcResult.DataSource = null;
+                    gvResult.Columns.Clear();
+                    MessageBox.Show(sErrorMsg.Trim().Length > 0 ? sErrorMsg : "There are no matching results", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
 
             }
             catch (Exception oExcep)
             {
-                // Errors while building the query or shaping the result are logged only. The user
-                // sees no message, and the grid keeps whatever it showed before.
+                // Errors while building the query or shaping the result are logged, the grid is
+                // cleared, and the user sees the error message.
                 try { oTools.ErrorLog(oExcep.ToString(), oExcep.Message, "", this.Name, "Freamework"); }
                 catch { }
+                gcResult.DataSource = null;
+                MessageBox.Show(oExcep.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
