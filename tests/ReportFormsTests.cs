@@ -750,5 +750,32 @@ namespace Reports.Tests
             // Forecast start 6 Jan, started 7 Jan: none late; no document created: 10 days late; no forecast finish: none late.
             Assert.Contains("|01/06/2026 00:00:00|01/07/2026 00:00:00|0||10|||0|", sResult);
         }
+
+        [Fact]
+        public void The_open_view_list_shows_each_view_once_and_of_the_private_views_only_the_users_own()
+        {
+            db.Execute("INSERT INTO REPORT_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_NAME) VALUES (1, N'Layout')",
+                       "INSERT INTO CUSTOM_REPORT_VIEWS (CRITERIA_XML_ID, LOGIN_NAME, TEMPLATE_ID, TYPE, VIEW_ID, VIEW_NAME, VIEW_OBJECTS) VALUES " +
+                       "(5, N'bob', 1, 0, 1, N'Status', 8), (6, N'ann', 0, 1, 2, N'Mine', 8), (7, N'bob', 0, 1, 3, N'Bobs', 8)");
+            db.Tools.LoginName = "ann";
+            Shared.Tools oTools = db.Tools;
+            string sPublic = null, sPrivate = null;
+            FormDriver oDriver = FormDriver.Run(d =>
+            {
+                System.Data.DataSet oDsView = new System.Data.DataSet();
+                int iMapping = 0;
+                frmSaveTemplateView oForm = new frmSaveTemplateView("Open", ref oTools, string.Empty, ref oDsView, ref iMapping, 8);
+                oForm.Show();
+                FormDriver.Pump();
+                Func<string, string> oNames = sTree => string.Join(",", FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oForm, sTree).Nodes
+                    .Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => n["VIEW_NAME"] + " " + n["TEMPLATE_NAME"]));
+                sPublic = oNames("xtlPublicView");
+                FormDriver.Call(oForm, "FillViews", 1);
+                sPrivate = oNames("xtlPrivate");
+            });
+            Assert.Empty(oDriver.Seen);
+            Assert.Equal("Status Layout", sPublic);
+            Assert.Equal("Mine ", sPrivate);
+        }
     }
 }

@@ -271,18 +271,18 @@ namespace Reports.CustomReports
                 if (iPriPub == Convert.ToInt32(View.Public))
                 {
                     asSQL[0] = "*,(SELECT VIEW_NAME, TYPE,VIEW_ID, CRITERIA_XML_ID,LOGIN_NAME,RTM.TEMPLATE_ID,  RTM.TEMPLATE_NAME FROM CUSTOM_REPORT_VIEWS " +
-                     "LEFT OUTER JOIN REPORT_TEMPLATE_MASTER AS RTM ON   RTM.TEMPLATE_ID= CUSTOM_REPORT_VIEWS.TEMPLATE_ID " +
+                     "INNER JOIN REPORT_TEMPLATE_MASTER AS RTM ON   RTM.TEMPLATE_ID= CUSTOM_REPORT_VIEWS.TEMPLATE_ID " +
                      "WHERE TYPE = " + iPriPub + "AND VIEW_OBJECTS=" + iViewObject + ") UNION (SELECT VIEW_NAME, TYPE,VIEW_ID, CRITERIA_XML_ID,LOGIN_NAME,QRTH.REPORT_TEMPLATE_ID AS TEMPLATE_ID,  QRTH.REPORT_TEMPLATE_NAME AS TEMPLATE_NAME FROM CUSTOM_REPORT_VIEWS " +
                     "LEFT OUTER JOIN QBR_RPT_TEMPLATE_HDR AS QRTH ON   QRTH.REPORT_TEMPLATE_ID= CUSTOM_REPORT_VIEWS.TEMPLATE_ID " +
-                    "WHERE TYPE = " + iPriPub + "AND VIEW_OBJECTS=" + iViewObject + ") ORDER BY VIEW_NAME ";
+                    "WHERE TYPE = " + iPriPub + "AND VIEW_OBJECTS=" + iViewObject + " AND NOT EXISTS (SELECT 1 FROM REPORT_TEMPLATE_MASTER AS RTM2 WHERE RTM2.TEMPLATE_ID = CUSTOM_REPORT_VIEWS.TEMPLATE_ID)) ORDER BY VIEW_NAME ";
                 }
                 else
                 {
                     asSQL[0] = "*,(SELECT VIEW_NAME, TYPE,VIEW_ID, CRITERIA_XML_ID,LOGIN_NAME,RTM.TEMPLATE_ID,  RTM.TEMPLATE_NAME FROM CUSTOM_REPORT_VIEWS " +
-                    "LEFT OUTER JOIN REPORT_TEMPLATE_MASTER AS RTM ON   RTM.TEMPLATE_ID= CUSTOM_REPORT_VIEWS.TEMPLATE_ID " +
-                    "WHERE TYPE = " + iPriPub + "AND VIEW_OBJECTS=" + iViewObject + ") UNION (SELECT VIEW_NAME, TYPE,VIEW_ID, CRITERIA_XML_ID,LOGIN_NAME,QRTH.REPORT_TEMPLATE_ID AS TEMPLATE_ID,  QRTH.REPORT_TEMPLATE_NAME AS TEMPLATE_NAME FROM CUSTOM_REPORT_VIEWS " +
+                    "INNER JOIN REPORT_TEMPLATE_MASTER AS RTM ON   RTM.TEMPLATE_ID= CUSTOM_REPORT_VIEWS.TEMPLATE_ID " +
+                    "WHERE TYPE = " + iPriPub + "AND VIEW_OBJECTS=" + iViewObject + " AND LOGIN_NAME =  N'" + oTools.CompileSQL(oTools.LoginName) + "') UNION (SELECT VIEW_NAME, TYPE,VIEW_ID, CRITERIA_XML_ID,LOGIN_NAME,QRTH.REPORT_TEMPLATE_ID AS TEMPLATE_ID,  QRTH.REPORT_TEMPLATE_NAME AS TEMPLATE_NAME FROM CUSTOM_REPORT_VIEWS " +
                     "LEFT OUTER JOIN QBR_RPT_TEMPLATE_HDR AS QRTH ON   QRTH.REPORT_TEMPLATE_ID= CUSTOM_REPORT_VIEWS.TEMPLATE_ID " +
-                    "WHERE TYPE = " + iPriPub + "AND VIEW_OBJECTS=" + iViewObject + " AND LOGIN_NAME =  N'" + oTools.CompileSQL(oTools.LoginName) + "') ORDER BY VIEW_NAME ";
+                    "WHERE TYPE = " + iPriPub + "AND VIEW_OBJECTS=" + iViewObject + " AND LOGIN_NAME =  N'" + oTools.CompileSQL(oTools.LoginName) + "' AND NOT EXISTS (SELECT 1 FROM REPORT_TEMPLATE_MASTER AS RTM2 WHERE RTM2.TEMPLATE_ID = CUSTOM_REPORT_VIEWS.TEMPLATE_ID)) ORDER BY VIEW_NAME ";
 
                 }
 
@@ -520,8 +520,8 @@ namespace Reports.CustomReports
                 if(txtTemplate.Tag.ToString()!=string.Empty)
                     iTempID = Convert.ToInt32(txtTemplate.Tag.ToString());
 
-                asSQL[0] = "UPDATE CUSTOM_REPORT_VIEWS SET TYPE=" + iType + ",TEMPLATE_ID=" + iTempID.ToString() + " WHERE LOGIN_NAME= N'" + oTools.CompileSQL(oTools.LoginName) + "'" +
-                    " AND CRITERIA_XML_ID=" + iCurView;
+                asSQL[0] = "UPDATE CUSTOM_REPORT_VIEWS SET TYPE=" + iType + ",TEMPLATE_ID=" + iTempID.ToString() + " WHERE " + (iType == Convert.ToInt32(View.Public) ? "" : "LOGIN_NAME= N'" + oTools.CompileSQL(oTools.LoginName) + "' AND ") +
+                    "CRITERIA_XML_ID=" + iCurView;
                 iError = oTools.ExecuteSQL(oTools.Native, asSQL, ref asRes, ref sErrMsg);
                 if (iError != 1)
                     throw new Exception(sErrMsg);
@@ -577,6 +577,7 @@ namespace Reports.CustomReports
             {
                 try{oTools.ErrorLog(oEx.ToString(), oEx.Message, "", this.Name, "Reports");}catch{}
                 sErrMsg = oEx.Message;
+                MessageBox.Show(sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
