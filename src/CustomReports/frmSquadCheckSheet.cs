@@ -207,6 +207,7 @@ namespace Reports.CustomReports
         {
             string sSearch = string.Empty;
             string sSearch1 = string.Empty;
+            KeepTaskChecks();
             oDsTasks = new DataSet();
             string sFilter = string.Empty;
             DataRow[] dr = null;
@@ -218,7 +219,7 @@ namespace Reports.CustomReports
                 sSearch1 = oTools.CompileSQL(txtDocNo.Text.ToString());
 
                 sFilter = "TASK_NAME LIKE '" + sSearch.ToString() + "%'"
-                                            + "AND DOC_NO LIKE  '" + sSearch1.ToString() + "%'";
+                                            + " AND ISNULL(DOC_NO, '') LIKE  '" + sSearch1.ToString() + "%'";
 
 
                 if (!sFilter.Equals(string.Empty))
@@ -253,6 +254,16 @@ namespace Reports.CustomReports
         }
         private void FilterDocumnet()
         {
+        }
+
+        private void KeepTaskChecks()
+        {
+            if (oDsTasks == null || oDsTasks.Tables.Count == 0 || oDsTaskOiginal.Tables.Count == 0)
+                return;
+            foreach (DataRow drCur in oDsTasks.Tables[0].Rows)
+                foreach (DataRow drOrg in oDsTaskOiginal.Tables[0].Rows)
+                    if (drOrg["TASK_ID"].Equals(drCur["TASK_ID"]) && drOrg["IDOC_ID"].Equals(drCur["IDOC_ID"]))
+                        drOrg["ICHK"] = drCur["ICHK"];
         }
         #endregion
 
@@ -320,6 +331,7 @@ namespace Reports.CustomReports
                     oDsTasks.AcceptChanges();
                     if (!slPorjectIDs.Equals(string.Empty))
                     {
+                        slPorjectIDs = slPorjectIDs.TrimEnd(',');
                         SelectAllChilTask(ref slPorjectIDs, ref rbSelect);
                     }
                 }
@@ -349,6 +361,7 @@ namespace Reports.CustomReports
                 if ( oDsView != null && oDsView.Tables.Count > 0 && oDsView.Tables[0].Rows.Count > 0)
                 {
                     oDsTasks = oDsView.Copy();
+                    oDsTaskOiginal = oDsTasks.Copy();
                     xtlWBSTAsks.KeyFieldName = "TASK_Id";
                     xtlWBSTAsks.ParentFieldName = "PARENT_Id";
                     xtlWBSTAsks.DataSource = oDsTasks.Tables[0].DefaultView;
@@ -518,6 +531,7 @@ namespace Reports.CustomReports
             frmSearchresults oresult = new frmSearchresults(oDs, ref oTools, 5);
             oresult.StartPosition = FormStartPosition.CenterScreen;
             oresult.ShowDialog();
+            oresult.Dispose();
 
         }
         #region Events
@@ -701,6 +715,7 @@ namespace Reports.CustomReports
                 ods.WriteXml(sFilepath, XmlWriteMode.WriteSchema);
                 oSaveTmplt = new frmSaveTemplateView(sActionType, ref oTools, sFilepath, 5);
                 oSaveTmplt.ShowDialog();
+                oSaveTmplt.Dispose();
 
 
             }
