@@ -574,7 +574,7 @@ namespace Reports.CustomReports
                         }
                         if (!chkAgeingDays.Checked)
                         {
-                            if (sSelectedCriteria.Contains("Transmittal Created On"))
+                            if (ssSelectedvalues[14].ToString().Equals("1"))
                             {
                                 cmbTransDate.Text = "Transmittal Created On";
                             }
