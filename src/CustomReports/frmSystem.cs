@@ -236,7 +236,7 @@ namespace Reports.CustomReports
 				if(xtlSystem.Selection.Count > 0)
 				{
 					sSystem		= "'" + xtlSystem.Selection[0]["ORD_SYS_ID"].ToString() + "'";
-					sSystemDes	= xtlSystem.Selection[0]["GROUP_CODE"].ToString();                
+					sSystemDes	= xtlSystem.Selection[0]["SYSTEM_CODE"].ToString();                
 				}
 			}
 			catch(Exception) 
