@@ -213,6 +213,7 @@ namespace Reports.CustomReports
                         sGenoTask += oTools.CompileSQL((DocdrDoc["GENO_KEY"].ToString()) + ",");  
                     }
                     oDsTaskLevels.AcceptChanges();
+                    sGenoTask = sGenoTask.TrimEnd(',');
                     if (sGenoTask != string.Empty)
                     {
                         SelectAllChildTSK(ref sGenoTask, ref oDsTaskLevels, ref bSelect, ref sSiTskGeno);
@@ -258,6 +259,7 @@ namespace Reports.CustomReports
                         sGenoDoc += oTools.CompileSQL((DocdrDoc["GENO_KEY"].ToString()) + ",");
                     }
                     oDsDocLevels.AcceptChanges();
+                    sGenoDoc = sGenoDoc.TrimEnd(',');
                     if (sGenoDoc != string.Empty)
                     {
                         SelectAllChild(ref sGenoDoc, ref oDsDocLevels, ref bSelect, ref sSiDocGeno);
