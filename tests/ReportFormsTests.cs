@@ -777,5 +777,28 @@ namespace Reports.Tests
             Assert.Equal("Status Layout", sPublic);
             Assert.Equal("Mine ", sPrivate);
         }
+
+        [Fact]
+        public void The_task_picker_keeps_the_tasks_checked_before_a_filter()
+        {
+            AddProjects();
+            db.Execute("INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (1, 1)",
+                       "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, TASK_NAME, STATUS) VALUES (11, 1, N'Alpha', 1), (12, 1, N'Beta', 1)");
+            Shared.Tools oTools = db.Tools;
+            string sTaskIDs = null;
+            FormDriver.Run(d =>
+            {
+                string sProject = "1";
+                frmTaskName oPicker = new frmTaskName(ref oTools, ref sProject, string.Empty, 5, false);
+                oPicker.Show();
+                FormDriver.Pump();
+                ((System.Data.DataView)FormDriver.Find<DevExpress.XtraGrid.GridControl>(oPicker, "gcTaskName").DataSource)[0]["ICHK"] = 1;
+                FormDriver.Find<TextBox>(oPicker, "txtTskName").Text = "B";
+                FormDriver.Find<TextBox>(oPicker, "txtTskName").Text = string.Empty;
+                FormDriver.Call(oPicker, "btnOK_Click", null, EventArgs.Empty);
+                sTaskIDs = oPicker.sTaskID;
+            });
+            Assert.Equal("11", sTaskIDs);
+        }
     }
 }

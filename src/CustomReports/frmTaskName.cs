@@ -20,6 +20,7 @@ namespace Reports.CustomReports
       
         private DataSet oDsTasks = null;
         private DataSet oDsTaskOiginal = new DataSet();
+        private DataRow[] drShownRows = null;
         public DataSet oDsTaskSearch
         {
             get { return oDsSearcnTask; }
@@ -215,6 +216,7 @@ namespace Reports.CustomReports
                     }
 
                     oDsTaskOiginal = oDsTasks.Copy();
+                    drShownRows = oDsTaskOiginal.Tables[0].Rows.Cast<DataRow>().ToArray();
                     oDsTemp = oDsTasks.Copy();
                     gcTaskName.DataSource = oDsTasks.Tables[0].DefaultView;
                     gcTaskName.MainView = gvTaskName;
@@ -255,7 +257,7 @@ namespace Reports.CustomReports
             try
             {
                 
-                    bOk = true;
+                    bOk = false;
 
                     if (bCalledFrom_TimeSht)
                     {
@@ -349,6 +351,7 @@ namespace Reports.CustomReports
 
                         
                     }
+                    bOk = true;
                 
 
             }
@@ -372,6 +375,10 @@ namespace Reports.CustomReports
             string sTskName = string.Empty;
             string sDocNo = string.Empty;
 
+            if (drShownRows != null && oDsTasks != null && oDsTasks.Tables.Count > 0 && oDsTasks.Tables[0].Rows.Count == drShownRows.Length)
+            {
+                for (int i = 0; i < drShownRows.Length; i++) drShownRows[i]["ICHK"] = oDsTasks.Tables[0].Rows[i]["ICHK"];
+            }
             oDsTasks=new DataSet();
             string sFilter = string.Empty;
             DataRow[] drSearch = null;
@@ -424,6 +431,7 @@ namespace Reports.CustomReports
                     if (oDsTaskOiginal != null && oDsTaskOiginal.Tables.Count > 0 && oDsTaskOiginal.Tables[0].Rows.Count > 0)
                     {
                         drSearch = oDsTaskOiginal.Tables[0].Select(sFilter);
+                        drShownRows = drSearch;
 
                         if (drSearch.Length != 0)
                         {
@@ -454,6 +462,7 @@ namespace Reports.CustomReports
                     if (oDsTaskOiginal != null && oDsTaskOiginal.Tables.Count > 0 && oDsTaskOiginal.Tables[0].Rows.Count > 0)
                     {
                         oDsTasks = oDsTaskOiginal.Copy();
+                        drShownRows = oDsTaskOiginal.Tables[0].Rows.Cast<DataRow>().ToArray();
                         gcTaskName.DataSource = oDsTasks.Tables[0].DefaultView;
                         gcTaskName.MainView = gvTaskName;
                         xtlTask.DataSource = oDsTasks.Tables[0].DefaultView;
@@ -551,7 +560,7 @@ namespace Reports.CustomReports
                             dr["ICHK"] = 0; ;
                         }
 
-                        int.TryParse(dr["IS_PROJECT"].ToString(), out iIsProject);
+                        if (dr.Table.Columns.Contains("IS_PROJECT")) int.TryParse(dr["IS_PROJECT"].ToString(), out iIsProject);
                         if (iIsProject == 1)
                         {
                             dr["ICHK"] = 0;
@@ -565,6 +574,7 @@ namespace Reports.CustomReports
 
                     if (!sParentTasKID.Equals(string.Empty))
                     {
+                        sParentTasKID = sParentTasKID.TrimEnd(',');
                         SelectAllChilTask(ref sParentTasKID,ref rbSelect);
                     }
                 
