@@ -30,6 +30,7 @@ namespace Reports.CustomReports
         private System.Windows.Forms.Button btnCancel;
         private DataSet oDsTasks = null;
         private DataSet oDsTaskOiginal = new DataSet();
+        private DataRow[] drShownRows = null;
         private Shared.Tools oTools = null;
         private string sProjectID = string.Empty;
 
@@ -162,6 +163,7 @@ namespace Reports.CustomReports
                 if ((oDsTasks != null) && (oDsTasks.Tables.Count > 0) && (oDsTasks.Tables[0].Rows.Count > 0))
                 {
                     oDsTaskOiginal = oDsTasks.Copy();
+                    drShownRows = oDsTaskOiginal.Tables[0].Select();
                     oDsTemp = oDsTasks.Copy();
                     xtlTask.KeyFieldName = "TASK_Id";
                     xtlTask.ParentFieldName = "PARENT_Id";
@@ -179,6 +181,7 @@ namespace Reports.CustomReports
             catch (Exception ex)
             {
                 oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "Reports");
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             finally
             {
@@ -335,6 +338,10 @@ namespace Reports.CustomReports
         {
             string sTskName = string.Empty;
             string sDocNo = string.Empty;
+            if (drShownRows != null && oDsTasks != null && oDsTasks.Tables.Count > 0 && oDsTasks.Tables[0].Rows.Count == drShownRows.Length)
+            {
+                for (int i = 0; i < drShownRows.Length; i++) drShownRows[i]["ICHK"] = oDsTasks.Tables[0].Rows[i]["ICHK"];
+            }
             oDsTasks = new DataSet();
             string sFilter = string.Empty;
             DataRow[] sFilteredRow = null;
@@ -344,11 +351,12 @@ namespace Reports.CustomReports
 
                 sTskName = oTools.CompileSQL(txtTskName.Text.ToString());
                 sDocNo = oTools.CompileSQL(txtDocNo.Text.ToString());
-                sFilter = "TASK_NAME LIKE N'" + sTskName.ToString() + "%'" + "AND DOC_NO LIKE  N'" + sDocNo.ToString() + "%'";
+                sFilter = "TASK_NAME LIKE N'" + sTskName.ToString() + "%'" + "AND ISNULL(DOC_NO, '') LIKE  N'" + sDocNo.ToString() + "%'";
 
                 if (!sFilter.Equals(string.Empty))
                 {
                     sFilteredRow = oDsTaskOiginal.Tables[0].Select(sFilter);
+                    drShownRows = sFilteredRow;
                     if (sFilteredRow.Length > 0)
                     {
                         oDsTasks.Merge(sFilteredRow);
