@@ -106,6 +106,7 @@ namespace Reports.CustomReports
             }
             catch (Exception ex)
             {
+                sErr = ex.Message;
                 try
                 {
                     oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "Reports");
