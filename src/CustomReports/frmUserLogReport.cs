@@ -257,9 +257,9 @@ namespace Reports.CustomReports
                 }
                 else if (cboSelection.Text == "<None>")
                 {
-                    iTypeofSelection = (int)Selection.Discipline;
+                    iTypeofSelection = (int)Selection.None;
                     xtlSelection.DataSource = null;
-                    lblCaption.Text = "Discipline:";
+                    lblCaption.Text = "Filter List:";
 
                     treeListColumn3.Caption = "Code";
                     treeListColumn4.Caption = "Description";
@@ -982,10 +982,10 @@ namespace Reports.CustomReports
                                 oDr["MINS"] = duration;
                             }
                         }
-                        // LOGIN_ON is overwritten with time-of-day text in a 12-hour clock with no
-                        // AM/PM, and LAST_ACCESS_TIME with "hh:mm tt" text. The date stays in DATE
+                        // LOGIN_ON is overwritten with time-of-day text in a 24-hour clock, and
+                        // LAST_ACCESS_TIME with "hh:mm tt" text. The date stays in DATE
                         // for grouping.
-                        oDr["LOGIN_ON"] = Convert.ToDateTime(oDr["LOGIN_DATE"].ToString()).ToString("hh:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                        oDr["LOGIN_ON"] = Convert.ToDateTime(oDr["LOGIN_DATE"].ToString()).ToString("HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
                         oDr["LAST_ACCESS_TIME"] = Convert.ToDateTime(oDr["LAST_ACCESS_TIME"].ToString()).ToString("hh:mm tt", CultureInfo.CreateSpecificCulture("en-US"));
                     }
                     oDsReport.AcceptChanges();
