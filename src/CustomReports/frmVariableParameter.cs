@@ -2162,7 +2162,7 @@ namespace Reports.CustomReports
                 oDrDisType = oDs.Tables[0].Select("PARM_ID=" + 46 + "");
                 if (oDrDisType != null && oDrDisType.Length > 0)
                 {
-                    if (oDrDisType[0]["SELECTED_ID"].ToString().Length > 0)
+                    if (oDrDisType[0]["SELECTED_ID"].ToString().Length > 0 && oDrDisType[0]["SELECTED_ID"].ToString().Trim() != "NULL")
                         iTypeOfReport = Convert.ToInt32(oDrDisType[0]["SELECTED_ID"].ToString());
                 }
 
