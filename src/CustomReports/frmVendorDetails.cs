@@ -100,7 +100,7 @@ namespace Reports.CustomReports
                         oDsVendor = dsVendor.Copy();
                         if (!sVendorName.Equals(string.Empty))
                         {
-                            drSel = oDsVendor.Tables[0].Select("VENDOR_NAME IN ('" + oTools.CompileSQL(sVendorName) + "')");
+                            drSel = oDsVendor.Tables[0].Select("VENDOR_NAME IN ('" + oTools.CompileSQL(sVendorName).Replace(",", "','") + "')");
                             if (drSel.Length != 0)
                             {
                                 for (int lLoop = 0; lLoop <= drSel.Length - 1; lLoop++)
