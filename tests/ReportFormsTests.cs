@@ -800,5 +800,34 @@ namespace Reports.Tests
             });
             Assert.Equal("11", sTaskIDs);
         }
+
+        [Fact]
+        public void The_vendor_document_status_report_lists_the_vendors_documents_with_their_schedule()
+        {
+            AddProjects();
+            db.Execute("INSERT INTO VENDOR_HDR_MST (VENDOR_CODE, VENDOR_NAME) VALUES (N'V1', N'Vend')", "INSERT INTO PART_GROUP_MSTR (GROUP_ID, GROUP_CODE, GROUP_DESC) VALUES (1, N'S1', N'Pumps')",
+                       "INSERT INTO ORDER_SYSTEM (ORD_SYS_ID, ORDER_ID, SYSTEM_CODE) VALUES (3, 1, N'S1')", "INSERT INTO ORDER_SYSTEM_VENDORS (ORDER_ID, ORD_SYS_ID, VENDOR_CODE) VALUES (1, 3, N'V1')",
+                       "INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (1, 1)", "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, STATUS, SYSTEM_ID, FORECAST_START_DATE) VALUES (11, 1, 1, 3, '2026-03-02')",
+                       "INSERT INTO WBS_OBJECTS (TASK_ID, OBJECT_ID, OBJECT_TYPE, LINK_TYPE) VALUES (11, 101, 0, 0)", "INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, INT_REV_NO, STATUS) VALUES (101, N'V-101', 0, 1)");
+            Shared.Tools oTools = db.Tools;
+            string sResult = null;
+            FormDriver oDriver = FormDriver.Run(d =>
+            {
+                frmVendorDocStatus oForm = new frmVendorDocStatus(ref oTools);
+                oForm.Show();
+                FormDriver.Pump();
+                FormDriver.Find<TextBox>(oForm, "txtProject").Text = "P-1";
+                FormDriver.Find<TextBox>(oForm, "txtProject").Tag = "1";
+                FormDriver.Call(oForm, "SelectVendors");
+                ((System.Data.DataView)FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oForm, "xtlVendor").DataSource)[0]["ICHK"] = 1;
+                FormDriver.Call(oForm, "tsbShowReport_Click", null, EventArgs.Empty);
+            }, f =>
+            {
+                if (f is frmSearchresults) sResult = CellTexts(f);
+                return DialogResult.Cancel;
+            });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            Assert.Contains("|V-101|", sResult);
+        }
     }
 }

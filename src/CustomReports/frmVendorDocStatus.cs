@@ -370,6 +370,7 @@ namespace Reports.CustomReports
                     oDsTemp.WriteXml(sBufferView, XmlWriteMode.WriteSchema);
                     oSaveTmplt = new frmSaveTemplateView(SvAs, ref oTools, sBufferView, Convert.ToInt32(((int)DocumentTypes.VendorDocStatus)));
                     oSaveTmplt.ShowDialog();
+                    oSaveTmplt.Dispose();
             }
             catch (Exception ex)
             {
@@ -415,6 +416,7 @@ namespace Reports.CustomReports
             }
             finally
             {
+                bFromOpen = false;
                 oSaveTmplt.Dispose();
             }
         }
@@ -451,6 +453,7 @@ namespace Reports.CustomReports
                 frmSearchresults oSearchResults = new frmSearchresults(oDs, ref oTools, Convert.ToInt32(DocumentTypes.VendorDocStatus));
                 oSearchResults.StartPosition = FormStartPosition.CenterScreen;
                 oSearchResults.ShowDialog();
+                oSearchResults.Dispose();
             }
         }
 
@@ -762,7 +765,7 @@ namespace Reports.CustomReports
 
                         if (Convert.ToInt32((tln["ICHK"]).ToString()) == 1)
                         {
-                            sSecSystem += Convert.ToInt32(oTools.CompileSQL((tln["STRUCTURE_ID"]).ToString())) + ",";
+                            sSecSystem += Convert.ToInt32(oTools.CompileSQL((tln["ORD_SYS_ID"]).ToString())) + ",";
                         }
                     }
                     if (!sSecSystem.Equals(string.Empty))
@@ -813,7 +816,7 @@ namespace Reports.CustomReports
                                 + ",DI.INT_APPR_STATUS_CODE,TM.TRANS_REF_NO as TRANS_REF_NUMBER"
                                 + ",TM.TRANS_DESC, TM.TRANS_CATEGORY"
                                     + ",TM.RELEASED_ON as RETURN_TR_DATE"
-                            + ",WD.FORECAST_START_DATE,WD.FORECAST_FINISH_DATE" +
+                            + ",WD.FORECAST_START_DATE AS SCH_START_DATE,WD.FORECAST_FINISH_DATE AS SCH_FINISH_DATE" +
                             " FROM ORDER_MASTER OM" +
                             " RIGHT OUTER JOIN WBS_HEADER WH ON WH.ORDER_ID=OM.ORDER_ID" +
                             " RIGHT OUTER JOIN WBS_DETAILS WD ON WD.WBS_ID=WH.WBS_ID" +
@@ -959,6 +962,7 @@ namespace Reports.CustomReports
                      else
                      {
                          MessageBox.Show("Such data does not exist." ,oTools.ApplicationName,System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                         return;
                        
                      }
                     oDsTemp = oDsView.Clone();
@@ -1012,17 +1016,18 @@ namespace Reports.CustomReports
                     oDsVendor = oDsView.Copy();
                     xtlVendor.KeyFieldName = "STRUCTURE_Id";
                     xtlVendor.DataSource = oDsVendor.Tables[0].DefaultView;
-                    oDsView.Tables[0].PrimaryKey = new DataColumn[] { oDsView.Tables[0].Columns["STRUCTURE_ID"] };
+                    oDsView.Tables[0].PrimaryKey = new DataColumn[] { oDsView.Tables[0].Columns["VENDOR_CODE"] };
                     xtlVendor.EndCurrentEdit();
                     xtlVendor.Refresh();
 
                 }
                 if (oDsView != null && oDsView.Tables.Count > 0 && oDsView.Tables[1].Rows.Count > 0)
                 {
-                    oDsSystem = oDsView.Copy();
+                    oDsSystem = new DataSet();
+                    oDsSystem.Tables.Add(oDsView.Tables[1].Copy());
                     xtlSystems.KeyFieldName = "STRUCTURE_Id";
-                    xtlSystems.DataSource = oDsSystem.Tables[1].DefaultView;
-                    oDsView.Tables[1].PrimaryKey = new DataColumn[] { oDsView.Tables[1].Columns["STRUCTURE_ID"] };
+                    xtlSystems.DataSource = oDsSystem.Tables[0].DefaultView;
+                    oDsView.Tables[1].PrimaryKey = new DataColumn[] { oDsView.Tables[1].Columns["ORD_SYS_ID"], oDsView.Tables[1].Columns["VENDOR_CODE"] };
                     xtlSystems.EndCurrentEdit();
                     xtlSystems.Refresh();
 
