@@ -391,6 +391,7 @@ namespace Reports
             }
             finally
             {
+                if (oFrmSearch != null) oFrmSearch.Dispose();
                 oFrmSearch = null;
                 sParam = null;
                 oDsRes = null;
@@ -467,7 +468,7 @@ namespace Reports
                         DataRow[] drSel = this.oDsDetails.Tables[sTable].Select("PARM_ID=" +
                                                                              Convert.ToInt32(Reports.Components.CustRptParams.AssignedTo) +
                                                                              " and RPT_CAT=" + iCategoryId + sCondition);
-                        if (drSel != null)
+                        if (drSel != null && drSel.Length > 0)
                         {
                             sActivityId = drSel[0]["SELECTED_ID"].ToString();
                             if (sActivityId.Length > 0)
