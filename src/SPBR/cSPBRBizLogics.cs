@@ -152,6 +152,7 @@ namespace Reports.SPBR
             }
             catch (Exception Ex)
             {
+                rsErr = Ex.Message;
                 return -1;
             }
             finally 
@@ -216,6 +217,7 @@ namespace Reports.SPBR
                     iErr = dt_local.Copy_File(iFileID,ref sFile, ref sErr);
                     if (iErr == -1)
                     {
+                        string sCopyErr = sErr;
                         sErr = sErr.ToUpper();
                         if  (sErr.Contains("BECAUSE IT IS BEING USED BY ANOTHER PROCESS"))
                         {
@@ -239,6 +241,10 @@ namespace Reports.SPBR
                             }
                             if (iErr == -1)
                                 return -1;
+                        }
+                        else
+                        {
+                            throw new Exception(sCopyErr);
                         }
                     }
 
@@ -295,7 +301,7 @@ namespace Reports.SPBR
                     targetLocation = Row["TARGET_LOCATION"].ToString();
 
                     fieldVal = "";
-                    if (oDs.Tables[0].Columns.Contains(Row["FIELD_NAME"].ToString()))
+                    if (oDs.Tables[0].Columns.Contains(Row["FIELD_NAME"].ToString()) && oDs.Tables[0].Rows.Count > 0)
                     {
                         fieldVal = oDs.Tables[0].Rows[0][Row["FIELD_NAME"].ToString()].ToString();
                         foreach(DataColumn column in oDs.Tables[0].Columns)
@@ -377,6 +383,10 @@ namespace Reports.SPBR
                                 {
                                     throw new Exception(ex.ToString());
                                 }
+                            }
+                            else
+                            {
+                                throw;
                             }
                         }
 
@@ -474,6 +484,10 @@ namespace Reports.SPBR
                                             {
                                                 throw new Exception(ex.ToString());
                                             }
+                                        }
+                                        else
+                                        {
+                                            throw;
                                         }
                                     }
                                 }
