@@ -643,6 +643,28 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void The_criterion_search_returns_the_saved_ids_and_not_those_that_are_part_of_them()
+        {
+            Shared.Tools oTools = db.Tools;
+            DataSet oDs = new DataSet();
+            oDs.Tables.Add().Columns.AddRange(new[] { new DataColumn("ID"), new DataColumn("Name") });
+            oDs.Tables[0].Rows.Add("1", "One");
+            oDs.Tables[0].Rows.Add("11", "Eleven");
+            string sIDs = "'11'", sValues = "Eleven";
+            FormDriver.Run(d =>
+            {
+                using (SPBR.frmCommonSearch f = new SPBR.frmCommonSearch(ref oTools, null, ref oDs, ref sIDs, ref sValues, false))
+                {
+                    f.Show();
+                    FormDriver.Pump();
+                    FormDriver.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                    sIDs = f.sSelectedIDs;
+                }
+            });
+            Assert.Equal("'11'", sIDs);
+        }
+
+        [Fact]
         public void Generate_Report_of_the_stored_procedure_report_editor_saves_the_report_asks_its_variable_criterion_and_writes_the_workbook()
         {
             SignIn("ann");

@@ -121,7 +121,7 @@ namespace Reports.SPBR
 
                     foreach (DataRow dr in oDsSearch.Tables[0].Rows)
                     {
-                        if (sSelectedIDs.Contains(dr[0].ToString()))
+                        if (IsSelectedID(dr[0].ToString()))
                         {
                             dr["CHK"] = 1;
                         }
@@ -236,6 +236,8 @@ namespace Reports.SPBR
                     {
                         if (xtlInputResult.Selection.Count > 0)
                         {
+                            foreach (DataRow drChk in oDsDisplay.Tables[0].Rows)
+                                drChk["CHK"] = 0;
                             xtlInputResult.Selection[0]["CHK"] = 1;
                         }
                     }
@@ -414,6 +416,16 @@ namespace Reports.SPBR
 
         #region "Methoods"
 
+        private bool IsSelectedID(string sID)
+        {
+            foreach (string s in sSelectedIDs.Split(','))
+            {
+                if (s.Trim().Trim('\'') == sID)
+                    return true;
+            }
+            return false;
+        }
+
         private int ValidateSequenceData(ref string rsErr)
         {
             DataRow[] drs = null;
@@ -449,7 +461,7 @@ namespace Reports.SPBR
                                 {
                                     if (drstemp[i]["Sequence"].ToString().Length > 0)
                                     {
-                                        if (strTempSequence.Contains(drstemp[i]["Sequence"].ToString()))
+                                        if ((strTempSequence + ",").Contains("," + drstemp[i]["Sequence"].ToString() + ","))
                                         {
                                             rsErr = "Please specify a unique sequence";
                                             return -1;
