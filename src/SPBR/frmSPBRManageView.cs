@@ -98,6 +98,10 @@ namespace Reports.SPBR
                     }
 
                 }//End of IF Statement
+                else if (!String.IsNullOrEmpty(sErrorMessage))
+                {
+                    MessageBox.Show(sErrorMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
 
             }
             catch (Exception err)
@@ -226,8 +230,10 @@ namespace Reports.SPBR
                             }
                             if (loCMRDs != null && loCMRDs.Tables.Count > 0 && loCMRDs.Tables[0].Rows.Count > 0)
                             {
-                                frmSPBRCreateReports frmSave = new frmSPBRCreateReports(ref oTools, loCMRDs, isSingle);
-                                frmSave.ShowDialog();
+                                using (frmSPBRCreateReports frmSave = new frmSPBRCreateReports(ref oTools, loCMRDs, isSingle))
+                                {
+                                    frmSave.ShowDialog();
+                                }
                                 FillTreeList();
                             }
 
@@ -470,7 +476,7 @@ namespace Reports.SPBR
             // treeListColumn8
             // 
             resources.ApplyResources(this.treeListColumn8, "treeListColumn8");
-            this.treeListColumn8.FieldName = "REPORT_TEMPLATE_ID ";
+            this.treeListColumn8.FieldName = "REPORT_TEMPLATE_ID";
             this.treeListColumn8.Name = "treeListColumn8";
             // 
             // treeListColumn10
