@@ -96,6 +96,10 @@ namespace Reports.SPBR
                         this.xtlTemplateList.Nodes.FirstNode.Selected = true;
                     }
                 }
+                else
+                {
+                    MessageBox.Show(ErrDescription, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
 
                 Cursor.Current = Cursors.Default;
             }
