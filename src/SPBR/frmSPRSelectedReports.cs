@@ -547,6 +547,10 @@ namespace Reports.SPBR
                             // block shows.
                             if (oTools.GetData(oTools.Native, szSQL, ref ods, ref szErr) > 0)
                             {
+                                if (ods == null || ods.Tables.Count == 0 || ods.Tables[0].Rows.Count == 0)
+                                {
+                                    throw new Exception("The selected report no longer exists.");
+                                }
                                 sReportName = ods.Tables[0].Rows[0]["CONFIG_REPORT_NAME"].ToString();
                                 // A private report may be edited only by its creator. A shared
                                 // report needs the Edit right, not the View right that Open
