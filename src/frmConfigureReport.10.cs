@@ -58,6 +58,7 @@ namespace Reports
                     }
 
                 }
+                iRetVal = 1;
                 return iRetVal;
             }
             catch (Exception ex)
@@ -84,6 +85,7 @@ namespace Reports
                         oDr["SELECTED_VALUE"] = "";
                     }
                 }
+                iRetVal = 1;
                 return iRetVal;
             }
             catch (Exception ex)
@@ -640,8 +642,14 @@ namespace Reports
                 }
                 grdSelInputFields.DataSource = oDtSelInputFields;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                try
+                {
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "SelInputFields", this.Name, "Reports");
+                }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -684,8 +692,14 @@ namespace Reports
                 }
                 grdInputFiels.DataSource = oDtInputFields;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                try
+                {
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "DeSelInputFields", this.Name, "Reports");
+                }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
