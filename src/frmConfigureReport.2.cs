@@ -105,7 +105,7 @@ namespace Reports
                     loStringBuilder.Append(" inner JOIN SPR_SP_DETAILS SSD ON SPI.SP_ID=SSD.SP_ID");
                     loStringBuilder.Append(" inner join SPR_GEN_REPORT_DTLS SP on SP.PARAM_ID =SPD.PARAM_ID AND SP.CONFIG_REPORT_ID=" + iViewID);
                     loStringBuilder.Append("  UNION ");
-                    loStringBuilder.Append(" SELECT " + Convert.ToInt32(enumRptCat.SPR_REPORT) + " AS RPT_CAT , 0  AS FIELD_ID, SPD.PARAM_ID PARM_ID, SPD.PARAM_NAME PARM_NAME, SPD.SELECTION_TYPE  ,SPD.SQL ,'' SELECTED_ID, '' SELECTED_VALUE, 0 AS IS_VARIABLE,7 AS VIEW_ID, SPI.SP_ID,0 AS IS_SINGLE,0 AS IS_DOC_CORRES_PARM,  ");
+                    loStringBuilder.Append(" SELECT " + Convert.ToInt32(enumRptCat.SPR_REPORT) + " AS RPT_CAT , 0  AS FIELD_ID, SPD.PARAM_ID PARM_ID, SPD.PARAM_NAME PARM_NAME, SPD.SELECTION_TYPE  ,SPD.SQL ,'' SELECTED_ID, '' SELECTED_VALUE, 0 AS IS_VARIABLE," + iViewID + " AS VIEW_ID, SPI.SP_ID,0 AS IS_SINGLE,0 AS IS_DOC_CORRES_PARM,  ");
                     loStringBuilder.Append(" 0 as IS_VISIBLE_FOR_COUNT FROM SPR_INPUT_PARM_DEF SPD    ");
                     loStringBuilder.Append(" INNER JOIN SPR_SP_INPUTS SPI ON SPI.PARAM_ID=SPD.PARAM_ID   ");
                     loStringBuilder.Append(" WHERE  SPI.SP_ID=(SELECT TOP 1 SP_ID FROM SPR_SP_INPUTS SI ");
