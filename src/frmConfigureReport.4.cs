@@ -93,6 +93,7 @@ namespace Reports
                 {
                     return;
                 }
+                rpiSelection.ButtonClick -= new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(rpiSelection_Click);
                 rpiSelection.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(rpiSelection_Click);
 
                 if (flcCriteria.Tag == null || flcCriteria.Tag != (object)sTableView)
@@ -394,8 +395,14 @@ namespace Reports
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exp)
             {
+                try
+                {
+                    oTools.ErrorLog(exp.ToString(), exp.Message, "optToSelectedUsers_CheckedChanged", this.Name, "Report");
+                }
+                catch { }
+                if (exp.Message.Length > 0) MessageBox.Show(exp.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -489,6 +496,7 @@ namespace Reports
                 Reports.CustomReports.frmListOfTemplate frmTemplate = new CustomReports.frmListOfTemplate(ref oTools, ref oTmpDs);
                 frmTemplate.ShowDialog();
                 oTmpDs = frmTemplate.oDsLocal.Copy();
+                frmTemplate.Dispose();
                 if (oTmpDs != null && oTmpDs.Tables.Count > 0 && oTmpDs.Tables[0].Rows.Count > 0)
                 {
                     txtReportTemplate.Text = oTmpDs.Tables[0].Rows[0]["TEMPLATE_NAME"].ToString();
@@ -519,6 +527,7 @@ namespace Reports
                 Reports.SPBR.frmSPBRTemplateList oSPBRTempList = new SPBR.frmSPBRTemplateList(ref oTools, ref oTmpDs, iSPID);
                 oSPBRTempList.ShowDialog();
                 oTmpDs = oSPBRTempList.oDsLocal.Copy();
+                oSPBRTempList.Dispose();
                 if (oTmpDs != null && oTmpDs.Tables.Count > 0 && oTmpDs.Tables[0].Rows.Count > 0)
                 {
                     Int32.TryParse(oTmpDs.Tables[0].Rows[0]["SP_ID"].ToString(), out iTempSPId);
@@ -637,7 +646,7 @@ namespace Reports
                         btnBack.Enabled = true;
                         btnNext.Text = "&Next";
 
-                        if (optSqlRS.Checked)
+                        if (optSqlRS.Checked || rdbEmbeddedPowerBI.Checked)
                         {
                             btnNext.Text = "&Finish";
                         }
