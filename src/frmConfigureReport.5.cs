@@ -44,6 +44,7 @@ namespace Reports
             DocumentTools oDTools = new DocumentTools(ref oTools);
             string sFilterString = string.Empty;
             int iGroupId = -1;
+            bool bSaved = false;
 
             try
             {
@@ -263,7 +264,10 @@ namespace Reports
                         oSBuffer.Append(", REPORT_CAT_ID= " + this.cboRptCat.SelectedValue.ToString());
                         if (this.cboRptType.SelectedIndex != -1)
                         {
-                            oSBuffer.Append(", REPORT_TYPE_ID= "+iReportTypeRS);
+                            if (this.optWrenchRS.Checked && this.cboRptCat.SelectedValue.ToString().Equals(((int)Shared.NucleusEnumerators.WrenchReportCategory.Cost_Projection).ToString()))
+                                oSBuffer.Append(", REPORT_TYPE_ID= " + iReportType);
+                            else
+                                oSBuffer.Append(", REPORT_TYPE_ID= "+iReportTypeRS);
                         }
                         else
                         {
@@ -371,6 +375,12 @@ namespace Reports
                     if (sImgFileName != string.Empty)
                     {
                         iRetVal = oDTools.Add_File(ref iImgID, sImgFilepath, ref sMsg, Shared.NucleusEnumerators.Document.DocumentType.ReportImage);
+
+                        if (iImgID == -1)
+                        {
+                            MessageBox.Show(WMsg.MsgManager.GetMessage("M_17632") + "\n" + sMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            return -1;
+                        }
                     }
                     #endregion
 
@@ -557,10 +567,11 @@ namespace Reports
                         requ.ContentType = "application/x-www-form-urlencoded";
                         requ.Method = "GET";
                         requ.ContentLength = 0;
-                        var respo = requ.GetResponse();
-
-                        var stream = respo.GetResponseStream();
-                        var reader = new StreamReader(stream, System.Text.Encoding.UTF8);
+                        using (var respo = requ.GetResponse())
+                        using (var stream = respo.GetResponseStream())
+                        using (var reader = new StreamReader(stream, System.Text.Encoding.UTF8))
+                        {
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -642,6 +653,7 @@ namespace Reports
 
                     #endregion
                 }
+                bSaved = true;
                 return 1;
             }
             catch (Exception excp)
@@ -664,7 +676,8 @@ namespace Reports
                 oSBuffer = null;
                 sOutputs = null;
                 oDTools = null;
-                sImgFilepath = string.Empty;
+                if (bSaved)
+                    sImgFilepath = string.Empty;
                 iImgID = -1;
             }
         }

@@ -221,6 +221,21 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void Edit_of_a_stored_procedure_report_keeps_its_procedure()
+        {
+            SignIn("ann", 7);
+            AddStoredProcedureReport();
+            AddReport(1, "Costs", "old text", 0, "ann", 6, 0);
+            db.Execute("UPDATE REPORT_CONFIG_VIEW SET REPORT_TYPE_ID = 1");
+            WithMain((oMain, d) =>
+            {
+                Select(oMain, "Costs");
+                FormDriver.Call(oMain, "nbiEdit_LinkClicked", null, null);
+            }, f => f is frmConfigureReport ? Later(f, () => Finish(f)) : DialogResult.OK);
+            Assert.Equal("1", db.Query("SELECT REPORT_TYPE_ID FROM REPORT_CONFIG_VIEW WHERE VIEW_ID = 1").Rows[0][0].ToString());
+        }
+
+        [Fact]
         public void Edit_of_another_users_report_is_read_only_unless_the_login_is_a_report_admin()
         {
             SignIn("ann", 7);
