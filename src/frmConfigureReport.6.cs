@@ -765,6 +765,9 @@ namespace Reports
                     int iCat = 0;
                     int iSel = 0;
 
+                    if (cboRptCat.SelectedValue == null)
+                        return;
+
                     int.TryParse(cboRptCat.SelectedValue.ToString(), out iCat);
 
                     if (iCat == (int)Categories.ConfigureReport)
