@@ -364,6 +364,7 @@ namespace Reports
 					oTaskForm.ShowDialog();
 					sTaskID = oTaskForm.sTaskID;
 					sTaskName = oTaskForm.sTaskName;
+					oTaskForm.Dispose();
 
 					xtlCriteria.Selection[0]["SELECTED_ID"] = sTaskID.ToString();
 					xtlCriteria.Selection[0]["SELECTED_VALUE"] = sTaskName.ToString();
@@ -413,9 +414,10 @@ namespace Reports
 				Reports.CustomReports.frmIntrimSatges oIntrimStatus = new Reports.CustomReports.frmIntrimSatges(ref oTools, ref sProjIDs);
 				oIntrimStatus.ShowDialog();
 				
-				if (!oIntrimStatus.bStageSelected) return;
+				if (!oIntrimStatus.bStageSelected) { oIntrimStatus.Dispose(); return; }
 				sPTFinalQuery = oIntrimStatus.sPTFinalQuery;
 				sStageName = oIntrimStatus.sStageNameList;
+				oIntrimStatus.Dispose();
 				xtlCriteria.Selection[0]["SELECTED_ID"] = sPTFinalQuery.ToString();
 				xtlCriteria.Selection[0]["SELECTED_VALUE"] = sStageName.ToString();
 				
@@ -480,9 +482,10 @@ namespace Reports
 
 				Reports.CustomReports.frmVendorDetails oVendorDtls = new Reports.CustomReports.frmVendorDetails(ref oTools, ref sProjIDs, ref sVendorName, bFlagMultiSelect);
 				oVendorDtls.ShowDialog();
-				if (!oVendorDtls.bVendorSelected) return;
+				if (!oVendorDtls.bVendorSelected) { oVendorDtls.Dispose(); return; }
 				sVendorName = oVendorDtls.sVendorName;
 				sVendorNameList = oVendorDtls.sVendorNameList;
+				oVendorDtls.Dispose();
 				xtlCriteria.Selection[0]["SELECTED_ID"] = sVendorName.ToString();
 				xtlCriteria.Selection[0]["SELECTED_VALUE"] = sVendorNameList.ToString();
 			}
@@ -520,6 +523,7 @@ namespace Reports
 				oASCRetrieval.ShowDialog();
 				sASCCode = oASCRetrieval.sASCCode;
 				sASCCodeDes = oASCRetrieval.sASCDes;
+				oASCRetrieval.Dispose();
 				xtlCriteria.Selection[0]["SELECTED_ID"] = sASCCode.ToString();
 				xtlCriteria.Selection[0]["SELECTED_VALUE"] = sASCCodeDes.ToString();
 			}
@@ -561,6 +565,7 @@ namespace Reports
 				oARCRetrieval.ShowDialog();
 				sARCCode = oARCRetrieval.sARCCode;
 				sARCCodeDes = oARCRetrieval.sARCDes;
+				oARCRetrieval.Dispose();
 				xtlCriteria.Selection[0]["SELECTED_ID"] = sARCCode.ToString();
 				xtlCriteria.Selection[0]["SELECTED_VALUE"] = sARCCodeDes.ToString();
 			}
@@ -603,10 +608,11 @@ namespace Reports
 				}
 				CustomReports.frmDocumentOrigin oDocOriginRetrieval = new CustomReports.frmDocumentOrigin(ref oTools, ref sDocOrigin, ref sDocOriginDes, isMultiSelect);
 				oDocOriginRetrieval.ShowDialog();
-				if (!oDocOriginRetrieval.bIsOriginSelect) return;
+				if (!oDocOriginRetrieval.bIsOriginSelect) { oDocOriginRetrieval.Dispose(); return; }
 				sDocOrigin = oDocOriginRetrieval.sDocOrigin;
 				sDocOriginDes = oDocOriginRetrieval.sDocOriginDes;
 				sDocOriginCode = oDocOriginRetrieval.sDocOriginCode;
+				oDocOriginRetrieval.Dispose();
 				xtlCriteria.Selection[0]["SELECTED_ID"] = sDocOriginCode.ToString();
 				xtlCriteria.Selection[0]["SELECTED_VALUE"] = sDocOriginDes.ToString();
 				
@@ -650,6 +656,7 @@ namespace Reports
 				oTaskStatus.ShowDialog();
 				sTskStatus = oTaskStatus.sDocStatus;
 				sTskStatusDes = oTaskStatus.sDocStatusDes;
+				oTaskStatus.Dispose();
 				xtlCriteria.Selection[0]["SELECTED_ID"] = sTskStatus.ToString();
 				xtlCriteria.Selection[0]["SELECTED_VALUE"] = sTskStatusDes.ToString();
 			
@@ -727,6 +734,7 @@ namespace Reports
 				oSystem.ShowDialog();							
 				sSystem = oSystem.sSystem;
 				sSystemDes = oSystem.sSystemDes;
+				oSystem.Dispose();
 
 				xtlCriteria.Selection[0]["SELECTED_ID"] = sSystem.ToString();
 				xtlCriteria.Selection[0]["SELECTED_VALUE"] = sSystemDes.ToString();
