@@ -60,6 +60,7 @@ namespace Reports
 
                 sSeletedCriteria = frmSD.sSelectedCriteria;
                 sSeletedValue = frmSD.sSelectedvalues;
+                frmSD.Dispose();
 
                 xtlCriteria.Selection[0]["SELECTED_ID"] = sSeletedValue.ToString();
                 xtlCriteria.Selection[0]["SELECTED_VALUE"] = sSeletedCriteria.ToString();
@@ -121,6 +122,7 @@ namespace Reports
                 oTskGen.ShowDialog();
                 sTskGenokey = oTskGen.sTaskGeno;
                 sTskLevels = oTskGen.sTskLevels;
+                oTskGen.Dispose();
 
                 xtlCriteria.Selection[0]["SELECTED_ID"] = sTskGenokey.ToString();
                 xtlCriteria.Selection[0]["SELECTED_VALUE"] = sTskLevels.ToString();
@@ -174,6 +176,7 @@ namespace Reports
 
                 sPlanSatge = frmWFS.sPlanStageName;
                 sPlanStageNameList = frmWFS.sPlanStageNameList;
+                frmWFS.Dispose();
 
                 xtlCriteria.Selection[0]["SELECTED_ID"] = sPlanSatge.ToString();
                 xtlCriteria.Selection[0]["SELECTED_VALUE"] = sPlanStageNameList.ToString();
@@ -236,12 +239,14 @@ namespace Reports
                 {
                     xtlCriteria.Selection[0]["SELECTED_ID"] = frmAC.sAreaCodeID.ToString();
                     xtlCriteria.Selection[0]["SELECTED_VALUE"] = frmAC.sAreaDes.ToString();
+                    frmAC.Dispose();
                     return;
                 }
 
                 sAreaCodeID = frmAC.sAreaCodeID;
                 sAreaDes = frmAC.sAreaDes;
                 sAreaCode = frmAC.sAreaCode;
+                frmAC.Dispose();
 
                 xtlCriteria.Selection[0]["SELECTED_ID"] = sAreaCodeID.ToString();
                 xtlCriteria.Selection[0]["SELECTED_VALUE"] = sAreaCode.ToString();
@@ -287,7 +292,7 @@ namespace Reports
                 dr = oDsDetails.Tables[sTable].Select("PARM_ID=" + iParmID + " and RPT_CAT=" + iRptCat + sWhere);
 
                 DataRow[] drRPD = null;
-                drRPD = oDsDetails.Tables[sTable].Select("PARM_ID=" + iParmID);
+                drRPD = dr;
 
                 if (drRPD != null && drRPD.Length > 0)
                 {
@@ -302,10 +307,14 @@ namespace Reports
                 oDG.ShowDialog();
                 
                 if (!oDG.GetFormResult)
+                {
+                    oDG.Dispose();
                     return;
+                }
 
                 sDocGenokey = oDG.sGeno;
                 sDocLevels = oDG.sDocLevels;
+                oDG.Dispose();
 
                 xtlCriteria.Selection[0]["SELECTED_ID"] = sDocGenokey.ToString();
                 xtlCriteria.Selection[0]["SELECTED_VALUE"] = sDocLevels.ToString();
