@@ -702,9 +702,13 @@ namespace Reports
                         return;
                        
                     }
-                    System.Drawing.Bitmap bmp1 = new Bitmap(oFileDlg.FileName);
-                    int iheight = bmp1.Height;
-                    int iWidth = bmp1.Width;
+                    int iheight;
+                    int iWidth;
+                    using (System.Drawing.Bitmap bmp1 = new Bitmap(oFileDlg.FileName))
+                    {
+                        iheight = bmp1.Height;
+                        iWidth = bmp1.Width;
+                    }
                     if (iheight > 55 && iWidth > 45)
                     {
                         MessageBox.Show(WMsg.MsgManager.GetMessage("M_17630"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -861,8 +865,10 @@ namespace Reports
             {
                 if (cmbGroupName.SelectedValue.ToString() == "-1" && iAllowGroupSelection == 1)
                 {
-                    frmReportGroup oReportGroup = new frmReportGroup(ref oTools);
-                    oReportGroup.ShowDialog();
+                    using (frmReportGroup oReportGroup = new frmReportGroup(ref oTools))
+                    {
+                        oReportGroup.ShowDialog();
+                    }
                     FillReportGroup();
                 }
             }
