@@ -175,7 +175,7 @@ namespace Reports
 									sValue = Convert.ToDateTime(sValue).ToString("yyyy/MMM/dd",System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 									if (sFieldName.Trim().Length > 0)
 									{
-										sWhere = Convert.ToDateTime(sValue).ToString("yyyy/MMM/dd",System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+										sWhere = sValue;
 										sWhere = sFieldName + " BETWEEN  N'" + sWhere + " 00:00:00.000' and N'" + sWhere + " 23:59:59.000' " ;
 									}
 								}
