@@ -240,7 +240,7 @@ namespace Reports
                     if (chkWFDetails.Checked)
                     {
                         strSql = strSql + " WHERE (WRHD.STATUS=0 or WRHT.STATUS=0 or WRHT.SEQUENCE is not null ) and CUSTOMREPORTS_VIEW.WBS_ID IN (" + strwbs_id + ")";
-                        strPopSql4 = strPopSql4 + " WHERE (WRHD.STATUS=0 or WRHT.STATUS=0 or WRHT.SEQUENCE is not null ) and DOCUMENT_ALL_REV.WBS_ID IN (" + strwbs_id + ")";
+                        strPopSql4 = strPopSql4 + " WHERE DOCUMENT_ALL_REV.WBS_ID IN (" + strwbs_id + ")";
                     }
                     else
                     {
@@ -510,7 +510,7 @@ namespace Reports
                 {
                     if (optPending.Checked)
                     {
-                        if (oTools.DB_Type == Enumerators.ControlData.DatabaseType.ORACLE)
+                        if (oTools.DB_Type != Enumerators.ControlData.DatabaseType.ORACLE)
                         {
                             if (dtpAgeingFrom.Checked && !dtpAgeingToDate.Checked)
                             {
