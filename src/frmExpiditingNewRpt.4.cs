@@ -209,11 +209,11 @@ namespace Reports
 								{
 									foreach (DataRow row_doc in filteredDataArray_doc)
 									{
-										if (!custom_col_doc.Contains(row_doc ["FIELD_NAME"].ToString()))
+										if (!("," + custom_col_doc).Contains("," + row_doc ["FIELD_NAME"].ToString() + ","))
 										{
 											custom_col_doc = custom_col_doc + row_doc ["FIELD_NAME"] + ",";
 										}
-										if (!custom_char_ids_doc.Contains(row_doc ["CHAR_NAME"].ToString()))
+										if (!("," + custom_char_ids_doc).Contains("," + row_doc ["CHAR_NAME"].ToString() + ","))
 										{
 											custom_char_ids_doc = custom_char_ids_doc + row_doc ["CHAR_NAME"] + ",";
 										}
@@ -419,7 +419,7 @@ namespace Reports
 								if (drow ["IDOC_ID"].ToString() != string.Empty)
 								{
 									iDocLinkType = Convert.ToInt32(drow ["IDOC_ID"].ToString());
-									DataRow[] filt_row_first = dsData.Tables [1].Select("IDOC_ID=" + iDocLinkType, "REVISION_NO");
+									DataRow[] filt_row_first = dsData.Tables [1].Select("IDOC_ID=" + iDocLinkType, "INT_REV_NO");
 									
 									if (filt_row_first.Length > 0)
 									{
@@ -427,7 +427,7 @@ namespace Reports
 										dsData.AcceptChanges();
 										
 									}
-									DataRow[] filt_row_latest = dsData.Tables [2].Select("IDOC_ID=" + iDocLinkType, "REVISION_NO DESC");
+									DataRow[] filt_row_latest = dsData.Tables [2].Select("IDOC_ID=" + iDocLinkType, "INT_REV_NO DESC");
 									
 									if (filt_row_latest.Length > 0)
 									{
