@@ -222,6 +222,7 @@ namespace Reports
                         sSql += oTools.CompileSQL(dr["GENO_KEY"].ToString() + ",");
                     }
                     oDsDocLevels.AcceptChanges();
+                    sSql = sSql.TrimEnd(',');
                     if (sSql != string.Empty)
                     {
                         SelectAllChild(ref sSql, ref oDsDocLevels, ref bSelect, ref sChildGenoKey);
@@ -342,6 +343,14 @@ namespace Reports
             }
             catch (Exception Ecp)
             {
+                this.Cursor = Cursors.Arrow;
+                try
+                {
+                    oTools.ErrorLog(Ecp.ToString(), Ecp.Message, "tsbOPen_Click", Name, "Reports");
+                }
+                catch
+                {
+                }
             }
             finally
             {
@@ -746,6 +755,14 @@ namespace Reports
             }
             catch (Exception Ecp)
             {
+                try
+                {
+                    oTools.ErrorLog(Ecp.ToString(), Ecp.Message, "tsbViews_Click", Name, "Reports");
+                }
+                catch
+                {
+                }
+                MessageBox.Show(Ecp.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -839,6 +856,7 @@ namespace Reports
                         sSql += oTools.CompileSQL(dr["GENO_KEY"].ToString() + ",");
                     }
                     oDsTaskLevels.AcceptChanges();
+                    sSql = sSql.TrimEnd(',');
                     if (sSql != string.Empty)
                     {
                         SelectAllChildTSK(ref sSql, ref oDsTaskLevels, ref bSelect, ref sChildGenoKey);
