@@ -201,7 +201,7 @@ namespace Reports
                             if (oDsPlanTemplate.Tables != null && oDsPlanTemplate.Tables.Count > 0 && oDsPlanTemplate.Tables[0].Rows.Count > 0)
                             {
                                 DataRow[] selectPlan = null;
-                                selectPlan = oDsPlanTemplate.Tables[0].Select("PROJECT_ID=" + iProD_ID);
+                                selectPlan = oDsPlanTemplate.Tables[0].Select("ORDER_ID=" + iProD_ID);
                                 foreach (DataRow dr in selectPlan)
                                 {
                                     oDsPlanTemplate.Tables[0].Rows.Remove(dr);
@@ -260,8 +260,10 @@ namespace Reports
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                CustomReports.frmListResourcesAssignedProjects frmListResourcesAssignedProjects = new CustomReports.frmListResourcesAssignedProjects(ref oTools);
-                frmListResourcesAssignedProjects.ShowDialog();
+                using (CustomReports.frmListResourcesAssignedProjects frmListResourcesAssignedProjects = new CustomReports.frmListResourcesAssignedProjects(ref oTools))
+                {
+                    frmListResourcesAssignedProjects.ShowDialog();
+                }
                 this.Cursor = Cursors.Arrow;
             }
             catch (Exception ex)
@@ -299,8 +301,10 @@ namespace Reports
 
             try
             {
-                CustomReports.frmDocumentStatusReport frmDocumentStatusReport = new CustomReports.frmDocumentStatusReport(ref oTools);
-                frmDocumentStatusReport.ShowDialog();
+                using (CustomReports.frmDocumentStatusReport frmDocumentStatusReport = new CustomReports.frmDocumentStatusReport(ref oTools))
+                {
+                    frmDocumentStatusReport.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
@@ -607,6 +611,7 @@ namespace Reports
                 }
                 catch
                 {
+                    throw;
                 }
             }
             catch (Exception Ex)
