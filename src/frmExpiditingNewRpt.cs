@@ -326,6 +326,7 @@ namespace Reports
                 }
                 iRes = -1;
                 sErrorDescription = ex.Message;
+                MessageBox.Show(sErrorDescription, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 #endregion
             }
