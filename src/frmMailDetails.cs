@@ -168,7 +168,7 @@ namespace Reports
                       
                       + " FROM ( SELECT FILE_ID AS IDOC_ID, '' AS DOC_NO , REV_NO_VALUE='a' ,REV_NO, ORIGINAL_F_NAME AS  ORIGINAL_F_NAME,"
                       + " LAST_EDITED_BY AS FILE_TYPE,ORIGINAL_F_NAME AS DOC_DESCRIPTION,WRENCH_DOC FROM FILE_INDEX "
-                      + " LEFT JOIN MAIL_ATTACHMENTS MA on MA.IDOC_ID=FILE_INDEX.FILE_ID "
+                      + " LEFT JOIN MAIL_ATTACHMENTS MA on MA.IDOC_ID=FILE_INDEX.FILE_ID AND MA.MAIL_ID=" + imailid + " "
                       + " WHERE (FILE_ID = " + iDocID + "))FILE_ASSO  ";
 
                     iRet = 1;
@@ -252,9 +252,9 @@ namespace Reports
                 iRet = 1;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                throw new Exception(sErr);
+                throw new Exception(ex.Message, ex);
             }
             return iRet;
         }
@@ -398,8 +398,8 @@ namespace Reports
 
                 if (iRet == -1)
                 {
-                    if (error != string.Empty && sErr.Length > 0)
-                        MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_4297"), 1000017, true) + Environment.NewLine + sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (error != string.Empty)
+                        MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_4297"), 1000017, true) + Environment.NewLine + error, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     return;
                 }
@@ -565,7 +565,7 @@ namespace Reports
                 if (iRet == -1)
                 {
                     if (error.Trim().Length > 0)
-                        throw new Exception(oTools.GetMessage("Unable to open user Search.", 1000020, true) + Environment.NewLine + sErr);
+                        throw new Exception(oTools.GetMessage("Unable to open user Search.", 1000020, true) + Environment.NewLine + error);
                     return;
                 }
                 txtCCUsers.Text = "";
@@ -600,9 +600,9 @@ namespace Reports
 
                 iRet = 1;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_1025"), 1000021, true) + Environment.NewLine + sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_1025"), 1000021, true) + Environment.NewLine + ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -636,9 +636,10 @@ namespace Reports
                 if (oMail.ValidateLoginAndMailId(ref odsto, txtToUsers.Text, txtCCUsers.Text, "", true, true, ref err1) == -1)
                     throw new Exception(err1);
 
+                string sBody = Message;
                 if (Message.Length < 3800)
                 {
-                    Message = Message + "\n\r---------------------------------------------------------------------------------\n\rThis notification is sent by " + From + " on " + DateTime.Now;
+                    sBody = Message + "\n\r---------------------------------------------------------------------------------\n\rThis notification is sent by " + From + " on " + DateTime.Now;
                 }
                 Subject = txtSub.Text; 
 
@@ -646,7 +647,7 @@ namespace Reports
                 string strObjType = NucleusEnumerators.Nucleus_Objects.INVALID_TYPE.ToString();
                 if (Enum.TryParse<Shared.NucleusEnumerators.Nucleus_Objects>(objectype, out objType)) strObjType = objType.ToString();
 
-                r = objmail.SendMail(oTools.LoginName, odsto, txtSubject.Text.ToString(), Message, odsattach, priority, strObjType, objectid, (Shared.Enumerators.Mail.ExternalMailList)3, ref rsEr);
+                r = objmail.SendMail(oTools.LoginName, odsto, Subject, sBody, odsattach, priority, strObjType, objectid, (Shared.Enumerators.Mail.ExternalMailList)3, ref rsEr);
                 if (r > 0 && objmail.iMail_ID > 0)
                 {
 

@@ -829,5 +829,33 @@ namespace Reports.Tests
             Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
             Assert.Contains("|V-101|", sResult);
         }
+
+        [Fact]
+        public void Resending_a_mail_twice_sends_the_edited_subject_with_one_footer_each_time()
+        {
+            db.Tools.LoginName = "ann";
+            db.Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'bob', N'Bob')",
+                       "INSERT INTO MAIL_BOX (MAIL_ID, MAIL_FROM, SUBJECT, MESSAGE, PRIORITY) VALUES (1, N'ann', N'Old', N'Hello', 0)",
+                       "INSERT INTO MAIL_TO_USERS (MAIL_ID, MAIL_TO) VALUES (1, N'bob')");
+            Shared.Tools oTools = db.Tools;
+            FormDriver.Run(d =>
+            {
+                int iMailId = 1;
+                frmMailDetails oMail = new frmMailDetails(ref oTools, ref iMailId, "Mail");
+                oMail.Show();
+                FormDriver.Pump();
+                FormDriver.Find<TextBox>(oMail, "txtToUsers").Text = "bob";
+                FormDriver.Find<TextBox>(oMail, "txtSub").Text = "New";
+                FormDriver.Call(oMail, "btnSend_Click", null, EventArgs.Empty);
+                FormDriver.Call(oMail, "btnSend_Click", null, EventArgs.Empty);
+            });
+            System.Data.DataTable oSent = db.Query("SELECT SUBJECT, MESSAGE FROM MAIL_BOX WHERE MAIL_ID > 1");
+            Assert.Equal(2, oSent.Rows.Count);
+            foreach (System.Data.DataRow oRow in oSent.Rows)
+            {
+                Assert.Equal("New", oRow[0]);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(oRow[1].ToString(), "This notification is sent by"));
+            }
+        }
     }
 }
