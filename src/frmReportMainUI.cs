@@ -262,6 +262,7 @@ namespace Reports
             finally
             {
                 oCSecurity = null;
+                if (frmConRpt != null) frmConRpt.Dispose();
                 frmConRpt = null;
             }
         }
@@ -401,6 +402,7 @@ namespace Reports
 
                             foreach (CatalogItem item in items)
                             {
+                                if (item.TypeName != "Report") continue;
                                 itm = new ListViewItem(item.Name, 0);
                                 itm.Tag = "-1";
                                 itm.SubItems.Add(item.Path);
@@ -411,9 +413,14 @@ namespace Reports
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    try
+                    {
+                        oTools.ErrorLog(ex.ToString(), ex.Message, "FillListView ", this.Name, " Reports");
+                    }
+                    catch
+                    { }
                 }
                 ListViewGroup lvwGrp = null;
                 string sGroup = string.Empty;
@@ -642,7 +649,6 @@ namespace Reports
                 if (lvReports.SelectedItems.Count > 0 && lvReports.SelectedItems[0].Tag == "-1")
                 {
                     System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                    WebBrowser pvWebBrowser = new WebBrowser();
                     string sFinalURL = string.Empty;
 
                     if (lvReports.SelectedItems.Count.Equals(0)) MessageBox.Show(MsgManager.GetMessage("M_17173"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -653,7 +659,7 @@ namespace Reports
                     {
                         sFinalURL = string.Format("{0}?{1}", sRBuilderUrl, lvReports.SelectedItems[0].SubItems[1].Text);
 
-                        pvWebBrowser.Navigate(sFinalURL);
+                        Process.Start(sFinalURL);
                     }
 
                 }
@@ -817,7 +823,6 @@ namespace Reports
                 if (lvReports.SelectedItems.Count > 0 && lvReports.SelectedItems[0].Tag == "-1")
                 {
                     System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                    WebBrowser pvWebBrowser = new WebBrowser();
                     string sFinalURL = string.Empty;
 
                     if (lvReports.SelectedItems.Count.Equals(0)) MessageBox.Show(MsgManager.GetMessage("M_17173"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -828,7 +833,7 @@ namespace Reports
                     {
                         sFinalURL = string.Format("{0}?{1}", sRBuilderUrl, lvReports.SelectedItems[0].SubItems[1].Text);
 
-                        pvWebBrowser.Navigate(sFinalURL);
+                        Process.Start(sFinalURL);
                     }
 
                 }
@@ -1177,7 +1182,7 @@ namespace Reports
             DataSet dsFileDetails = new DataSet();
             try
             {
-                sSQLs[0] = "*,SELECT FILE_ID,REPORT_TYPE from RECENT_REPORTS where RECENT_NAME= N'" + oTools.CompileSQL(e.Link.Item.Caption.ToString()) + "'";
+                sSQLs[0] = "*,SELECT FILE_ID,REPORT_TYPE from RECENT_REPORTS where ID=" + iId;
                 sSQLs[1] = "*,SELECT VIEW_ID,REPORT_ORGIN,VIEW_NAME from REPORT_CONFIG_VIEW WHERE VIEW_NAME= N'" + oTools.CompileSQL(e.Link.Item.Caption.ToString()) + "'";
                 if (oTools.GetData(oTools.Native, sSQLs, ref ds, ref sErrMessage) > 0)
                 {
@@ -1200,7 +1205,7 @@ namespace Reports
                         }
 
                         if (!ds.Tables[0].Rows[0]["REPORT_TYPE"].ToString().Equals(string.Empty)) iRepFlag = Convert.ToInt32(ds.Tables[0].Rows[0]["REPORT_TYPE"].ToString());
-                        sViewName = ds.Tables[1].Rows[0]["VIEW_NAME"].ToString();
+                        if (ds.Tables[1].Rows.Count > 0) sViewName = ds.Tables[1].Rows[0]["VIEW_NAME"].ToString();
 
                         string sCachePath = oTools.LocalUserAppDataPath + "\\Cache";
                         if (iRepFlag != -1)
@@ -1209,6 +1214,10 @@ namespace Reports
                             if (File.Exists(sFullFilePath))
                                 File.Delete(sFullFilePath);
                             iRetVal = oRdtools.Copy_File(iFileId, ref sFullFilePath, ref sErrMessage);
+                            if (iRetVal != 1)
+                            {
+                                throw new Exception(sErrMessage);
+                            }
                             dsViewers2.ReadXml(sFullFilePath);
                             dsViewers2.AcceptChanges();
                             int iViewerOrigin = -1;
@@ -1566,6 +1575,10 @@ namespace Reports
                 if (iRetVal != -1)
                 {
                     LoadReportViews();//To update Treview
+                }
+                else
+                {
+                    throw new Exception(sErrMsg);
                 }
             }
             catch (Exception ex)

@@ -202,6 +202,7 @@ namespace Reports.Tests
             string sReports = Path.Combine(sFolder, "server");
             Directory.CreateDirectory(sReports);
             File.WriteAllText(Path.Combine(sReports, "Monthly Sales.rdl"), "<Report />");
+            Directory.CreateDirectory(Path.Combine(sReports, "Archive"));
             string sPrefix = "http://127.0.0.1:" + FreePort() + "/ReportServer/";
             db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN) VALUES (3, N'Mine', N'd', 0, N'ann', 2, 0)");
             RegisterServer(sPrefix + "ReportService2010.asmx");

@@ -497,8 +497,10 @@ namespace Reports.Tests
         {
             SignIn("ann");
             db.Execute("INSERT INTO REPORT_CONFIG_VIEW (VIEW_ID, VIEW_NAME, VIEW_DES, MODE, CREATED_BY, REPORT_CAT_ID, REPORT_ORGIN, TABLE_VIEW_NAME) VALUES (1, N'Open orders', N'd', 0, N'ann', 0, 1, N'USER_MSTR')",
+                       // bob's recent report of the same name, listed first, is not ann's
+                       "INSERT INTO RECENT_REPORTS (ID, RECENT_NAME, FILE_ID, REPORT_TYPE, CREATED_BY) VALUES (1, N'Open orders', 6, 1, N'bob')",
                        "INSERT INTO RECENT_REPORTS (ID, RECENT_NAME, FILE_ID, REPORT_TYPE, CREATED_BY) VALUES (3, N'Open orders', 5, 1, N'ann')",
-                       "INSERT INTO FILE_INDEX (FILE_ID, ORIGINAL_F_NAME) VALUES (5, N'Open orders.xml')");
+                       "INSERT INTO FILE_INDEX (FILE_ID, ORIGINAL_F_NAME) VALUES (5, N'Open orders.xml'), (6, N'Open orders.xml')");
             DataSet oSaved = new DataSet("Result");
             oSaved.Tables.Add("Rows").Columns.Add("ORDER_NO");
             oSaved.Tables[0].Rows.Add("A-1");
@@ -508,6 +510,7 @@ namespace Reports.Tests
             oFile.Tables[0].Columns.Add("FILE_ID", typeof(int));
             oFile.Tables[0].Columns.Add("CONTENT", typeof(byte[]));
             oFile.Tables[0].Rows.Add(5, System.Text.Encoding.UTF8.GetBytes(oSaved.GetXml()));
+            oFile.Tables[0].Rows.Add(6, System.Text.Encoding.UTF8.GetBytes(oSaved.GetXml().Replace("A-", "B-")));
             string sErr = string.Empty;
             Assert.Equal(1, db.Tools.BulkCopy(oFile, null, null, "FILE_CONTENT", ref sErr));
 
