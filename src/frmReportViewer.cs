@@ -65,7 +65,10 @@ namespace Reports
                 this.MinimizeBox = false;
                 tsReport.Visible = false;
 
-                ViewRDLFile();
+                if (!string.IsNullOrEmpty(sTargetPath))
+                    Data();
+                else
+                    ViewRDLFile();
 
                 Shared.CWEIManager oManager = new Shared.CWEIManager(ref oTools);
                 object oForm = this;
