@@ -3,7 +3,7 @@
  * checks the name, copies the layout file under that name, stores the copy through DocumentTools
  * and inserts a REPORT_VIEW row linking the name, file id and report type. The Load handler
  * reloads REPORT_VIEW into oDsViews and binds it to the tree list; it runs on opening and again
- * after every save. Deleting removes the stored document first, then its REPORT_VIEW row, then the
+ * after every save. Deleting removes the REPORT_VIEW row first, then the stored document, then the
  * node. Focus or click on a node copies its name into the text box.
  */
 using System;
@@ -102,6 +102,8 @@ namespace Reports
                 // current database rows and not the bound list.
                 saValues[0] = "*,SELECT VIEW_NAME,   FILE_ID  FROM REPORT_VIEW WHERE REPORT_TYPE=" + iCallFrom + " ORDER BY VIEW_NAME ";
                 iReturnValue = oTools.GetData(oTools.Native, saValues, ref oDsReportViews, ref sMessageCode);
+                if (iReturnValue != 1)
+                    throw (new Exception(sMessageCode));
                 // When no table comes back, an empty one with the two columns is built so the
                 // Select below still runs and finds no match.
                 if (!(oDsReportViews.Tables.Count > 0))
@@ -202,6 +204,9 @@ namespace Reports
             }
             catch (Exception ex)
             {
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "Reports"); }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         private void btnClear_Click(object sender, System.EventArgs e)
@@ -225,7 +230,7 @@ namespace Reports
         }
 
         /// <summary>
-        /// Steps run in order: confirm, remove the stored document, delete the REPORT_VIEW row,
+        /// Steps run in order: confirm, delete the REPORT_VIEW row, remove the stored document,
         /// then drop the node; a failure at any step stops the later ones and shows the error.
         /// </summary>
         private void btnDelete_Click(object sender, EventArgs e)
@@ -248,15 +253,15 @@ namespace Reports
                         {
                             iFileId = Convert.ToInt32(xtlSaveViews.Selection[0]["FILE_ID"].ToString());
                             DocumentTools oDocumentTools = new DocumentTools(ref oTools);
-                            iRowAffected = oDocumentTools.Remove_File(iFileId, ref sMessageCode);
-                            // The document is removed before the row, so a failed removal leaves
-                            // the row and the file in place.
-                            if (iRowAffected != 1)
-                                throw (new Exception(sMessageCode));
                             saValues[0] = "DELETE FROM REPORT_VIEW WHERE FILE_ID =" + iFileId;
                             iRowAffected = oTools.ExecuteSQL(oTools.Native, saValues, ref saFields, ref sMessageCode);
                             // Exactly one affected row counts as success, since FILE_ID identifies
                             // a single view.
+                            // The row is deleted before the document, so a failed row delete leaves
+                            // the row and the file in place.
+                            if (iRowAffected != 1)
+                                throw (new Exception(sMessageCode));
+                            iRowAffected = oDocumentTools.Remove_File(iFileId, ref sMessageCode);
                             if (iRowAffected != 1)
                                 throw (new Exception(sMessageCode));
                             txtViewName.Text = "";
