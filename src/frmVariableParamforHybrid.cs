@@ -153,9 +153,9 @@ namespace Reports
 
                         if (this.oDsHybridParams == null || this.oDsHybridParams.Tables.Count < 2 || this.oDsHybridParams.Tables[1].Rows.Count == 0) return;
                         rows = this.oDsHybridParams.Tables[1].Select(" FIELD_ID=" + fieldId);
+                        this.repCMB.Items.Clear();
                         if (rows != null && rows.Length > 0)
                         {
-                            this.repCMB.Items.Clear();
                             for (int i = 0; i < rows.Length; i++)
                             {
                                 this.repCMB.Items.Add(rows[i]["LOV_VALUE"]);
@@ -241,7 +241,7 @@ namespace Reports
             StringBuilder oSbQuery = new StringBuilder();
             try
             {
-                GenWhereQuery(ref oSbQuery);
+                if (GenWhereQuery(ref oSbQuery) != 1) return;
                 CustomReport rpt = new CustomReport(ref oTools);
                 rpt.bIsOpenWith = this.bIsOpenWith;
                 if (rpt.ViewHybridReport(iViewID, iTemplateId ,iOutputFormat,  oSbQuery) == 1)
