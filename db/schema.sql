@@ -1770,7 +1770,7 @@ FROM WBS_DETAILS WD
     LEFT JOIN ORDER_LCS OL ON OL.STATUS_CODE = TM.LCS_CODE AND OL.ORDER_ID = WH.ORDER_ID;
 
 -- Custom characteristics per object type and object sub-type, as the code joins them itself
--- (cCustomReports.14.cs).
+-- (cCustomReports.ProjectReport.cs).
 CREATE VIEW VCustomProperty AS
 SELECT
     COTCL.OBJ_TYPE AS OBJ_TYPE,

@@ -23,7 +23,7 @@ namespace Reports
     }
 
     /// <summary>
-    /// REPORT_CONFIG_VIEW.REPORT_ORGIN, as frmConfigureReport.5.cs saves it.
+    /// REPORT_CONFIG_VIEW.REPORT_ORGIN, as frmConfigureReport.Save.cs saves it.
     /// </summary>
     public enum enumRptType
     {
@@ -104,7 +104,7 @@ namespace Reports.CustomReports
     public class Constants
     {
         /// <summary>
-        /// PARM_IDs of the search criteria of the location-based additional report (cCustomReports.9.cs).
+        /// PARM_IDs of the search criteria of the location-based additional report (cCustomReports.AdditionalReport.cs).
         /// </summary>
         public enum Search_ParameterCode
         {

@@ -1,11 +1,11 @@
 -- Called as "EXEC DATE_REPORT N'criteria',ordinaryStage,transmittalStage,releaseStage, N'reportOn', N'areaCodeIds',
 -- N'taskGeno', N'docGeno', N'sortOrder', N'projectIds', N'PLANNED|FORECAST', N'planStageName', N'docOrigin',
--- N'originName'" (cCustomReports.20.cs:82). Tables[0]: one row per task. The caller reads TASK_IDW, DOC_NO, GENO_KEY,
+-- N'originName'" (cCustomReports.DateReport.cs:82). Tables[0]: one row per task. The caller reads TASK_IDW, DOC_NO, GENO_KEY,
 -- RULE_ID, TRANS_REF_NO, APP_STATUS_CODE, CLIENT_REF and the stage-date columns "<stage>(PLANNED)", "<stage>(FORECAST)",
--- "<stage>(ACTUAL)" (cCustomReports.20.cs:106-880); it sorts, filters on the report-on date and adds the
+-- "<stage>(ACTUAL)" (cCustomReports.DateReport.cs:106-880); it sorts, filters on the report-on date and adds the
 -- "(ScheduledPercentage)" columns itself.
--- Plain form: of the filters only the project list is applied (the two callers, cCustomReports.9.cs:380 and
--- cCustomReports.10.cs:402, pass other values in the other places). Summary tasks are left out. RULE_ID is NULL: a
+-- Plain form: of the filters only the project list is applied (the two callers, cCustomReports.AdditionalReport.cs:380 and
+-- cCustomReports.AdditionalReport.Named.cs:402, pass other values in the other places). Summary tasks are left out. RULE_ID is NULL: a
 -- row is a task, not one of its rules. TRANS_REF_NO is the document's latest transmittal; APP_STATUS_CODE and
 -- CLIENT_REF are the document's.
 -- Stage columns: "Start" from the task's planned, forecast and actual start dates; then three DATETIME columns per rule

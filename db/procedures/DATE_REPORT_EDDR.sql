@@ -1,4 +1,4 @@
--- Called instead of DATE_REPORT when the template maps the field FLD_PLAN_DEATILS (cCustomReports.20.cs:66):
+-- Called instead of DATE_REPORT when the template maps the field FLD_PLAN_DEATILS (cCustomReports.DateReport.cs:66):
 -- "EXEC DATE_REPORT_EDDR N'criteria',ordinaryStage,transmittalStage,releaseStage, N'reportOn', N'areaCodeIds',
 -- N'taskGeno', N'docGeno', N'sortOrder', N'projectIds', N'docOrigin', N'originName',isVertical". Tables[0] is read
 -- as the result of DATE_REPORT is (TASK_IDW, DOC_NO, GENO_KEY, RULE_ID, TRANS_REF_NO, APP_STATUS_CODE, CLIENT_REF and

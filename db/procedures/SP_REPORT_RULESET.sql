@@ -1,5 +1,5 @@
 -- Called as "EXEC SP_REPORT_RULESET N'<WBS_ID list>';SELECT * FROM (<report query>) AS TEMP LEFT OUTER JOIN ##TEMPRULE
--- ON TEMP.TASK_ID=##TEMPRULE.TASK_ID1" in one batch (cCustomReports.2.cs:196, cCustomReports.3.cs:169). It returns no
+-- ON TEMP.TASK_ID=##TEMPRULE.TASK_ID1" in one batch (cCustomReports.TaskBasedReport.cs:196, cCustomReports.TaskBasedReport.Named.cs:169). It returns no
 -- result set; it fills the global temp table ##TEMPRULE, which the next statement of the batch joins.
 -- ##TEMPRULE holds one row per task of the listed WBSs: TASK_ID1, and one DATETIME column per rule-stage label,
 -- RULE_DESCRIPTION + '(PLANNED)' / '(FORECAST)' / '(ACTUAL)', the labels the callers read from the same tables
@@ -9,7 +9,7 @@
 -- vPlanningTemplate; WBS_TASK_RULES has no other), (ACTUAL) its ACT_FINISH_DATE; NULL for a task without that rule.
 -- The columns are named by data, so the table is made by dynamic SQL: a column list and a MAX(CASE ...) per label,
 -- grouped by task. A label longer than 128 characters makes SQL Server fail with "Maximum length is 128.", which
--- cCustomReports.3.cs turns into message M_9546.
+-- cCustomReports.TaskBasedReport.Named.cs turns into message M_9546.
 CREATE PROCEDURE SP_REPORT_RULESET @WBS_IDS NVARCHAR(MAX)
 AS
 BEGIN

@@ -1,5 +1,5 @@
 -- Called as "EXEC UPDATE_SUMMARY_TASK_STATUS N'<WBS_ID>',0" once per WBS, after UPDATE_TASK_PERC
--- (cCustomReports.2.cs:327, cCustomReports.3.cs:300, Nucleus_GateWay/cWorkBreakdownStructure.cs:27); only the return
+-- (cCustomReports.TaskBasedReport.cs:327, cCustomReports.TaskBasedReport.Named.cs:300, Nucleus_GateWay/cWorkBreakdownStructure.cs:27); only the return
 -- code is read.
 -- Each summary task (IS_SUMMARY = 1) of the WBS that has subtasks (PARENT_ID) takes from its direct subtasks:
 -- PERCENT_COMPLETED, PLANNED_PERCENT and FORECAST_PERCENT as their average, and STATUS (0 unscheduled, 1 scheduled,

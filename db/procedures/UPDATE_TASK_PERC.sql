@@ -1,5 +1,5 @@
--- Called as "EXEC UPDATE_TASK_PERC N'<WBS_ID list>',0" before a report reads the tasks (cCustomReports.2.cs:323,
--- cCustomReports.3.cs:296, Nucleus_GateWay/cWorkBreakdownStructure.cs:27); only the return code is read.
+-- Called as "EXEC UPDATE_TASK_PERC N'<WBS_ID list>',0" before a report reads the tasks (cCustomReports.TaskBasedReport.cs:323,
+-- cCustomReports.TaskBasedReport.Named.cs:296, Nucleus_GateWay/cWorkBreakdownStructure.cs:27); only the return code is read.
 -- For each task of the listed WBSs that is not a summary task, PLANNED_PERCENT (FORECAST_PERCENT) becomes the share
 -- of its planned (forecast) start-to-finish period that has passed now: 0 before the start, 100 from the finish on.
 -- A task without both dates keeps its value. Summary tasks are rolled up by UPDATE_SUMMARY_TASK_STATUS.

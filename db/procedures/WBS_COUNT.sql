@@ -1,7 +1,7 @@
--- Called without EXEC as the only statement of its batch (cCustomReports.19.cs:407): "WBS_COUNT N'projectIds','',
+-- Called without EXEC as the only statement of its batch (cCustomReports.CustomPropertyAndCountReport.cs:407): "WBS_COUNT N'projectIds','',
 -- N'reportOn yyyy-MM-dd', N'areaIds', N'docGeno', N'taskGeno', N'filterDisplay', N'dateToBeUsed', N'criteria',
 -- N'originName', N'originType',transmittalStage,0". Tables[0] (renamed "Final") is the count report; the caller
--- shows the columns "Start(Planned)" ... "Final Submission(Actual)" in that order (cCustomReports.19.cs:402).
+-- shows the columns "Start(Planned)" ... "Final Submission(Actual)" in that order (cCustomReports.CustomPropertyAndCountReport.cs:402).
 -- Plain form: one row per project of the list, counting its tasks that are not summary tasks as of the report-on
 -- date (today when empty): Start = planned, forecast and actual start on or before it; Final Submission = planned,
 -- forecast and actual finish on or before it; First and Second Submission (Actual) = the task's document went out

@@ -1,6 +1,6 @@
 /*
  * Field block of the designer part of frmOperationLogReport: the controls and components that
- * InitializeComponent (frmOperationLogReport.6.cs) creates and the other parts use.
+ * InitializeComponent (frmOperationLogReport.InitializeComponent.cs) creates and the other parts use.
  */
 namespace Reports.CustomReports
 {

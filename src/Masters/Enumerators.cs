@@ -22,7 +22,7 @@ namespace Masters
 
     /// <summary>
     /// The PARM_ID under which each category's report type is saved in REPORT_PARAMETERS: the reports read it back
-    /// under 119 (task, cCustomReports.8.cs), 46 (document) and 43 (additional, cCustomReports.10.cs).
+    /// under 119 (task, cCustomReports.Search.Named.cs), 46 (document) and 43 (additional, cCustomReports.AdditionalReport.Named.cs).
     /// </summary>
     public enum RptPK
     {
