@@ -475,7 +475,7 @@ namespace Reports
 
                 if (iParmID == 39) //Specific SP
                 {
-                    oDRws[0]["SELECTED_ID"] = oTools.CompileSQL(oDRws[0]["SELECTED_VALUE"].ToString().ToString());
+                    oDRws[0]["SELECTED_ID"] = oTools.CompileSQL(oDRws[0]["SELECTED_VALUE"].ToString());
                 }
 
                 if (Convert.ToInt32(xtlCriteria.Selection[0]["PARM_ID"].ToString()) == 75
@@ -486,7 +486,7 @@ namespace Reports
                     || Convert.ToInt32(xtlCriteria.Selection[0]["PARM_ID"].ToString()) == 81
                     || Convert.ToInt32(xtlCriteria.Selection[0]["PARM_ID"].ToString()) == 91)
                 {
-                    oDRws[0]["SELECTED_ID"] = oTools.CompileSQL(oDRws[0]["SELECTED_VALUE"].ToString().ToString());
+                    oDRws[0]["SELECTED_ID"] = oTools.CompileSQL(oDRws[0]["SELECTED_VALUE"].ToString());
                 }
 
                 if (iParmID == 54) //Document Recycle Bin

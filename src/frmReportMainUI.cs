@@ -184,7 +184,7 @@ namespace Reports
         {
             try
             {
-                Shared.UIOperations.Close(this.Tag, (Form)this, e.CloseReason.ToString());
+                Shared.UIOperations.Close(this.Tag, this, e.CloseReason.ToString());
             }
             catch (Exception ex)
             {
