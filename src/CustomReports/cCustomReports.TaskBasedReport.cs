@@ -30,7 +30,7 @@ namespace Reports.CustomReports
             int iSelDocID = 0;
             int? iLinkType = null;
             bool bWBSSelected = true;
-            int? iTemplateNo = null;
+            int? iAgingDays = null;
             string[] saSQLNative = new string[1];
             string[] saSQL = new string[2];
             string[] saExecSQL = new string[2];
@@ -1013,10 +1013,10 @@ namespace Reports.CustomReports
 
                                 if (drTemp["AGING_DAYS"] != System.DBNull.Value && drTemp["RELEASED_ON_TRANS"] != System.DBNull.Value)
                                 {
-                                    iTemplateNo = Convert.ToInt32(drTemp["AGING_DAYS"].ToString());
+                                    iAgingDays = Convert.ToInt32(drTemp["AGING_DAYS"].ToString());
 
                                     DateTime dtDays = Convert.ToDateTime(drTemp["RELEASED_ON_TRANS"].ToString());
-                                    dtDays = dtDays.AddDays((int)iTemplateNo);
+                                    dtDays = dtDays.AddDays((int)iAgingDays);
 
                                     drTemp["RESPONSE_DUE_DF"] = Convert.ToDateTime(dtDays.ToString()).ToString(oTools.sLocalDateTimeFormat, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                                     drTemp["RESPONSE_DUE"] = Convert.ToDateTime(dtDays.ToString());
@@ -1172,10 +1172,10 @@ namespace Reports.CustomReports
 
                                 if (drTemp["AGING_DAYS"] != System.DBNull.Value && drTemp["RELEASED_ON_TRANS"] != System.DBNull.Value)
                                 {
-                                    iTemplateNo = Convert.ToInt32(drTemp["AGING_DAYS"].ToString());
+                                    iAgingDays = Convert.ToInt32(drTemp["AGING_DAYS"].ToString());
 
                                     DateTime dtDays = Convert.ToDateTime(drTemp["RELEASED_ON_TRANS"].ToString());
-                                    dtDays = dtDays.AddDays((int)iTemplateNo);
+                                    dtDays = dtDays.AddDays((int)iAgingDays);
 
                                     drTemp["RESPONSE_DUE_DF"] = Convert.ToDateTime(dtDays.ToString()).ToString(oTools.sLocalDateTimeFormat, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                                     drTemp["RESPONSE_DUE"] = Convert.ToDateTime(dtDays.ToString());
@@ -1417,10 +1417,10 @@ namespace Reports.CustomReports
 
                                                     if (dr["AGING_DAYS"] != System.DBNull.Value && drPrevTrans[iMaxREVNO]["RELEASED_ON"] != System.DBNull.Value)
                                                     {
-                                                        iTemplateNo = Convert.ToInt32(dr["AGING_DAYS"].ToString());
+                                                        iAgingDays = Convert.ToInt32(dr["AGING_DAYS"].ToString());
 
                                                         DateTime dtDays = Convert.ToDateTime(drPrevTrans[iMaxREVNO]["RELEASED_ON"].ToString());
-                                                        dtDays = dtDays.AddDays((int)iTemplateNo);
+                                                        dtDays = dtDays.AddDays((int)iAgingDays);
 
                                                         dr["PREV_RESPONSE_DUE_DF"] = Convert.ToDateTime(dtDays.ToString()).ToString(oTools.sLocalDateTimeFormat, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                                                         dr["PREV_RESPONSE_DUE"] = Convert.ToDateTime(dtDays.ToString());
@@ -1439,7 +1439,7 @@ namespace Reports.CustomReports
                                                                 drPrevTrans2 = tempDsPrevTrans.Tables[0].Select("IDOC_ID=" + dr["IDOC_ID"].ToString() + "AND INT_REV_NO=" + iLastSubmRevNo);
 
                                                                 dtDays = Convert.ToDateTime(drPrevTrans2[0]["RELEASED_ON"].ToString());
-                                                                dtDays = dtDays.AddDays((int)iTemplateNo);
+                                                                dtDays = dtDays.AddDays((int)iAgingDays);
 
                                                                 dr["PREV_RESPONSE_DUE_DF"] = Convert.ToDateTime(dtDays.ToString()).ToString(oTools.sLocalDateTimeFormat, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                                                                 dr["PREV_RESPONSE_DUE"] = Convert.ToDateTime(dtDays.ToString());
@@ -1601,10 +1601,10 @@ namespace Reports.CustomReports
                             }
                             if (drTemp["AGING_DAYS"] != System.DBNull.Value && drTemp["RELEASED_ON_DOC"] != System.DBNull.Value)
                             {
-                                iTemplateNo = Convert.ToInt32(drTemp["AGING_DAYS"].ToString());
+                                iAgingDays = Convert.ToInt32(drTemp["AGING_DAYS"].ToString());
 
                                 DateTime dtDays = Convert.ToDateTime(drTemp["RELEASED_ON_DOC"].ToString());
-                                dtDays = dtDays.AddDays((int)iTemplateNo);
+                                dtDays = dtDays.AddDays((int)iAgingDays);
 
                                 drTemp["RESPONSE_DUE_DF"] = Convert.ToDateTime(dtDays.ToString()).ToString(oTools.sLocalDateTimeFormat, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                                 drTemp["RESPONSE_DUE"] = Convert.ToDateTime(dtDays.ToString());
