@@ -58,20 +58,20 @@ namespace Reports.CustomReports
                         if (sProjectID.Length < 1)
                             throw new Exception("Please select a project from the list");
                         sColumnName = "TASK_NAME";
-                        frmTaskName f9 = new frmTaskName(ref oTools, ref sProjectID, sTaskID, (int)Shared.Enumerators.SearchModules.ActivityProgress, false);
-                        f9.ShowDialog();
-                        bOk = f9.bOk;
+                        frmTaskName ofrmTaskName = new frmTaskName(ref oTools, ref sProjectID, sTaskID, (int)Shared.Enumerators.SearchModules.ActivityProgress, false);
+                        ofrmTaskName.ShowDialog();
+                        bOk = ofrmTaskName.bOk;
                         // If the dialog is cancelled, sTaskID, sDObjNo and sObjNo keep their
                         // earlier values and the method still returns 1.
                         if (bOk)
                         {
-                            sTaskID = f9.sTaskID;
-                            sDObjNo = f9.sTaskName;
-                            sObjNo = f9.sDTaskName;
+                            sTaskID = ofrmTaskName.sTaskID;
+                            sDObjNo = ofrmTaskName.sTaskName;
+                            sObjNo = ofrmTaskName.sDTaskName;
                         }
                         // Dispose is called because ShowDialog leaves the form undisposed once it
                         // closes.
-                        f9.Dispose();
+                        ofrmTaskName.Dispose();
                         break;
                    
                     case (int)Shared.Enumerators.Objects.DCN:
