@@ -134,19 +134,19 @@ namespace Reports.CustomReports
         }
         if (oDs != null && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0 && iflag != 1)
         {
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 0)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.PROJECT)
           {
             ShowProjectReport(oDs, iTemplate_ID);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 3)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.RESOURCE)
           {
             ResourcesBasedReport(oDs, iTemplate_ID);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 2)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.DOCUMENT)
           {
             DocumentBasedReport(oDs, iTemplate_ID);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 4)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.ADDITIONAL)
           {
             DataRow[] odr = oDs.Tables[0].Select("PARM_ID=1");
             if (odr != null && odr.Length > 0)
@@ -174,11 +174,11 @@ namespace Reports.CustomReports
             }
             AdditionalReport(oDs, iTemplate_ID);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 1)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.TASK)
           {
             TaskBasedReport(oDs, iTemplate_ID);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 5)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.TIMESHEET)
           {
             TimeSheetReport(oDs, iTemplate_ID);
           }
@@ -211,19 +211,19 @@ namespace Reports.CustomReports
         }
         if (oDs != null && oDs.Tables.Count > 0 && oDs.Tables[0].Rows.Count > 0 && iflag != 1)
         {
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 0)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.PROJECT)
           {
             ShowProjectReport(oDs, iTemplate_ID, sReportNames);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 3)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.RESOURCE)
           {
             ResourcesBasedReport(oDs, iTemplate_ID, sReportNames);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 2)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.DOCUMENT)
           {
             DocumentBasedReport(oDs, iTemplate_ID, sReportNames);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 4)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.ADDITIONAL)
           {
             DataRow[] odr = oDs.Tables[0].Select("PARM_ID=1");
             if (odr != null && odr.Length > 0)
@@ -251,11 +251,11 @@ namespace Reports.CustomReports
             }
             AdditionalReport(oDs, iTemplate_ID,sReportNames);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 1)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.TASK)
           {
             TaskBasedReport(oDs, iTemplate_ID, sReportNames);
           }
-          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == 5)
+          if (Convert.ToInt32(oDs.Tables[0].Rows[0]["REPORT_TYPE"]) == (int)enumRptCat.TIMESHEET)
           {
             TimeSheetReport(oDs, iTemplate_ID, sReportNames);
           }
