@@ -685,7 +685,7 @@ namespace Reports
 
         #region :: private Methods :: CheckFilterQuery ::
 
-        //Task#2013110408 - To Check the Filter Condition Working Fine by substituing 
+        //To Check the Filter Condition Working Fine by substituing 
         
         private int CheckFilterQuery(string sQuery)
         {
