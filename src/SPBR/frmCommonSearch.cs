@@ -121,7 +121,7 @@ namespace Reports.SPBR
 
                     foreach (DataRow dr in oDsSearch.Tables[0].Rows)
                     {
-                        if (IsSelectedID(dr[0].ToString()))
+                        if (global::Search.SelectionList.ParseList(sSelectedIDs).Contains(dr[0].ToString()))
                         {
                             dr["CHK"] = 1;
                         }
@@ -415,16 +415,6 @@ namespace Reports.SPBR
         }
 
         #region "Methoods"
-
-        private bool IsSelectedID(string sID)
-        {
-            foreach (string s in sSelectedIDs.Split(','))
-            {
-                if (s.Trim().Trim('\'') == sID)
-                    return true;
-            }
-            return false;
-        }
 
         private int ValidateSequenceData(ref string rsErr)
         {
