@@ -173,9 +173,7 @@ namespace Reports.Tests
             db.Tools.LoginName = "ann";
             Shared.Tools oTools = db.Tools;
             System.Data.DataSet oDs = db.Query("SELECT RP.*, V.VIEW_NAME FROM REPORT_PARAMETERS RP INNER JOIN REPORT_CONFIG_VIEW V ON V.VIEW_ID = RP.VIEW_ID").DataSet;
-            string sResult = null;
-            FormDriver oDriver = FormDriver.Run(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1), f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
-            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            string sResult = SearchResults(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1));
             foreach (string sValue in new[] { "|North|", "|Z9|", "|Plant A|" }) Assert.Contains(sValue, sResult);
         }
 
@@ -344,9 +342,7 @@ namespace Reports.Tests
             db.Tools.LoginName = "ann";
             Shared.Tools oTools = db.Tools;
             System.Data.DataSet oDs = db.Query("SELECT RP.*, V.VIEW_NAME FROM REPORT_PARAMETERS RP INNER JOIN REPORT_CONFIG_VIEW V ON V.VIEW_ID = RP.VIEW_ID").DataSet;
-            string sResult = null;
-            FormDriver oDriver = FormDriver.Run(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1), f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
-            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            string sResult = SearchResults(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1));
             Assert.Contains("|o'neil|", sResult);
             Assert.Contains("|05 Jan 2026 00:00:00|", sResult);
             Assert.DoesNotContain(":000|", sResult);
@@ -369,9 +365,7 @@ namespace Reports.Tests
             db.Tools.LoginName = "ann";
             Shared.Tools oTools = db.Tools;
             System.Data.DataSet oDs = db.Query("SELECT RP.*, V.VIEW_NAME FROM REPORT_PARAMETERS RP INNER JOIN REPORT_CONFIG_VIEW V ON V.VIEW_ID = RP.VIEW_ID").DataSet;
-            string sResult = null;
-            FormDriver oDriver = FormDriver.Run(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1), f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
-            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            string sResult = SearchResults(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1));
             // newest remark first; the period's start on that first row
             Assert.StartsWith("03/05/2024 00:00:00|05 Mar 2024 |2|13:00|", sResult);
             Assert.Matches(@"\|r2\|.*\|03/01/2024 00:00\|.*\|r1\|", sResult);
@@ -576,6 +570,15 @@ namespace Reports.Tests
             }, oAnswer);
         }
 
+        /// <summary>Runs the job, answering every window with Cancel: the cells of the result window (frmSearchresults) that it shows.</summary>
+        private static string SearchResults(Action<FormDriver> oJob)
+        {
+            string sResult = null;
+            FormDriver oDriver = FormDriver.Run(oJob, f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
+            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            return sResult;
+        }
+
         /// <summary>The texts the window's grids and tree lists show, cell by cell, "|"-separated.</summary>
         private static string CellTexts(Form oForm)
         {
@@ -640,15 +643,13 @@ namespace Reports.Tests
                        "INSERT INTO DOC_CORRESPONDENCE (CORR_ID, IDOC_ID, MAIL_DIRECTION, MAIL_SUBJECT) VALUES (70, 7, 1, N'Drawings')",
                        "INSERT INTO DOC_CORRESPONDENCE_DET (CORR_ID, OBJECT_ID, OBJECT_TYPE) VALUES (70, 1, 5)");
             Shared.Tools oTools = db.Tools;
-            string sResult = null;
-            FormDriver oDriver = FormDriver.Run(d =>
+            string sResult = SearchResults(d =>
             {
                 frmCorrespondanceReport oForm = new frmCorrespondanceReport(ref oTools);
                 oForm.Show();
                 FormDriver.Pump();
                 FormDriver.Call(oForm, "tsbShowReport_Click", null, EventArgs.Empty);
-            }, f => { if (f is frmSearchresults) sResult = CellTexts(f); return DialogResult.Cancel; });
-            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
+            });
             Assert.Contains("|L-7|", sResult);
         }
 
@@ -661,8 +662,7 @@ namespace Reports.Tests
                        "INSERT INTO ORDER_MASTER (ORDER_ID, ORDER_NO, ORDER_DESCRIPTION) VALUES (1, N'P-1', N'First')",
                        "INSERT INTO ORDER_RESOURCES (LOGIN_NAME, ORDER_ID) VALUES (N'ann', 1), (N'bob', 1)");
             Shared.Tools oTools = db.Tools;
-            string sResult = null;
-            FormDriver oDriver = FormDriver.Run(d =>
+            string sResult = SearchResults(d =>
             {
                 frmListResourcesAssignedProjects oForm = new frmListResourcesAssignedProjects(ref oTools);
                 oForm.Show();
@@ -670,12 +670,7 @@ namespace Reports.Tests
                 foreach (DevExpress.XtraTreeList.Nodes.TreeListNode oNode in FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oForm, "xtlUserList").Nodes)
                     oNode["ICHK"] = 1;
                 FormDriver.Call(oForm, "tslShowReport_Click", null, EventArgs.Empty);
-            }, f =>
-            {
-                if (f is frmSearchresults) sResult = CellTexts(f);
-                return DialogResult.Cancel;
             });
-            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
             Assert.StartsWith("Ann Lee|ann|||||G1|Engineers|1|P-1|||Engineers|First|", sResult);
             Assert.EndsWith("|Bob Ray|bob|||||G1|Engineers|1|P-1|||Engineers|First|", sResult);
         }
@@ -730,8 +725,7 @@ namespace Reports.Tests
             AddAdditionalReport("Dates", 0);
             db.Execute("UPDATE ORDER_RULE SET STAGE_NAME = N'REVIEW'");
             Shared.Tools oTools = db.Tools;
-            string sResult = null;
-            FormDriver oDriver = FormDriver.Run(d =>
+            string sResult = SearchResults(d =>
             {
                 frmOverDueDocDetails oForm = new frmOverDueDocDetails(ref oTools);
                 oForm.Show();
@@ -741,12 +735,7 @@ namespace Reports.Tests
                 txtProject.Tag = "2";
                 FormDriver.Find<DateTimePicker>(oForm, "dtpReportOn").Value = new DateTime(2026, 1, 16);
                 FormDriver.Call(oForm, "tslShow_Click", null, EventArgs.Empty);
-            }, f =>
-            {
-                if (f is frmSearchresults) sResult = CellTexts(f);
-                return DialogResult.Cancel;
             });
-            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
             // Forecast start 6 Jan, started 7 Jan: none late; no document created: 10 days late; no forecast finish: none late.
             Assert.Contains("|01/06/2026 00:00:00|01/07/2026 00:00:00|0||10|||0|", sResult);
         }
@@ -810,8 +799,7 @@ namespace Reports.Tests
                        "INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (1, 1)", "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, STATUS, SYSTEM_ID, FORECAST_START_DATE) VALUES (11, 1, 1, 3, '2026-03-02')",
                        "INSERT INTO WBS_OBJECTS (TASK_ID, OBJECT_ID, OBJECT_TYPE, LINK_TYPE) VALUES (11, 101, 0, 0)", "INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, INT_REV_NO, STATUS) VALUES (101, N'V-101', 0, 1)");
             Shared.Tools oTools = db.Tools;
-            string sResult = null;
-            FormDriver oDriver = FormDriver.Run(d =>
+            string sResult = SearchResults(d =>
             {
                 frmVendorDocStatus oForm = new frmVendorDocStatus(ref oTools);
                 oForm.Show();
@@ -821,12 +809,7 @@ namespace Reports.Tests
                 FormDriver.Call(oForm, "SelectVendors");
                 ((System.Data.DataView)FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oForm, "xtlVendor").DataSource)[0]["ICHK"] = 1;
                 FormDriver.Call(oForm, "tsbShowReport_Click", null, EventArgs.Empty);
-            }, f =>
-            {
-                if (f is frmSearchresults) sResult = CellTexts(f);
-                return DialogResult.Cancel;
             });
-            Assert.True(sResult != null, string.Join(" / ", oDriver.Seen));
             Assert.Contains("|V-101|", sResult);
         }
 
