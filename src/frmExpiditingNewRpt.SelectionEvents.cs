@@ -518,10 +518,10 @@ namespace Reports
                 {
                     oDsExtra.Tables[0].Rows[0]["AgeingFrom"] = 0;
                 }
-                if (dtpAgeingFrom.Checked)
+                if (dtpAgeingToDate.Checked)
                 {
                     oDsExtra.Tables[0].Rows[0]["AgeingTo"] = 1;
-                    oDsExtra.Tables[0].Rows[0]["AgeingTo_Value"] = dtpReceivedTo.Value.ToString("dd/MMM/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
+                    oDsExtra.Tables[0].Rows[0]["AgeingTo_Value"] = dtpAgeingToDate.Value.ToString("dd/MMM/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                 }
                 else
                 {

@@ -768,6 +768,27 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void A_saved_expediting_view_keeps_the_ageing_to_date_the_user_set()
+        {
+            Shared.Tools oTools = db.Tools;
+            System.Data.DataSet oDsSaved = new System.Data.DataSet();
+            FormDriver.Run(d =>
+            {
+                frmExpiditingNewRpt oForm = new frmExpiditingNewRpt(ref oTools);
+                oForm.Show();
+                FormDriver.Pump();
+                FormDriver.Find<DateTimePicker>(oForm, "dtpAgeingFrom").Checked = false;
+                FormDriver.Find<DateTimePicker>(oForm, "dtpAgeingToDate").Value = new DateTime(2026, 3, 10);
+                FormDriver.Find<DateTimePicker>(oForm, "dtpAgeingToDate").Checked = true;
+                FormDriver.Find<DateTimePicker>(oForm, "dtpReceivedTo").Value = new DateTime(2026, 1, 5);
+                FormDriver.Call(oForm, "tsbViews_Click", null, EventArgs.Empty);
+                oDsSaved.ReadXml(oTools.LocalUserAppDataPath + "\\Cache\\CurrentTemplateView.xml");
+            });
+            Assert.Equal("1", oDsSaved.Tables["Extra"].Rows[0]["AgeingTo"]);
+            Assert.Equal("10/Mar/2026", oDsSaved.Tables["Extra"].Rows[0]["AgeingTo_Value"]);
+        }
+
+        [Fact]
         public void The_task_picker_keeps_the_tasks_checked_before_a_filter()
         {
             AddProjects();
