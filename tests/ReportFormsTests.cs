@@ -85,6 +85,37 @@ namespace Reports.Tests
             Assert.Equal("2", sCode);
         }
 
+        private void AddActivities()
+        {
+            db.Execute("INSERT INTO TSHT_ACTIVITY_MASTER (ACTIVITY_ID, ACTIVITY_CODE, ACTIVITY_DESCRIPTION) VALUES (1, N'CD', N'Civil Design'), (2, N'D', N'Design')",
+                       "INSERT INTO TSHT_ACTIVITY_DETAILS (SUB_ACTIVITY_ID, ACTIVITY_ID, IS_DELETED, SUB_ACTIVITY_DESCRIPTION) VALUES (11, 1, 0, N'Checking'), (21, 2, 0, N'Checking')");
+        }
+
+        [Fact]
+        public void The_activity_picker_hands_back_every_checked_activity_and_sub_activity_though_descriptions_overlap()
+        {
+            AddActivities();
+            Shared.Tools oTools = db.Tools;
+            string sIds = null, sCodes = null, sSubIds = null;
+            FormDriver.Run(d =>
+            {
+                string sNone = string.Empty;
+                foreach (bool bSub in new[] { false, true })
+                {
+                    frmActivitySearch oPicker = new frmActivitySearch(ref oTools, string.Empty, ref sNone, false) { SubActivity = bSub };
+                    oPicker.Show();
+                    FormDriver.Pump();
+                    FormDriver.Find<CheckBox>(oPicker, "chkActivity").Checked = true;
+                    FormDriver.Call(oPicker, "btnOK_Click", null, EventArgs.Empty);
+                    if (bSub) sSubIds = oPicker.sSubActivityID;
+                    else { sIds = oPicker.sActCodes; sCodes = oPicker.sActivityCode; }
+                }
+            });
+            Assert.Equal("1,2", sIds);
+            Assert.Equal("CD,D", sCodes);
+            Assert.Equal("11,21", sSubIds);
+        }
+
         [Fact]
         public void A_form_takes_its_layout_and_texts_from_its_resx()
         {

@@ -483,7 +483,7 @@ namespace Reports.CustomReports
                             {
                                 foreach (DataRow selRow in selrows)
                                 {
-                                    if (!sActDesc.Contains(selRow["DESCR"].ToString()))
+                                    if (!("," + sActCodes).Contains("," + selRow["ACTIVITY_ID"].ToString() + ","))
                                     {
                                         sActCodes = sActCodes + selRow["ACTIVITY_ID"].ToString() + ",";
                                         sActDesc = sActDesc + selRow["DESCR"].ToString() + ",";
@@ -516,7 +516,7 @@ namespace Reports.CustomReports
                         {
                             foreach (DataRow selRow in selrows)
                             {
-                                if (!sSubActivityDescr.Contains(selRow["SUB_ACTIVITY_DESCRIPTION"].ToString()))
+                                if (!("," + sSubActivityID).Contains("," + selRow["SUB_ACTIVITY_ID"].ToString() + ","))
                                 {
                                     sSubActivityID = sSubActivityID + selRow["SUB_ACTIVITY_ID"].ToString() + ",";
                                     sSubActivityDescr = sSubActivityDescr + selRow["SUB_ACTIVITY_DESCRIPTION"].ToString() + ",";
