@@ -117,6 +117,32 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void The_activity_picker_hands_back_the_code_and_sub_activity_of_a_double_clicked_row()
+        {
+            AddActivities();
+            Shared.Tools oTools = db.Tools;
+            string sCode = null, sSubId = null, sSubDescr = null;
+            FormDriver.Run(d =>
+            {
+                string sNone = string.Empty;
+                foreach (bool bSub in new[] { false, true })
+                {
+                    frmActivitySearch oPicker = new frmActivitySearch(ref oTools, string.Empty, ref sNone, true) { SubActivity = bSub };
+                    oPicker.Show();
+                    FormDriver.Pump();
+                    DevExpress.XtraTreeList.TreeList xtlActivity = FormDriver.Find<DevExpress.XtraTreeList.TreeList>(oPicker, "xtlActivity");
+                    xtlActivity.FocusedNode = xtlActivity.FindNodeByFieldValue("DESCR", "Design");
+                    FormDriver.Call(oPicker, "xtlActivity_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                    if (bSub) { sSubId = oPicker.sSubActivityID; sSubDescr = oPicker.sSubActivityDescr; }
+                    else sCode = oPicker.sActivityCode;
+                }
+            });
+            Assert.Equal("D", sCode);
+            Assert.Equal("21", sSubId);
+            Assert.Equal("Checking", sSubDescr);
+        }
+
+        [Fact]
         public void A_form_takes_its_layout_and_texts_from_its_resx()
         {
             Shared.Tools oTools = db.Tools;

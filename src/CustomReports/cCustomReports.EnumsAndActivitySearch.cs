@@ -771,6 +771,12 @@ namespace Reports.CustomReports
                 {
                     sActCodes = xtlActivity.Selection[0]["ACTIVITY_ID"].ToString();
                     sActDesc = xtlActivity.Selection[0]["DESCR"].ToString();
+                    sActivityCode = xtlActivity.Selection[0]["CODE"].ToString();
+                    if (bSubActivity)
+                    {
+                        sSubActivityID = xtlActivity.Selection[0]["SUB_ACTIVITY_ID"].ToString();
+                        sSubActivityDescr = xtlActivity.Selection[0]["SUB_ACTIVITY_DESCRIPTION"].ToString();
+                    }
                 }
                 this.DialogResult = DialogResult.OK;
             }
