@@ -436,6 +436,26 @@ namespace Reports.Tests
             Assert.Matches(@"\|r2\|.*\|03/01/2024 00:00\|.*\|r1\|", ShowReport("Hours"));
         }
 
+        [Fact]
+        public void A_squad_check_report_without_a_report_name_shows_when_the_reviewer_closed_the_check()
+        {
+            AddNativeReport(1, "Squad", 0);
+            AddProjects();
+            db.Execute("UPDATE REPORT_PARAMETERS SET REPORT_TYPE = 1", "INSERT INTO REPORT_PARAMETERS (VIEW_ID, PARM_ID, SELECTED_ID, SELECTED_VALUE, REPORT_TYPE) VALUES (1, 119, N'1', N'x', 1), (1, 35, N'5', N'x', 1)",
+                       "INSERT INTO WBS_HEADER (WBS_ID, ORDER_ID) VALUES (10, 1)", "INSERT INTO WBS_DETAILS (TASK_ID, WBS_ID, TASK_NAME) VALUES (100, 10, N'Design')",
+                       "INSERT INTO WBS_OBJECTS (TASK_ID, OBJECT_ID, OBJECT_TYPE, LINK_TYPE) VALUES (100, 5, 0, 0)", "INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, INT_REV_NO) VALUES (5, N'D-5', 0)",
+                       "INSERT INTO WF_RUN (RUN_ID, OBJECT_ID, OBJECT_TYPE, WF_TEAM_ID) VALUES (7, 5, N'DOC', 1)", "INSERT INTO WF_TEAM_STAGE_DET (STAGE_ID, WF_TEAM_ID, STAGE_NAME, APPROVAL_OF_STAGE) VALUES (3, 1, N'SQUAD', N'2')",
+                       "INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME) VALUES (N'ann', N'Ann')", "INSERT INTO WF_RUN_STAGE_RES_LIST (RUN_ID, STAGE_ID, LOGIN_NAME) VALUES (7, 3, N'ann')",
+                       // ann closed (1) the check that was sent to her
+                       "INSERT INTO WF_RUN_ROUTING_HISTORY (RUN_ID, ROUTING_ID, SEQUENCE, SENT_TO_STAGE_ID, SENT_TO, STATUS, LAST_EDITED_BY, LAST_EDITED_ON) VALUES (7, 1, 1, N'3', N'ann', 1, N'ann', '2026-03-02 10:00:00')");
+            db.Tools.LoginName = "ann";
+            Shared.Tools oTools = db.Tools;
+            System.Data.DataSet oDs = db.Query("SELECT RP.*, V.VIEW_NAME FROM REPORT_PARAMETERS RP INNER JOIN REPORT_CONFIG_VIEW V ON V.VIEW_ID = RP.VIEW_ID").DataSet;
+            string sResult = SearchResults(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1));
+            Assert.StartsWith("D-5|", sResult);
+            Assert.Contains("|02 Mar 2026 10:00:00", sResult);
+        }
+
         /// <summary>The timesheet report "Hours" of project P-1 and discipline MEC, as Configure New saves it; task Design of P-1 budgets ann (MEC) 8 h,
         /// bob (ELE) 5 h and cy (MEC) 3 h; logs r1, r2 of ann and r3 of bob on it (activity 1), r4 of ann on no project (activity 2).</summary>
         private void AddTimeLogs()
