@@ -19,6 +19,7 @@ namespace Reports.CustomReports
             string sErrMsg = string.Empty; //error message from GetData
 
             string[] asDbQry = new string[2];
+            System.Collections.Generic.Dictionary<string, object> oParameters = new System.Collections.Generic.Dictionary<string, object>(); // the rule descriptions of asDbQry[1]
             string[] asFltQry = new string[1]; // custom property filter
             string sOrderBy = string.Empty;
             string sProjectID = string.Empty;
@@ -225,9 +226,9 @@ namespace Reports.CustomReports
                         throw new Exception("Please select a project");
                     }
                     // Making Query or extracting Project list 
-                    asDbQry[0] = "*,SELECT OBJECT,LEVEL_NUMBER,LEVEL_NAME,LEVEL_FIELD_NAME FROM LEVEL_MASTER WHERE OBJECT IN (1,0)" +
+                    asDbQry[0] = "SELECT OBJECT,LEVEL_NUMBER,LEVEL_NAME,LEVEL_FIELD_NAME FROM LEVEL_MASTER WHERE OBJECT IN (1,0)" +
                                  "AND LEVEL_NUMBER>-1";
-                    asDbQry[1] = "*,SELECT DISTINCT ORD.ATTRIBUTE_VALUE AS STAGE_NAME,SL_NO,ORS.RULE_ID,ORS.RULE_DESCRIPTION," +
+                    asDbQry[1] = "SELECT DISTINCT ORD.ATTRIBUTE_VALUE AS STAGE_NAME,SL_NO,ORS.RULE_ID,ORS.RULE_DESCRIPTION," +
                                  "COMPLETION_PERCENTAGE_RULE,(SELECT TOP 1 STAGE_TYPE " +
                                  " FROM vPlanningTemplate VP INNER JOIN  WBS_DETAILS WD ON VP.TASK_ID = WD.TASK_ID" +
                                  " INNER JOIN WBS_HEADER WH ON  WH.WBS_ID = WD.WBS_ID WHERE WH.ORDER_ID = ORSM.ORDER_ID AND VP.STAGE_TYPE IS NOT NULL " +
@@ -239,13 +240,15 @@ namespace Reports.CustomReports
 
                     if (!comp_uid_level.Equals(string.Empty))
                     {
-                        asDbQry[1] += "AND ORS.RULE_DESCRIPTION IN (" + comp_uid_level + ") ";
+                        foreach (string sRuleDesc in global::Search.SelectionList.ParseList(comp_uid_level))
+                            oParameters.Add("@rule" + oParameters.Count, sRuleDesc);
+                        asDbQry[1] += "AND ORS.RULE_DESCRIPTION IN (" + string.Join(",", oParameters.Keys) + ") ";
                     }
 
                     asDbQry[1] += " ORDER BY SL_NO";
 
 
-                    if (oTools.GetData(oTools.Native, asDbQry, ref dsAP, ref sErrMsg) < 0)
+                    if (oTools.QueryWithParameters(string.Join("; ", asDbQry), oParameters, ref dsAP, ref sErrMsg) < 0)
                         throw new Exception(sErrMsg);
                     if (!(dsAP != null && dsAP.Tables.Count > 1) || dsAP.Tables[1].Rows.Count == 0)
                     {
