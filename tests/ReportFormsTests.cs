@@ -437,7 +437,7 @@ namespace Reports.Tests
         }
 
         [Fact]
-        public void A_squad_check_report_without_a_report_name_shows_when_the_reviewer_closed_the_check()
+        public void A_squad_check_report_with_or_without_its_name_shows_when_the_reviewer_closed_the_check()
         {
             AddNativeReport(1, "Squad", 0);
             AddProjects();
@@ -454,6 +454,8 @@ namespace Reports.Tests
             string sResult = SearchResults(d => new cCustomReports(ref oTools, ref oDs).ShowReport(oDs, -1));
             Assert.StartsWith("D-5|", sResult);
             Assert.Contains("|02 Mar 2026 10:00:00", sResult);
+            // the same report opened by its name from the main window
+            Assert.Contains("|02 Mar 2026 10:00:00", ShowReport("Squad"));
         }
 
         /// <summary>The timesheet report "Hours" of project P-1 and discipline MEC, as Configure New saves it; task Design of P-1 budgets ann (MEC) 8 h,
