@@ -15,6 +15,7 @@ namespace Reports.CustomReports
         {
             string sError = string.Empty;
             string[] str = new string[2];
+            System.Collections.Generic.Dictionary<string, object> oParameters = new System.Collections.Generic.Dictionary<string, object>(); // the rule descriptions of str[1]
             string[] saOut2 = new string[1];
             string CountryName = string.Empty;
             string lsProjectId = string.Empty, lsDisciplineId = string.Empty, lsDocTypeId = string.Empty, lsWFTeamId = string.Empty, lsStageName = string.Empty, lblStageName = string.Empty;
@@ -231,11 +232,11 @@ namespace Reports.CustomReports
                         throw new Exception("Please select a project");
 
                     }
-                    str[0] = "*,SELECT OBJECT,LEVEL_NUMBER,LEVEL_NAME,LEVEL_FIELD_NAME FROM LEVEL_MASTER WHERE OBJECT IN (1,0)" +
+                    str[0] = "SELECT OBJECT,LEVEL_NUMBER,LEVEL_NAME,LEVEL_FIELD_NAME FROM LEVEL_MASTER WHERE OBJECT IN (1,0)" +
                         "" +
                          "AND LEVEL_NUMBER>-1";
 
-                    sb.Append(@"*,SELECT 
+                    sb.Append(@"SELECT 
                         DISTINCT wd.task_id,	ORD.ATTRIBUTE_VALUE AS STAGE_NAME,
 	ORS.SL_NO,
 	ORS.RULE_ID,
@@ -256,12 +257,14 @@ namespace Reports.CustomReports
 
                     if (!lsStageName.Equals(string.Empty))
                     {
-                        str[1] += "AND ORS.RULE_DESCRIPTION IN (" + lsStageName + ") ";
+                        foreach (string sRuleDesc in global::Search.SelectionList.ParseList(lsStageName))
+                            oParameters.Add("@rule" + oParameters.Count, sRuleDesc);
+                        str[1] += "AND ORS.RULE_DESCRIPTION IN (" + string.Join(",", oParameters.Keys) + ") ";
                     }
 
                     str[1] += " ORDER BY SL_NO";
 
-                    if (oTools.GetData(oTools.Native, str, ref ds, ref sError) < 0)
+                    if (oTools.QueryWithParameters(string.Join("; ", str), oParameters, ref ds, ref sError) < 0)
                         throw new Exception(sError);
 
                     if (!(ds != null && ds.Tables.Count > 1) || ds.Tables[1].Rows.Count == 0)

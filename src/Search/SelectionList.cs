@@ -106,12 +106,12 @@ namespace Search
             return oDsNew;
         }
 
-        /// <summary>The values of a list such as "1,2", "'A','B'" or " N'A', N'B'", without quotes.</summary>
+        /// <summary>The values of a list such as "1,2", "'A','B'" or " N'A', N'B'", without quotes ("'A,B'" is one value).</summary>
         internal static List<string> ParseList(string sList)
         {
             List<string> oValues = new List<string>();
             if (string.IsNullOrEmpty(sList)) return oValues;
-            foreach (string sPart in sList.Split(','))
+            foreach (string sPart in System.Text.RegularExpressions.Regex.Split(sList, ",(?=(?:[^']*'[^']*')*[^']*$)")) // commas outside quotes
             {
                 string sValue = sPart.Trim();
                 if (sValue.StartsWith("N'")) sValue = sValue.Substring(1);
