@@ -661,6 +661,33 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void An_edit_of_a_stored_procedure_report_that_fails_to_save_keeps_its_criteria()
+        {
+            SignIn("ann");
+            AddStoredProcedureReport();
+            // Another report's criterion row holds the id that the counter gives next, so the save fails.
+            db.Execute("INSERT INTO SPR_CONFIG_REPORT (CONFIG_REPORT_ID, ACCESSIBILITY, CONFIG_REPORT_NAME, CREATED_BY, REPORT_TEMPLATE_ID) VALUES (1, 0, N'Counts', N'ann', 1)",
+                       "INSERT INTO SPR_GEN_REPORT_DTLS (GEN_REPORT_ID, CONFIG_REPORT_ID, PARAM_ID, SELECTED_ID, SELECTED_VALUE, IS_VARIABLE) VALUES (5, 1, 1, N'30-Jun-2024', N'30-Jun-2024', 0)",
+                       "INSERT INTO SPR_GEN_REPORT_DTLS (GEN_REPORT_ID, CONFIG_REPORT_ID, PARAM_ID, SELECTED_ID, SELECTED_VALUE, IS_VARIABLE) VALUES (1, 2, 1, N'x', N'x', 0)");
+            Shared.Tools oTools = db.Tools;
+            FormDriver.Run(d =>
+            {
+                SPBR.frmSPRSelectedReports oList = new SPBR.frmSPRSelectedReports(ref oTools);
+                oList.Show();
+                FormDriver.Pump();
+                FormDriver.Find<ListView>(oList, "lVSPBR").Items[0].Selected = true;
+                FormDriver.Call(oList, "tsmIMange_Click", null, EventArgs.Empty);
+                DisposeMet();
+            }, Answerer(f => Later(f, () =>
+            {
+                FormDriver.Call(f, f is SPBR.frmSPBRCreateReports ? "btnNext_Click" : "btnConfigReport_Click", null, EventArgs.Empty);
+                return DialogResult.OK;
+            })));
+            Assert.Single(said);
+            Assert.Equal("30-Jun-2024", db.Query("SELECT SELECTED_VALUE FROM SPR_GEN_REPORT_DTLS WHERE CONFIG_REPORT_ID = 1").Rows.Cast<DataRow>().Single()[0]);
+        }
+
+        [Fact]
         public void The_criterion_search_returns_the_saved_ids_and_not_those_that_are_part_of_them()
         {
             Shared.Tools oTools = db.Tools;

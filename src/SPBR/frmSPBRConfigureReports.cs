@@ -482,8 +482,6 @@ namespace Reports.SPBR
             string sSelctedId = string.Empty;
             string sSelctedValue = string.Empty;
             int iPDRslt = 0;
-            string[] sSQLKeyData = new string[1];
-            string[] sOutDsData = new string[1];
             int IsConvertPDF = 0;
             try
             {
@@ -512,13 +510,10 @@ namespace Reports.SPBR
                 {
                     iCRSID = Convert.ToInt32(oDs.Tables[0].Rows[0]["CONFIG_REPORT_ID"].ToString());
 
-                    sSQLKeyData[0] = " DELETE from SPR_GEN_REPORT_DTLS where CONFIG_REPORT_ID=" + iCRSID;
-                    if (oTools.ExecuteSQL(oTools.Native, sSQLKeyData, ref sOutDsData, ref sSQLCfgKey) < 0)
-                    {
-                        throw new Exception(sSQLCfgKey);
-                    }
+                    sSQLKeyRepCfg[0] = " DELETE from SPR_GEN_REPORT_DTLS where CONFIG_REPORT_ID=" + iCRSID;
+                    iRepVal = 2;
 
-                    sSQLKeyRepCfg[0] = "UPDATE  SPR_CONFIG_REPORT set CONFIG_REPORT_ID=" + iCRSID + ",CONFIG_REPORT_NAME= N'" + oTools.CompileSQL(sViewName) + "', CONFIG_REPORT_DESC= N'" + oTools.CompileSQL(sDescription) + "',ACCESSIBILITY=" + iAccessibility + ",REPORT_TEMPLATE_ID=" + iTemplateID + ", CREATED_BY= N'" + oTools.CompileSQL(oTools.LoginName.ToString()) + "',IS_CONVERT_TO_PDF=" + IsConvertPDF + " WHERE CONFIG_REPORT_ID=" + iCRSID + "";
+                    sSQLKeyRepCfg[1] = "UPDATE  SPR_CONFIG_REPORT set CONFIG_REPORT_ID=" + iCRSID + ",CONFIG_REPORT_NAME= N'" + oTools.CompileSQL(sViewName) + "', CONFIG_REPORT_DESC= N'" + oTools.CompileSQL(sDescription) + "',ACCESSIBILITY=" + iAccessibility + ",REPORT_TEMPLATE_ID=" + iTemplateID + ", CREATED_BY= N'" + oTools.CompileSQL(oTools.LoginName.ToString()) + "',IS_CONVERT_TO_PDF=" + IsConvertPDF + " WHERE CONFIG_REPORT_ID=" + iCRSID + "";
 
                 }
                 else
