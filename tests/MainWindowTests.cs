@@ -661,6 +661,45 @@ namespace Reports.Tests
         }
 
         [Fact]
+        public void The_submission_criterion_of_a_stored_procedure_report_is_saved_with_the_chosen_flags_as_its_id()
+        {
+            SignIn("ann");
+            AddStoredProcedureReport();
+            db.Execute("UPDATE SPR_SP_INPUTS SET PARAM_ID = 16", "UPDATE SPR_INPUT_PARM_DEF SET PARAM_ID = 16, SELECTION_TYPE = 4");
+            Shared.Tools oTools = db.Tools;
+            FormDriver.Run(d =>
+            {
+                SPBR.frmSPRSelectedReports oList = new SPBR.frmSPRSelectedReports(ref oTools);
+                oList.Show();
+                FormDriver.Pump();
+                FormDriver.Call(oList, "lblConfiReport_Click", null, EventArgs.Empty);
+                DisposeMet();
+            }, Answerer(f => Later(f, () =>
+            {
+                if (f is SPBR.frmSPBRCreateReports)
+                {
+                    FormDriver.Find<TextBox>(f, "txtName").Text = "Counts";
+                    FormDriver.Find<ComboBox>(f, "cmbTemplate").SelectedIndex = 0;
+                    FormDriver.Call(f, "btnNext_Click", null, EventArgs.Empty);
+                }
+                else if (f is SPBR.frmSPBRConfigureReports)
+                {
+                    FormDriver.Call(f, "SelectSubmission", 16);
+                    FormDriver.Call(f, "btnConfigReport_Click", null, EventArgs.Empty);
+                }
+                else
+                {
+                    FormDriver.Find<CheckBox>(f, "chkCustomerSchDPS").Checked = true;
+                    FormDriver.Find<Button>(f, "btnOK").PerformClick();
+                }
+                return DialogResult.OK;
+            })));
+            DataRow oRow = db.Query("SELECT SELECTED_ID, SELECTED_VALUE FROM SPR_GEN_REPORT_DTLS").Rows.Cast<DataRow>().Single();
+            Assert.StartsWith("1,0,", oRow["SELECTED_ID"].ToString());
+            Assert.Equal(" Document Is Pending for submission", oRow["SELECTED_VALUE"]);
+        }
+
+        [Fact]
         public void An_edit_of_a_stored_procedure_report_that_fails_to_save_keeps_its_criteria()
         {
             SignIn("ann");

@@ -1780,7 +1780,7 @@ namespace Reports.SPBR
                 sSeletedValue = oSubCrit.sSelectedvalues;
                 dr = oDsConfig.Tables[0].Select("PARAM_ID=" + iParmID);
                 dr[0]["SELECTED_VALUE"] = sSeletedCriteria.ToString();
-                dr[0]["SELECTED_ID"] = sSeletedCriteria.ToString();
+                dr[0]["SELECTED_ID"] = sSeletedValue.ToString();
 
                 FillSelectedInputCriteria();
 
