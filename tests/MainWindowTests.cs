@@ -636,27 +636,13 @@ namespace Reports.Tests
         {
             SignIn("ann");
             AddStoredProcedureReport();
-            Shared.Tools oTools = db.Tools;
-            FormDriver.Run(d =>
-            {
-                SPBR.frmSPRSelectedReports oList = new SPBR.frmSPRSelectedReports(ref oTools);
-                oList.Show();
-                FormDriver.Pump();
-                FormDriver.Call(oList, "lblConfiReport_Click", null, EventArgs.Empty);
-                DisposeMet();
-            }, Answerer(f => f is SPBR.frmSPBRCreateReports ? Later(f, () =>
-            {
-                FormDriver.Find<TextBox>(f, "txtName").Text = "Counts";
-                FormDriver.Find<ComboBox>(f, "cmbTemplate").SelectedIndex = 0;
-                FormDriver.Call(f, "btnNext_Click", null, EventArgs.Empty);
-                return DialogResult.OK;
-            }) : Later(f, () =>
+            ConfigureNewStoredProcedureReport(db.Tools, f =>
             {
                 ((DataView)FormDriver.Find<DevExpress.XtraTreeList.TreeList>(f, "xtlInputCriteria").DataSource)[0]["SELECTION"] = "30-Jun-2024";
                 FormDriver.Call(f, "SelectValue", 1);
                 FormDriver.Call(f, "btnConfigReport_Click", null, EventArgs.Empty);
                 return DialogResult.OK;
-            })));
+            });
             Assert.Equal("30-Jun-2024", db.Query("SELECT SELECTED_VALUE FROM SPR_GEN_REPORT_DTLS").Rows.Cast<DataRow>().Single()[0]);
         }
 
@@ -666,23 +652,9 @@ namespace Reports.Tests
             SignIn("ann");
             AddStoredProcedureReport();
             db.Execute("UPDATE SPR_SP_INPUTS SET PARAM_ID = 16", "UPDATE SPR_INPUT_PARM_DEF SET PARAM_ID = 16, SELECTION_TYPE = 4");
-            Shared.Tools oTools = db.Tools;
-            FormDriver.Run(d =>
+            ConfigureNewStoredProcedureReport(db.Tools, f =>
             {
-                SPBR.frmSPRSelectedReports oList = new SPBR.frmSPRSelectedReports(ref oTools);
-                oList.Show();
-                FormDriver.Pump();
-                FormDriver.Call(oList, "lblConfiReport_Click", null, EventArgs.Empty);
-                DisposeMet();
-            }, Answerer(f => Later(f, () =>
-            {
-                if (f is SPBR.frmSPBRCreateReports)
-                {
-                    FormDriver.Find<TextBox>(f, "txtName").Text = "Counts";
-                    FormDriver.Find<ComboBox>(f, "cmbTemplate").SelectedIndex = 0;
-                    FormDriver.Call(f, "btnNext_Click", null, EventArgs.Empty);
-                }
-                else if (f is SPBR.frmSPBRConfigureReports)
+                if (f is SPBR.frmSPBRConfigureReports)
                 {
                     FormDriver.Call(f, "SelectSubmission", 16);
                     FormDriver.Call(f, "btnConfigReport_Click", null, EventArgs.Empty);
@@ -693,7 +665,7 @@ namespace Reports.Tests
                     FormDriver.Find<Button>(f, "btnOK").PerformClick();
                 }
                 return DialogResult.OK;
-            })));
+            });
             DataRow oRow = db.Query("SELECT SELECTED_ID, SELECTED_VALUE FROM SPR_GEN_REPORT_DTLS").Rows.Cast<DataRow>().Single();
             Assert.StartsWith("1,0,", oRow["SELECTED_ID"].ToString());
             Assert.Equal(" Document Is Pending for submission", oRow["SELECTED_VALUE"]);
@@ -764,23 +736,9 @@ namespace Reports.Tests
             db.Execute("UPDATE SPR_SP_DETAILS SET SP_NAME = N'CRITERIA_ECHO'", "UPDATE SPR_RPT_TEMPLATE_HDR SET INSERT_NEW_ROW = 0, TEMPLATE_FILE_ID = " + iFileID,
                        "INSERT INTO SPR_RPT_TEMPLATE_DTLS (REPORT_TEMPLATE_ID, FIELD_NAME, TARGET_LOCATION, DETAILS_SECTION, SHEET_NAME) VALUES (1, N'SELECTED_VALUES', N'A2', N'1', N'Sheet1$')");
             string[] sListed = null;
-            FormDriver.Run(d =>
+            ConfigureNewStoredProcedureReport(oTools, f =>
             {
-                SPBR.frmSPRSelectedReports oList = new SPBR.frmSPRSelectedReports(ref oTools);
-                oList.Show();
-                FormDriver.Pump();
-                FormDriver.Call(oList, "lblConfiReport_Click", null, EventArgs.Empty);
-                sListed = FormDriver.Find<ListView>(oList, "lVSPBR").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                DisposeMet();
-            }, Answerer(f => Later(f, () =>
-            {
-                if (f is SPBR.frmSPBRCreateReports)
-                {
-                    FormDriver.Find<TextBox>(f, "txtName").Text = "Counts";
-                    FormDriver.Find<ComboBox>(f, "cmbTemplate").SelectedIndex = 0;
-                    FormDriver.Call(f, "btnNext_Click", null, EventArgs.Empty);
-                }
-                else if (f is SPBR.frmSPBRConfigureReports)
+                if (f is SPBR.frmSPBRConfigureReports)
                 {
                     ((DataView)FormDriver.Find<DevExpress.XtraTreeList.TreeList>(f, "xtlInputCriteria").DataSource)[0]["ICHK"] = 1;
                     FormDriver.Call(f, "btnGenerateReport_Click", null, EventArgs.Empty);
@@ -793,7 +751,7 @@ namespace Reports.Tests
                 else
                     FormDriver.Call(f, "btnShowReport_Click", null, EventArgs.Empty);
                 return DialogResult.OK;
-            })));
+            }, oList => sListed = FormDriver.Find<ListView>(oList, "lVSPBR").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
             Assert.Equal(new[] { "View created successfully", "Report generated successfully" }, said);
             Assert.Equal(new[] { "Counts" }, sListed);
             Assert.Equal("30-Jun-2024", SpreadsheetGear.Factory.GetWorkbookSet().Workbooks.Open(Path.Combine(sFolder, "Task counts.xlsx")).Worksheets["Sheet1"].Cells["A2"].Value);
@@ -813,6 +771,30 @@ namespace Reports.Tests
                 FormDriver.Call(oMain, "nbiOpen_LinkClicked", null, null);
             });
             Assert.Equal(new[] { "Procedure or function 'WBS_COUNT' expects parameter '@AREA_IDS', which was not supplied." }, said);
+        }
+
+        /// <summary>
+        /// Opens the stored-procedure report list and its Configure Report, names the new report "Counts" on the first template, and
+        /// answers the windows that follow with oEditor; oAfter reads the list once the configuration is over.
+        /// </summary>
+        private void ConfigureNewStoredProcedureReport(Shared.Tools oTools, Func<Form, DialogResult> oEditor, Action<SPBR.frmSPRSelectedReports> oAfter = null)
+        {
+            FormDriver.Run(d =>
+            {
+                SPBR.frmSPRSelectedReports oList = new SPBR.frmSPRSelectedReports(ref oTools);
+                oList.Show();
+                FormDriver.Pump();
+                FormDriver.Call(oList, "lblConfiReport_Click", null, EventArgs.Empty);
+                if (oAfter != null) oAfter(oList);
+                DisposeMet();
+            }, Answerer(f => Later(f, () =>
+            {
+                if (!(f is SPBR.frmSPBRCreateReports)) return oEditor(f);
+                FormDriver.Find<TextBox>(f, "txtName").Text = "Counts";
+                FormDriver.Find<ComboBox>(f, "cmbTemplate").SelectedIndex = 0;
+                FormDriver.Call(f, "btnNext_Click", null, EventArgs.Empty);
+                return DialogResult.OK;
+            })));
         }
 
         /// <summary>The template "Task counts" of the procedure WBS_COUNT (the stored-procedure report's call gives it three of its arguments) with one text criterion.</summary>
