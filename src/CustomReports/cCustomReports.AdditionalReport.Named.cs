@@ -257,9 +257,7 @@ namespace Reports.CustomReports
 
                     if (!lsStageName.Equals(string.Empty))
                     {
-                        foreach (string sRuleDesc in global::Search.SelectionList.ParseList(lsStageName))
-                            oParameters.Add("@rule" + oParameters.Count, sRuleDesc);
-                        str[1] += "AND ORS.RULE_DESCRIPTION IN (" + string.Join(",", oParameters.Keys) + ") ";
+                        str[1] += "AND ORS.RULE_DESCRIPTION IN (" + global::Search.SelectionList.InList(lsStageName, "rule", oParameters, true) + ") ";
                     }
 
                     str[1] += " ORDER BY SL_NO";

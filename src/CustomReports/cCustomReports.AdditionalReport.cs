@@ -240,9 +240,7 @@ namespace Reports.CustomReports
 
                     if (!comp_uid_level.Equals(string.Empty))
                     {
-                        foreach (string sRuleDesc in global::Search.SelectionList.ParseList(comp_uid_level))
-                            oParameters.Add("@rule" + oParameters.Count, sRuleDesc);
-                        asDbQry[1] += "AND ORS.RULE_DESCRIPTION IN (" + string.Join(",", oParameters.Keys) + ") ";
+                        asDbQry[1] += "AND ORS.RULE_DESCRIPTION IN (" + global::Search.SelectionList.InList(comp_uid_level, "rule", oParameters, true) + ") ";
                     }
 
                     asDbQry[1] += " ORDER BY SL_NO";

@@ -122,18 +122,23 @@ namespace Search
         }
 
         /// <summary>
-        /// "@p0,@p1,..." for the integers of a list such as "1,2," (each added to oParameters under sPrefix), for use
-        /// inside IN (...); a list without integers gives "NULL", which matches nothing.
+        /// "@p0,@p1,..." for the integers of a list such as "1,2," (with bText, for its texts, as in "'A','B'"), each added
+        /// to oParameters under sPrefix, for use inside IN (...); a list without such values gives "NULL", which matches nothing.
         /// </summary>
-        internal static string InList(string sList, string sPrefix, IDictionary<string, object> oParameters)
+        internal static string InList(string sList, string sPrefix, IDictionary<string, object> oParameters, bool bText = false)
         {
             List<string> oNames = new List<string>();
             foreach (string sValue in ParseList(sList))
             {
-                int iId;
-                if (!int.TryParse(sValue, out iId)) continue;
+                object oValue = sValue;
+                if (!bText)
+                {
+                    int iId;
+                    if (!int.TryParse(sValue, out iId)) continue;
+                    oValue = iId;
+                }
                 string sName = "@" + sPrefix + oNames.Count;
-                oParameters[sName] = iId;
+                oParameters[sName] = oValue;
                 oNames.Add(sName);
             }
             return oNames.Count == 0 ? "NULL" : string.Join(",", oNames.ToArray());
